@@ -1,0 +1,39 @@
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+
+namespace Modules.Ticket.Blazor.Shared.Components
+{
+    /// <summary>
+    /// Renders one image link per ButtonIconModel in Order ascending.
+    /// </summary>
+    public class ToolBarIconList : ComponentBase
+    {
+        [Parameter]
+        public List<ButtonIconModel> ButtonIconList { get; set; }
+
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
+        {
+            foreach (var icon in ButtonIconList)
+            {
+                builder.OpenElement(0, "a");
+                builder.AddAttribute(1, "class", "tool-btn");
+                builder.OpenElement(2, "img");
+                builder.AddAttribute(3, "src", "." + icon.BaseAddress);
+                builder.AddAttribute(4, "alt", icon.Alt);
+                // A null ButtonIconList throws here and in OnInitialized.
+                builder.AddAttribute(5, "srcset");
+                builder.CloseElement();
+                builder.CloseElement();
+            }
+        }
+
+        protected override void OnInitialized()
+        {
+            base.OnInitialized();
+            // Sorted into a new list once; items added to the parent's list later stay unsorted
+            // and, if the reference changes, unsorted on the next render.
+            ButtonIconList = ButtonIconList.OrderBy(b => b.Order).ToList();
+        }
+
+    }
+}

@@ -1,0 +1,17 @@
+using FluentValidation;
+using Melvelin.Shared.Localizing;
+using static Melvelin.Shared.Localizing.Localizer;
+
+namespace Melvelin.LicenseManagement.LMS.Customers.LicenseHistories;
+
+/// <summary>
+/// Contains no rules.
+/// </summary>
+public class CreateLicenseHistoryValidator : AbstractValidator<CreateCustomerRequest>
+{
+
+    public CreateLicenseHistoryValidator()
+    {
+
+    }
+}

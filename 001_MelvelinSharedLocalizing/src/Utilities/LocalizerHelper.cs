@@ -194,32 +194,16 @@ namespace Melvelin.Shared.Localizing.Utilities
         {
             if (string.IsNullOrWhiteSpace(key))
                 return string.Empty;
+            if (LanguageResourceAssembly is null) 
+                throw new Exception("Did you forgot to initialize Localizer?");
             var resources = LanguageResourceAssembly.GetManifestResourceNames();
             
-            var types = (from item in LanguageResourceAssembly.GetTypes()
-	            where item.Namespace == DefaultNamespace
-	            select item);
-	        
-	        foreach (var item in types)
-            {
-                if (item.ReflectedType is not null && item.ReflectedType != ReflectedType)
-                {
-                    // The first key segment picks the resource module and the last segment picks
-                    // the entry name. Each nested type's section is tried in order.
-                    var obj = GetJObject(resources, language, key.Split('.').First());
-                    var className = key.Split('.').LastOrDefault();
-                    
-                    if (obj[item.Name][className] != null)
-                    {
-                        var value = obj[item.Name][className].Value<string>();
-                        if (!string.IsNullOrEmpty(value))
-                            return value;
-                    }
-                }
-            }
-            // If no section holds a non-empty value, an empty string is returned instead of
+            // The first key segment picks the resource module, the second the section and the
+            // last the entry name. A missing section or entry gives an empty string instead of
             // throwing.
-            return string.Empty;
+            var names = key.Split('.');
+            var obj = GetJObject(resources, language, names[0]);
+            return obj[names[1]]?[names[^1]]?.Value<string>() ?? string.Empty;
         }
         private static JObject GetJObject(string[] resources ,Languages language, string module)
         {

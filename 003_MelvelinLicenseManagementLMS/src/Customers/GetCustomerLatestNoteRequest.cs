@@ -25,7 +25,7 @@ public class GetCustomerLatestNoteResponse
     [DisplayName("توضیحات")]
     public string? Description { get; set; }
 
-    [DisplayName("Description")]
+    [DisplayName("نام کاربر")]
     public string? UserFullName { get; set; }
 
     public DateTime? Date { get; set; }

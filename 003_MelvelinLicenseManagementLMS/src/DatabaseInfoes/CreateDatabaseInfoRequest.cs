@@ -43,8 +43,15 @@ public class CreateDatabaseInfoRequest : RequestBase
     [DisplayName("شماره فاکتور")]
     public string? InvoiceNumber { get; set; }
 
+    [DisplayName("تاریخ پشتیبانی")]
+    public DateTime? SupportDate { get; set; }
+
+    [DisplayName("شماره قفل")]
+    public string LockNumber { get; set; }
+
     /// <summary>
     /// Starts empty so omitted items deserialize to an empty list rather than null.
     /// </summary>
+    [DisplayName("لیست مجوز")]
     public List<DatabaseInfoPermissionItemDto> DatabaseInfoPermissionItems { get; set; } = [];
 }

@@ -4,13 +4,10 @@ namespace Melvelin.LicenseManagement.LMS.Enumerations;
 
 public class UpdateEnumerationResponse
 {
-    /// <summary>
-    /// The id here is a Guid while the request id is an int.
-    /// </summary>
-    public UpdateEnumerationResponse(Guid id)
+    public UpdateEnumerationResponse(int id)
     {
         Id = id;
     }
 
-    public Guid Id { get; set; }
+    public int Id { get; set; }
 }

@@ -71,10 +71,9 @@ public class LockInfoBaseResponse : AuditedEntityDto<Guid>
     public UserResponse LastModifier { get; set; }
 
     /// <summary>
-    /// The Description attribute text does not describe a user count. Values are unsigned, and null
-    /// means not set.
+    /// Values are unsigned, and null means not set.
     /// </summary>
-    [Description("تاریخ اعتبار")]
+    [Description("تعداد کاربران")]
     public uint? NumberOfUsers { get; set; }    
     
     [Description("تاریخ اعتبار")]

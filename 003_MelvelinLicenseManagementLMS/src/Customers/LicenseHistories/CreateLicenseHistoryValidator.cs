@@ -7,7 +7,7 @@ namespace Melvelin.LicenseManagement.LMS.Customers.LicenseHistories;
 /// <summary>
 /// Contains no rules.
 /// </summary>
-public class CreateLicenseHistoryValidator : AbstractValidator<CreateCustomerRequest>
+public class CreateLicenseHistoryValidator : AbstractValidator<CreateLicenseHistoryRequest>
 {
 
     public CreateLicenseHistoryValidator()

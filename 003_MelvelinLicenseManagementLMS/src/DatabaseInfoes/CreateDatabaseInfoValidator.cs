@@ -1,57 +1,9 @@
 using FluentValidation;
 using Melvelin.LicenseManagement.LMS.DatabaseInfoes.DatabaseInfoPermissions;
 using Melvelin.Shared.Localizing;
-using Melvelin.Shared.Models;
-using System.ComponentModel;
-using System.Net.Http;
 
 namespace Melvelin.LicenseManagement.LMS.DatabaseInfoes
 {
-    /// <summary>
-    /// Creates a customer database record together with its initial permission items, posted to the
-    /// shared database-info route.
-    /// </summary>
-    public class CreateDatabaseInfoRequest : RequestBase
-    {
-
-        public CreateDatabaseInfoRequest() : base("/api/lms/database-info", "database-info", HttpMethod.Post)
-        {
-        }
-
-        [DisplayName("عنوان دیتابیس")]
-        public string OwnerTitle { get; set; }
-
-        [DisplayName("توضیحات")]
-        public string Description { get; set; }
-
-        [DisplayName("شناسه مشتری")]
-        public Guid CustomerId { get; set; }
-
-        [DisplayName("تاریخ پشتیبانی")]
-        public DateTime? SupportDate { get; set; }
-
-        [DisplayName("شناسه وضعیت")]
-        public DatabaseInfoStatuses StatusEnumerationId { get; set; }
-
-        [DisplayName("شناسه نوع نسخه دیتابیس")]
-        public DatabaseVersionTypeStatuses VersionTypeEnumerationId { get; set; }
-
-        [DisplayName("شماره قفل")]
-        public string LockNumber { get; set; }
-
-        [DisplayName("لیست مجوز")]
-        public List<DatabaseInfoPermissionItemDto> DatabaseInfoPermissionItems { get; set; } = new();
-    }
-
-    public class CreateDatabaseInfoResponse
-    {
-        public CreateDatabaseInfoResponse(Guid id)
-        {
-            this.Id = id;
-        }
-        public Guid Id { get; set; }
-    }
-
     public class CreateDatabaseInfoValidator : AbstractValidator<CreateDatabaseInfoRequest>
     {
         public CreateDatabaseInfoValidator()

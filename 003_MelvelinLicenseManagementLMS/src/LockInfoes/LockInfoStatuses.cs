@@ -1,0 +1,10 @@
+namespace Melvelin.LicenseManagement.LMS.LockInfoes;
+
+/// <summary>
+/// The values mirror the ids of enumeration rows; no code names a member, and 0 (an omitted value) is none.
+/// </summary>
+public enum LockInfoStatuses
+{
+    Active = 1,
+    Inactive = 2
+}

@@ -4,7 +4,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Routing;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.Components.Web.Virtualization;
-using Microsoft.AspNetCore.WebAssembly.Http;
+using Microsoft.AspNetCore.Components.WebAssembly.Http;
 using Microsoft.JSInterop;
 using Modules.Ticket.Blazor;
 using Modules.Ticket.Blazor.Components;
@@ -12,7 +12,6 @@ using Modules.Ticket.Blazor.Layout.MainLayout;
 using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Shared.Components;
 using Melvelin.Shared.Auth.Roles;
-using Melvelin.Shared.Exceptions;
 using System.Linq.Expressions;
 using System.Reflection;
 

@@ -30,7 +30,7 @@ namespace Modules.Ticket.Blazor.Components
                     .Subscribe(obj =>
                     {
                         Console.WriteLine("Toast Service Change");
-                        ToastSeverity = obj.ToastSeverity;
+                        ToastSeverity = obj.Level;
                         ToastMessage = obj.Message;
                         ToastVisible = true;
                         // Called from the observable callback rather than a Blazor event, so a

@@ -5,9 +5,7 @@ using Microsoft.AspNetCore.Components.Web.Virtualization;
 using Microsoft.JSInterop;
 using Modules.Ticket.Blazor.Layout;
 using Modules.Ticket.Blazor.Services;
-using Modules.Ticket.Services.Tickets;
 using Modules.Ticket.Tickets;
-using Modules.Ticket.TicketTypes;
 using Melvelin.Shared.FileStoring.AbpBlobs;
 using System.Globalization;
 using System.Net.Http;
@@ -15,7 +13,7 @@ using System.Net.Http.Json;
 
 namespace Modules.Ticket.Blazor.Components;
 
-public partial class ShowAllAttachments
+public partial class ShowAllAttachments : ComponentBase
 {
     [Parameter]
     public Guid? CaseId { get; set; } = null;

@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.WebUtilities;
 using Modules.Ticket.Blazor.Layout;
 using Modules.Ticket.Blazor.Services;
-using Modules.Ticket.cases;
 using Modules.Ticket.Cases;
 using Modules.Ticket.Licenses;
 using Modules.Ticket.Tickets;

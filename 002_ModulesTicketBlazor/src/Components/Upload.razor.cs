@@ -121,7 +121,7 @@ public class Upload : ComponentBase
 		// dropZoneElement is only captured once the element exists.
 		if (firstRender)
 		{
-			_module = await JSRuntime.InvokeAsync<IJSObjectReference>("import", "./Components/Upload/Upload.razor.js");
+			_module = await JSRuntime.InvokeAsync<IJSObjectReference>("import", "./js/upload.js");
 			_dropZoneInstance = await _module.InvokeAsync<IJSObjectReference>("initializeFileDropZone", dropZoneElement);
 		}
 	}
@@ -149,7 +149,7 @@ public class Upload : ComponentBase
 
 	private async Task TriggerFileInput()
 	{
-		await JSRuntime.InvokeVoidAsync("triggerFileInput", "fileInput");
+		await JSRuntime.InvokeVoidAsync("triggerFileInput", "hiddenFileInput");
 	}
 	private async Task HandleDrag(DragEventArgs e)
 	{

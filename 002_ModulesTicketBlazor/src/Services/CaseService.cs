@@ -1,7 +1,6 @@
-using Modules.Ticket.cases;
+using Modules.Ticket.Cases;
 using Melvelin.Shared.Interfaces;
 using Melvelin.Shared.Net.Http;
-using Volo.Abp.Application.Dtos;
 
 namespace Modules.Ticket.Blazor.Services;
 

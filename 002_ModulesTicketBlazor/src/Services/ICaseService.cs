@@ -1,4 +1,3 @@
-using Modules.Ticket.cases;
 using Modules.Ticket.Cases;
 
 namespace Modules.Ticket.Blazor.Services;

@@ -1,6 +1,5 @@
 using Melvelin.Shared.FileStoring.AbpBlobContainers;
 using Melvelin.Shared.FileStoring.AbpBlobs;
-using Melvelin.Shared.FileStoring.Services;
 
 namespace Modules.Ticket.Blazor.Services;
 

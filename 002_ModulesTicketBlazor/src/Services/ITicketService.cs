@@ -1,5 +1,4 @@
 using Melvelin.Shared.FileStoring.AbpBlobs;
-using Melvelin.Shared.FileStoring.Services;
 using Modules.Ticket.Tickets;
 
 

@@ -1,4 +1,3 @@
-using Modules.Ticket.Blazor.Handlers;
 using Melvelin.Shared.Auth.Users;
 using Melvelin.Shared.Net.Http;
 

@@ -35,7 +35,7 @@ public static class ToastService
     /// Returns the live subject itself, so a holder can also push values into it or complete it for
     /// every other subscriber.
     /// </summary>
-    public static Subject<(string,string)> ToastServiceChange()
+    public static Subject<(string Level, string Message)> ToastServiceChange()
     {
         return ToastServiceSubject;
     }

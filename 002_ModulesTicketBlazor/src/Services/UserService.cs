@@ -1,7 +1,5 @@
-using Modules.Ticket.Blazor.Handlers;
 using Melvelin.Shared.Auth.Users;
 using Melvelin.Shared.Net.Http;
-using Melvelin.Shared.Requests.Identity;
 
 namespace Modules.Ticket.Blazor.Services;
 

@@ -16,7 +16,7 @@ public abstract class RequestBase : IRequest
     }
 
     [JsonIgnore] public string Route { get; }
-    [JsonIgnore] public string QueryParamsRoute => "";
+    [JsonIgnore] public virtual string QueryParamsRoute => "";
     [JsonIgnore] public string TagName { get; }
     [JsonIgnore] public HttpMethod HttpMethod { get; }
 }

@@ -12,7 +12,6 @@ using Melvelin.Shared.Auth.Users;
 using System.Linq.Expressions;
 using System.Net.Http.Headers;
 using System.Net.Http.Json;
-using Volo.Abp.Data;
 using System.Net.Http;
 using Modules.Ticket.Blazor.Models.BaseInfo;
 

@@ -10,7 +10,6 @@ using Modules.Ticket.Blazor.Shared;
 using Modules.Ticket.Blazor.Layout;
 using Modules.Ticket.Blazor.Components;
 using Melvelin.Shared.Auth.Roles;
-using Volo.Abp.Application.Dtos;
 
 namespace Modules.Ticket.Blazor.Pages.Account
 {

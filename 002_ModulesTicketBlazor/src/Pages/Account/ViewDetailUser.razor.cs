@@ -9,7 +9,6 @@ using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Shared;
 using Melvelin.Shared.Auth.Roles;
 using Melvelin.Shared.Auth.Users;
-using Melvelin.Shared.FileStoring.Files;
 using Melvelin.Shared.Server.Domain;
 
 namespace Modules.Ticket.Blazor.Pages.Account;

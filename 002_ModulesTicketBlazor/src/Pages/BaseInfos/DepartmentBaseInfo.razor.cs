@@ -17,6 +17,7 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos;
 public partial class DepartmentBaseInfo
 {
     IReadOnlyList<BaseInfoResponse> Model { get; set; }
+    private Modules.Ticket.Blazor.Shared.Components.DataGrid.DataGrid<BaseInfoResponse> _DataGrid;
     [SupplyParameterFromQuery(Name = "q")]
     public string Query { get; set; }
     [Parameter]

@@ -7,7 +7,6 @@ using Modules.Ticket.Blazor.Models.BaseInfo;
 using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Shared;
 using Modules.Ticket.Blazor.Shared.Components;
-using Modules.Ticket.Blazor.State;
 using Modules.Ticket.BaseInfos;
 using System.Linq.Expressions;
 

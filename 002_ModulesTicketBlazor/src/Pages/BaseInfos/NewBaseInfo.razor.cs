@@ -4,11 +4,9 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Modules.Ticket.Blazor.Components;
 using Modules.Ticket.Blazor.Layout;
 using Modules.Ticket.Blazor.Models.BaseInfo;
-using Modules.Ticket.Blazor.Models.Common;
 using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Shared;
 using Modules.Ticket.Blazor.Shared.Components;
-using Modules.Ticket.Blazor.State;
 using Modules.Ticket.BaseInfos;
 using System.Linq.Expressions;
 

@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Modules.Ticket.Blazor.Components;
-using Modules.Ticket.Blazor.Filters;
 using Modules.Ticket.Blazor.Models.BaseInfo;
 using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Shared;
@@ -12,7 +11,6 @@ using Modules.Ticket.Blazor.Shared.Components;
 using Modules.Ticket.Blazor.Shared.Components.DataGrid;
 using Modules.Ticket.BaseInfos;
 using Newtonsoft.Json;
-using Melvelin.Shared.Collections;
 using Volo.Abp.Collections;
 
 namespace Modules.Ticket.Blazor.Pages.BaseInfos;

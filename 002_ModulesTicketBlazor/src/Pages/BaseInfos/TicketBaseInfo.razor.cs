@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using Modules.Ticket.Blazor.Components;
 using Modules.Ticket.Blazor.Models.BaseInfo;
-using Modules.Ticket.Blazor.Pages.ViewModels;
 using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Shared;
 using Modules.Ticket.Blazor.Shared.Components.DataGrid;

@@ -5,10 +5,8 @@ using Microsoft.AspNetCore.WebUtilities;
 using Modules.Ticket.Blazor.Components;
 using Modules.Ticket.Blazor.Layout;
 using Modules.Ticket.Blazor.Services;
-using Modules.Ticket.cases;
 using Modules.Ticket.Cases;
 using Modules.Ticket.Tickets;
-using Volo.Abp.Application.Dtos;
 
 namespace Modules.Ticket.Blazor.Pages.TicketDetail;
 

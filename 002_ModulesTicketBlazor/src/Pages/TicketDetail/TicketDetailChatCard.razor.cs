@@ -1,4 +1,4 @@
-using Modules.Ticket.cases;
+using Modules.Ticket.Cases;
 using Modules.Ticket.Tickets;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;

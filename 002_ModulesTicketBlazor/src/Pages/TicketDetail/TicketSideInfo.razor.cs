@@ -383,9 +383,10 @@ public class TicketSideInfo : ComponentBase
     }
     string GetDate(DateTime? dateTime)
     {
-        // This text is returned when the date is null.
+        // This text is returned when the date is null or unset (the empty ticket shown before the
+        // load), which the Persian calendar cannot format.
         string dt = "NO_Date";
-        if (dateTime.HasValue)
+        if (dateTime.HasValue && dateTime.Value != default)
             dt = dateTime?.ToString("yyyy/MM/dd", new CultureInfo("fa-IR"));
 
         return dt;

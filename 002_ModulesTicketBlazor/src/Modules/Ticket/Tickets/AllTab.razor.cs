@@ -3,7 +3,6 @@ using Microsoft.Extensions.Primitives;
 using Modules.Ticket.Blazor.Models;
 using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Utilities;
-using Volo.Abp.Application.Dtos;
 using System.Linq;
 using Microsoft.AspNetCore.WebUtilities;
 using System.Reactive.Linq;

@@ -6,7 +6,6 @@ using Modules.Ticket.Blazor.Layout;
 using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Shared;
 
-using Modules.Ticket.cases;
 using Modules.Ticket.Cases;
 using Melvelin.Shared.FileStoring.AbpBlobs;
 using System.ComponentModel.DataAnnotations;

@@ -4,11 +4,9 @@ using System.ComponentModel.DataAnnotations;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Microsoft.JSInterop;
-using Modules.Ticket.cases;
 using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Shared;
 using Modules.Ticket.Cases;
-using Volo.Abp.Application.Dtos;
 using Melvelin.Shared.FileStoring.AbpBlobs;
 using Modules.Ticket.Blazor.Shared.Components;
 
@@ -24,7 +22,7 @@ public partial class NewReferralSupport
     [Inject]
     private ICaseService _caseService { get; set; }
     [Parameter]
-    public CreateCaseRequest CaseInfo { get; set; } = new CreateCaseRequest { Type = TicketAction.REFERRAL, Status = TicketStatuses.WAIT_EXPERT };
+    public CreateCaseRequest CaseInfo { get; set; } = new CreateCaseRequest { Type = TicketAction.REFERRAL, Status = (int)TicketStatuses.WAIT_EXPERT };
 
     /// <summary>
     /// List of support experts

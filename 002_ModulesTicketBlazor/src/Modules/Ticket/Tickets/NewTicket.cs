@@ -53,7 +53,10 @@ namespace Modules.Ticket.Tickets
                         __builder4.AddComponentParameter(17, "ValueExpression", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Linq.Expressions.Expression<System.Func<string>>>(() => this.Ticket.Title));
                         __builder4.CloseComponent();
                         __builder4.AddMarkupContent(18, "\r\n\t\t\t");
-                        __Blazor.Modules.Ticket.Tickets.NewTicket.TypeInference.CreateValidationMessage_0<string>(__builder4, 19, 20, () => this.Ticket.Title, 21, "text-danger d-block tw-text-[12px]");
+                        __builder4.OpenComponent<Microsoft.AspNetCore.Components.Forms.ValidationMessage<string>>(19);
+                        __builder4.AddComponentParameter(20, "For", (System.Linq.Expressions.Expression<System.Func<string>>)(() => this.Ticket.Title));
+                        __builder4.AddAttribute(21, "class", "text-danger d-block tw-text-[12px]");
+                        __builder4.CloseComponent();
                     }
                     ));
                     __builder3.CloseComponent();
@@ -70,7 +73,10 @@ namespace Modules.Ticket.Tickets
                         __builder4.AddComponentParameter(32, "ValueExpression", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Linq.Expressions.Expression<System.Func<string>>>(() => this.Ticket.OwnerName));
                         __builder4.CloseComponent();
                         __builder4.AddMarkupContent(33, "\r\n\t\t\t");
-                        __Blazor.Modules.Ticket.Tickets.NewTicket.TypeInference.CreateValidationMessage_1<string>(__builder4, 34, 35, () => this.Ticket.OwnerName, 36, "text-danger d-block tw-text-[12px]");
+                        __builder4.OpenComponent<Microsoft.AspNetCore.Components.Forms.ValidationMessage<string>>(34);
+                        __builder4.AddComponentParameter(35, "For", (System.Linq.Expressions.Expression<System.Func<string>>)(() => this.Ticket.OwnerName));
+                        __builder4.AddAttribute(36, "class", "text-danger d-block tw-text-[12px]");
+                        __builder4.CloseComponent();
                     }
                     ));
                     __builder3.CloseComponent();

@@ -9,7 +9,6 @@ using Modules.Ticket.Blazor.Shared.Components;
 using Modules.Ticket.Blazor.Shared.Components.DataGrid;
 using Melvelin.Shared.Auth.Roles;
 using Melvelin.Shared.FileStoring;
-using Melvelin.Ticketing.Core.Shared.Ticketing.Tickets;
 using System.Reactive;
 
 namespace Modules.Ticket.Tickets

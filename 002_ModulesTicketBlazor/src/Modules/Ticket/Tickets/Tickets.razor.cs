@@ -6,7 +6,6 @@ using Modules.Ticket.Blazor.Components;
 using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Models;
 using Melvelin.Ticketing.Core.Domain.Shared;
-using Melvelin.Shared.Auth.Application.Contracts;
 namespace Modules.Ticket.Tickets;
 
 [Route("/Ticketing")]
@@ -314,19 +313,19 @@ public partial class Tickets:ComponentBase, IDisposable
         {
             if (ActivateTab.Title == AllTabTitle)
             {
-                await AllTabComponent.GetTicketsList();
+                await AllTabComponent.GetTicketsList(null, null);
                 ToastService.Success("با موفقیت بروزرسانی شد");
             }
             else if (ActivateTab.Title == RefferedTabTitle)
             {
-                await RefferedTabComponent.GetTicketsList();
+                await RefferedTabComponent.GetTicketsList(null, null);
                 ToastService.Success("با موفقیت بروزرسانی شد");
             }
 
         }
         else
         {
-            await AllTabComponent.GetTicketsList();
+            await AllTabComponent.GetTicketsList(null, null);
             ToastService.Success("با موفقیت بروزرسانی شد");
         }
         Refreshing = false;

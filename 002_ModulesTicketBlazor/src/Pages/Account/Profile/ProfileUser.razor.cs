@@ -1,7 +1,5 @@
 using Blazored.LocalStorage;
 using Modules.Ticket.Blazor.Services;
-using Modules.Ticket.Blazor.Utils;
-using Melvelin.Ticketing.Core.Domain.Shared.Tickets.TicketAuthorize;
 using Melvelin.Shared.Auth.Roles;
 using Melvelin.Shared.Auth.Users;
 using AutoMapper;

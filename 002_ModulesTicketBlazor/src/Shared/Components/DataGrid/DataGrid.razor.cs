@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.RenderTree;
 using Melvelin.Shared.Client.Views.RadzenBlazor.DataGrids;
 using System.ComponentModel;
 using System.Reflection;

@@ -1,0 +1,6 @@
+namespace Modules.Ticket.Cases;
+
+public class CaseFilter
+{
+    public Guid TicketId { get; set; }
+}

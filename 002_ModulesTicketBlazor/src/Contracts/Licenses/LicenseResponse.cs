@@ -1,0 +1,11 @@
+using Modules.Ticket.Blazor.Models.Licenses;
+
+namespace Modules.Ticket.Licenses;
+
+/// <summary>
+/// The licence a ticket was opened for.
+/// </summary>
+public class LicenseResponse : License
+{
+    public int? VersionTypeEnumerationId { get; set; }
+}

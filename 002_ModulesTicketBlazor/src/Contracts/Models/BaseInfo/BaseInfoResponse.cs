@@ -1,0 +1,5 @@
+namespace Modules.Ticket.Blazor.Models.BaseInfo;
+
+public class BaseInfoResponse : BaseInfo
+{
+}

@@ -1,0 +1,7 @@
+namespace Modules.Ticket.Tickets;
+
+public class GetTicketPaginatedReponse
+{
+    public List<TicketResponse> Items { get; set; } = [];
+    public long TotalCount { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Melvelin.Shared.Auth.Users;
+
+public class ChangePasswordResponse
+{
+}

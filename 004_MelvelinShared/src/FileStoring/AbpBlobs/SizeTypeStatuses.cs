@@ -1,0 +1,6 @@
+namespace Melvelin.Shared.FileStoring.AbpBlobs;
+
+public enum SizeTypeStatuses
+{
+    Normal
+}

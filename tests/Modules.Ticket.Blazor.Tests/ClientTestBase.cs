@@ -1,0 +1,64 @@
+using Bunit;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Modules.Ticket.Blazor.Interfaces;
+using Modules.Ticket.Blazor.Models.Acounting;
+using Modules.Ticket.Blazor.Services;
+using Modules.Ticket.Blazor.Shared;
+using Newtonsoft.Json;
+
+namespace Modules.Ticket.Blazor.Tests;
+
+/// <summary>
+/// The gateway stand-in, hosted in process.
+/// </summary>
+public class GatewayFactory : WebApplicationFactory<TicketingGateway.Store>;
+
+/// <summary>
+/// Renders the client's components with the services Program.cs registers; their HttpClient goes into the
+/// gateway stand-in, and the browser's local storage is kept in memory.
+/// </summary>
+public abstract class ClientTestBase : BunitContext, IClassFixture<GatewayFactory>
+{
+    protected ClientTestBase(GatewayFactory gateway)
+    {
+        JSInterop.Mode = JSRuntimeMode.Loose;
+        Services.AddSingleton<IConfiguration>(new ConfigurationBuilder()
+            .AddInMemoryCollection(new Dictionary<string, string> { ["BaseUrl"] = "http://localhost/" }).Build());
+        Services.AddTicketingClient("http://localhost/");
+        Services.AddScoped(_ => gateway.CreateClient());
+        Services.AddScoped<IWebStorageManager, MemoryStorage>();
+    }
+
+    /// <summary>
+    /// A registered service (the cast picks the provider's GetRequiredService over Volo.Abp's one for collections).
+    /// </summary>
+    protected T Get<T>() => ((IServiceProvider)Services).GetRequiredService<T>();
+
+    protected Task<MessageContract<LoginToken>> SignInAsync(string userName, string password) =>
+        Get<AuthService>().Login<LoginToken>(new UserLoginInfo { Username = userName, Password = password });
+
+    private class MemoryStorage : IWebStorageManager
+    {
+        private readonly Dictionary<string, string> _items = new();
+
+        public Task<T> GetItemAsync<T>(string key, CancellationToken cancellationToken = default) =>
+            Task.FromResult(_items.TryGetValue(key, out var json) ? JsonConvert.DeserializeObject<T>(json) : default);
+
+        public Task SetItemAsync<T>(string key, T data, CancellationToken cancellationToken = default)
+        {
+            _items[key] = JsonConvert.SerializeObject(data);
+            return Task.CompletedTask;
+        }
+
+        public Task RemoveItemAsync(string key, CancellationToken cancellationToken = default)
+        {
+            _items.Remove(key);
+            return Task.CompletedTask;
+        }
+
+        public Task<bool> ContainKeyAsync(string key, CancellationToken cancellationToken = default) =>
+            Task.FromResult(_items.ContainsKey(key));
+    }
+}

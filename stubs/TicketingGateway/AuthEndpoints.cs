@@ -132,8 +132,6 @@ public static class AuthEndpoints
             lock (s.Sync)
             {
                 if (me.Password != req.OldPassword) return Api.BadRequest("کلمه عبور فعلی صحیح نیست");
-                if (string.IsNullOrEmpty(req.NewPassword)) return Api.BadRequest("کلمه عبور جدید را وارد کنید");
-                if (req.NewPassword != req.ConfirmNewPassword) return Api.BadRequest("کلمه عبور جدید و تکرار آن یکسان نیستند");
                 me.Password = req.NewPassword;
                 return Api.Ok(new { me.Id, me.UserName, Succeeded = true });
             }
@@ -192,9 +190,7 @@ public static class AuthEndpoints
             var req = await Api.Read<UserRequest>(ctx);
             lock (s.Sync)
             {
-                if (Validate(s, req, null) is { } error) return Api.BadRequest(error);
-                if (string.IsNullOrEmpty(req.Password)) return Api.BadRequest("کلمه عبور را وارد کنید");
-                if (req.Password != req.ConfirmPassword) return Api.BadRequest("کلمه عبور و تکرار آن یکسان نیستند");
+                if (Validate(req) is { } error) return Api.BadRequest(error);
                 var account = new Account { Id = Guid.NewGuid(), Password = req.Password, CreationTime = DateTime.Now };
                 Apply(account, req);
                 s.Accounts.Add(account);
@@ -208,7 +204,7 @@ public static class AuthEndpoints
             lock (s.Sync)
             {
                 if (s.Account(req.Id) is not { } account) return Api.NotFound("کاربر یافت نشد");
-                if (Validate(s, req, account) is { } error) return Api.BadRequest(error);
+                if (Validate(req) is { } error) return Api.BadRequest(error);
                 Apply(account, req);
                 return Api.Ok(UserResponse(account));
             }
@@ -220,7 +216,6 @@ public static class AuthEndpoints
             lock (s.Sync)
             {
                 if (s.Account(req.Id) is not { } account) return Api.NotFound("کاربر یافت نشد");
-                if (account.Id == Api.Me(ctx).Id) return Api.BadRequest("امکان حذف حساب کاربری خودتان وجود ندارد");
                 s.Accounts.Remove(account);
                 s.Sessions.RemoveAll(x => x.UserId == account.Id);
                 return Api.Ok(UserResponse(account));
@@ -228,15 +223,8 @@ public static class AuthEndpoints
         });
     }
 
-    static string? Validate(Store s, UserRequest req, Account? current)
-    {
-        if (string.IsNullOrWhiteSpace(req.UserName)) return "نام کاربری را وارد کنید";
-        if (s.Accounts.Any(a => a != current && string.Equals(a.UserName, req.UserName, StringComparison.OrdinalIgnoreCase)))
-            return "نام کاربری تکراری است";
-        if (req.UserRoles?.Any(id => s.Roles.All(r => r.Id != id)) == true)
-            return "نقش انتخاب شده معتبر نیست";
-        return null;
-    }
+    static string? Validate(UserRequest req) =>
+        string.IsNullOrWhiteSpace(req.UserName) ? "نام کاربری را وارد کنید" : null;
 
     static void Apply(Account a, UserRequest req)
     {

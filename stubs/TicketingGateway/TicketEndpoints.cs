@@ -404,7 +404,6 @@ public static class TicketEndpoints
         api.MapPut("/api/ticket/Customers/update-by-userid", async (HttpContext ctx, Store s) =>
         {
             var req = await Api.Read<CustomerByUserRequest>(ctx);
-            if (req.SmsEnable && string.IsNullOrWhiteSpace(req.PhoneNumber)) return Api.BadRequest("شماره تلفن همراه را وارد کنید");
             lock (s.Sync)
             {
                 if (CustomerFor(s, Api.Me(ctx), req.UserId) is not { } c) return Api.NotFound("مشتری یافت نشد");

@@ -24,7 +24,9 @@ public partial class ChangePassword
 		IsSaving = true;
 		try
 		{
-			await _profileService.ChangePassword(Model);
+			// A refused change comes back as null (no exception), so it is sent to the error toast below.
+			if (await _profileService.ChangePassword(Model) == null)
+				throw new Exception(string.Empty);
 			ToastService.Show("پسوورد با موفقیت تغییر داده شد");
 		}
 		catch (Exception e)

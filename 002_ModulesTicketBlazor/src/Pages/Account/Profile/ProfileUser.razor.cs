@@ -25,7 +25,7 @@ namespace Modules.Ticket.Blazor.Pages.Account.Profile
         private bool IsSaving { get; set; } = false;
         [Parameter] public ProfileResponse Model { get; set; } = new ProfileResponse();
         [Parameter] public bool EnableSms { get; set; } = false;
-        [Parameter] public GetCustomerByUserIdResponse CustomerModel { get; set; } = null;
+        [Parameter] public GetCustomerByUserIdResponse CustomerModel { get; set; } = new();
 
         /// <summary>
         /// Close code passed to the parent: 1 after a successful save, 2 after a failed one, and

@@ -4,11 +4,12 @@ using Modules.Ticket.Blazor.Services;
 
 namespace Modules.Ticket.Blazor.Components
 {
-    public partial class HandleToast : ComponentBase
+    public partial class HandleToast : ComponentBase, IDisposable
     {
         private bool ToastVisible { get; set; }
         private string ToastMessage { get; set; }
         private string ToastSeverity { get; set; }
+        private IDisposable _subscription;
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
@@ -24,9 +25,9 @@ namespace Modules.Ticket.Blazor.Components
 
         protected override void OnInitialized()
         {
-            // The subscription is never disposed, so it outlives the component and keeps calling
-            // StateHasChanged after removal.
-            ToastService.ToastServiceChange()
+            // The subscription ends with the component (Dispose), so a removed toast host is not
+            // asked to render.
+            _subscription = ToastService.ToastServiceChange()
                     .Subscribe(obj =>
                     {
                         Console.WriteLine("Toast Service Change");
@@ -39,5 +40,7 @@ namespace Modules.Ticket.Blazor.Components
                     });
 
         }
+
+        public void Dispose() => _subscription?.Dispose();
     }
 }

@@ -9,10 +9,11 @@ namespace Modules.Ticket.Blazor.Components;
 /// <summary>
 /// Pop-up dialog that shows whatever MessageBox pushes, with an icon chosen by its severity.
 /// </summary>
-public class PopUpConfirmation : ComponentBase
+public class PopUpConfirmation : ComponentBase, IDisposable
 {
 	bool Visible { get; set; }
 	object error { get; set; }
+	IDisposable _subscription;
 
 	public SeverityType Severity { get; set; } = SeverityType.Warning;
 
@@ -20,7 +21,7 @@ public class PopUpConfirmation : ComponentBase
 	{
 		// Each push overwrites the previous severity and text and reopens the dialog; only the
 		// latest message is shown.
-		MessageBox.Change().Subscribe(args =>
+		_subscription = MessageBox.Change().Subscribe(args =>
 		{
 			Severity = args.Item1;
 			error = args.Item2;
@@ -83,4 +84,6 @@ public class PopUpConfirmation : ComponentBase
 		});
 		__builder.CloseComponent();
 	}
+
+	public void Dispose() => _subscription?.Dispose();
 }

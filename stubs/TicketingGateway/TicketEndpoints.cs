@@ -176,7 +176,6 @@ public static class TicketEndpoints
             var req = await Api.Read<CreateBaseInfoBody>(ctx);
             var items = req.BaseInfos is { Count: > 0 } ? req.BaseInfos : [req];
             if (items.Any(i => string.IsNullOrWhiteSpace(i.Title))) return Api.BadRequest("عنوان را وارد کنید");
-            if (items.Any(i => !BaseInfoKinds.Contains(i.EnumId))) return Api.BadRequest("نوع اطلاعات پایه معتبر نیست");
             lock (s.Sync)
             {
                 var created = items.Select(i => new BaseInfo { Id = Guid.NewGuid(), EnumId = i.EnumId, Title = i.Title!.Trim(), CreationTime = DateTime.Now }).ToList();
@@ -204,8 +203,6 @@ public static class TicketEndpoints
             lock (s.Sync)
             {
                 if (s.BaseInfos.FirstOrDefault(b => b.Id == req.Id) is not { } item) return Api.NotFound("اطلاعات پایه یافت نشد");
-                if (s.Tickets.Any(t => t.TypeBaseInfoId == item.Id || t.SystemTypeBaseInfoId == item.Id || t.DepartmentBaseInfoId == item.Id))
-                    return Api.BadRequest("این اطلاعات پایه در تیکت ها استفاده شده است");
                 s.BaseInfos.Remove(item);
                 return Api.Ok(BaseInfoResponse(item));
             }
@@ -246,9 +243,6 @@ public static class TicketEndpoints
                 var licence = s.Licences.FirstOrDefault(l => l.Id == req.LicenseId);
                 if (licence is null || (!IsStaff(s, me) && licence.CustomerId != s.CustomerOf(me)?.Id))
                     return Api.BadRequest("لایسنس انتخاب شده معتبر نیست");
-                foreach (var (id, kind) in new[] { (req.SystemTypeBaseInfoId, 100001), (req.TypeBaseInfoId, 100002), (req.DepartmentBaseInfoId, 100003) })
-                    if (id is { } g && g != Guid.Empty && !s.BaseInfos.Any(b => b.Id == g && b.EnumId == kind))
-                        return Api.BadRequest("اطلاعات پایه انتخاب شده معتبر نیست");
                 var ticket = new Ticket
                 {
                     Id = Guid.NewGuid(), Code = s.NextCode(), Title = req.Title.Trim(), OwnerName = req.OwnerName.Trim(), Description = req.Description,

@@ -162,7 +162,7 @@ public class Upload : ComponentBase
 	}
 
 
-	private async void OnFileInputChange(InputFileChangeEventArgs e)
+	private async Task OnFileInputChange(InputFileChangeEventArgs e)
 	{
 		Console.WriteLine("test");
 		// A pick of more than five files is rejected as a whole; nothing from it is added.

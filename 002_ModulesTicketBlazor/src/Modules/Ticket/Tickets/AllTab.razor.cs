@@ -165,10 +165,8 @@ namespace Modules.Ticket.Tickets
             try
             {
                 Fetching = true;
-                // Both branches read the component's own BucketSize and SkipCount, so the
-                // arguments only matter for being null or not and never change the request.
-                request.MaxResultCount = bucketSize .HasValue? BucketSize : BucketSize; ;
-                request.SkipCount = skipCount .HasValue? SkipCount : SkipCount;
+                request.MaxResultCount = bucketSize ?? BucketSize;
+                request.SkipCount = skipCount ?? SkipCount;
                 request.Sorting = Sorting;
                 // The response replaces TicketList as a whole; on failure the catch only logs, so
                 // Fetching stays true and the previous list remains shown.

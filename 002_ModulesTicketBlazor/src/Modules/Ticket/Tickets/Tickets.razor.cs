@@ -90,7 +90,9 @@ public partial class Tickets:ComponentBase, IDisposable
     public Blazor.Components.TabView TabViewComponent { get; set; }
     public AllTab AllTabComponent { get; set; }
 
-    public TabPanel ActivateTab { get; set; }
+    // Until a tab is clicked, the active tab is the one the TabView chose on load.
+    public TabPanel ActivateTab { get => _activateTab ?? TabViewComponent?.ActiveTab; set => _activateTab = value; }
+    private TabPanel _activateTab;
 
     public List<TicketStatuses> StatusFilters { get; set; } = new()
     {
@@ -164,8 +166,8 @@ public partial class Tickets:ComponentBase, IDisposable
         {
             StatusFilters.Add((TicketStatuses)item);
         }
-        // When no tab has been activated yet, which always holds for customers who have no
-        // TabView, the filter falls back to the all-tickets grid.
+        // Customers have no TabView, so no tab is active and the filter goes to the all-tickets
+        // grid.
         if (ActivateTab != null)
         {
             if (ActivateTab.Title == AllTabTitle)

@@ -275,8 +275,6 @@ public static class TicketEndpoints
             {
                 if (VisibleTicket(s, me, req.Id) is not { } ticket) return Api.NotFound("تیکت یافت نشد");
                 if (!TicketStatuses.Contains(req.Status)) return Api.BadRequest("وضعیت تیکت معتبر نیست");
-                if (!IsStaff(s, me) && req.Status is not (Codes.TicketClosed or Codes.TicketCancelled)) return Api.Forbidden();
-                if (ticket.Status == Codes.TicketCancelled) return Api.BadRequest("تیکت ابطال شده است");
                 ticket.Status = req.Status;
                 return Api.Ok(TicketResponse(s, ticket));
             }
@@ -337,7 +335,6 @@ public static class TicketEndpoints
                     (item.Type, item.Status) = (Codes.TypeEnd, CaseStatuses.Contains(req.Status) ? req.Status : staff ? Codes.CaseDoneSupport : Codes.CaseDoneCustomer);
                 else
                 {
-                    if (string.IsNullOrWhiteSpace(req.Description)) return Api.BadRequest("متن پیام را وارد کنید");
                     (item.Type, item.Status) = staff ? (Codes.TypeSupport, Codes.CaseReply) : (Codes.TypeCustomer, Codes.CaseSend);
                     if (CaseStatuses.Contains(req.Status)) item.Status = req.Status;
                     if (staff) ticket.Status = Codes.TicketPending;

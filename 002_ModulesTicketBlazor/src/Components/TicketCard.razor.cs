@@ -316,8 +316,8 @@ namespace Modules.Ticket.Blazor.Components
         }
 
         /// <summary>
-        /// A null CaseResponse is treated as failure and shown as an error. Any non-null result
-        /// counts as success and reloads the list.
+        /// A null CaseResponse (the form was closed, or it failed and showed its own error) only
+        /// hides the dialog. Any non-null result counts as success and reloads the list.
         /// </summary>
         private async Task OnNewMessageDialogClose(CaseResponse mode)
         {
@@ -326,9 +326,6 @@ namespace Modules.Ticket.Blazor.Components
                 await RefreshTicket();
                 NewMessageDialogVisibility = false;
             }
-
-            else if (mode is null)
-                MessageBox.Error("با خطا مواجه شد");
 
             NewMessageDialogVisibility = false;
         }

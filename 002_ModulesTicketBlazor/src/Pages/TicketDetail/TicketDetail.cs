@@ -363,9 +363,9 @@ public class TicketDetail : ComponentBase, IDisposable
         // The list route is built from BaseUri so the link stays correct when the app is hosted
         // under a sub-path.
         string ticketUrl = Router.BaseUri + "Ticketing";
-        Queries.Add("CurrentPage", CurrentPage);
-        Queries.Add("BucketSize", BucketSize);
-        Queries.Add("Tab", Tab);
+        Queries["CurrentPage"] = CurrentPage;
+        Queries["BucketSize"] = BucketSize;
+        Queries["Tab"] = Tab;
         // GetUriWithQueryParameters writes the three keys onto the list URL. For example,
         // CurrentPage=2, BucketSize=10 and Tab=All gives
         // Ticketing?CurrentPage=2&BucketSize=10&Tab=All.

@@ -190,9 +190,9 @@ public class TicketSideInfo : ComponentBase
                         __builder5.AddComponentParameter(89, "Hidden", IsCustomer);
                         __builder5.AddAttribute(90, "ChildContent", (RenderFragment)(__builder6 =>
                         {
-                            // GetDatabaseVersionType reads License without a null check, so it
-                            // must stay inside this guard.
-                            if (Ticket?.License != null)
+                            // GetDatabaseVersionType reads the version type without a null check,
+                            // so it must stay inside this guard (the empty ticket before the load has none).
+                            if (Ticket?.License?.VersionTypeEnumerationId != null)
                             {
                                 __builder6.OpenComponent<Label>(91);
                                 __builder6.AddComponentParameter(92, "Value", GetDatabaseVersionType());

@@ -11,11 +11,11 @@ namespace Modules.Ticket.Blazor.Tests;
 [Collection(StaticMessages.Name)]
 public class ProfileTests(GatewayFactory gateway) : ScreenTestBase(gateway)
 {
-    private IRenderedComponent<TopbarMenu> ClickLicenceDownload()
+    private async Task<IRenderedComponent<TopbarMenu>> ClickLicenceDownload()
     {
         var cut = Render<TopbarMenu>(p => p.AddCascadingValue("مشتری"));
         cut.WaitForAssertion(() => Assert.Contains("دانلود لایسنس", cut.Markup));
-        cut.FindAll("button").Single(b => b.TextContent.Contains("دانلود لایسنس")).Click();
+        await Act(() => cut.FindAll("button").Single(b => b.TextContent.Contains("دانلود لایسنس")).Click());
         return cut;
     }
 
@@ -24,7 +24,7 @@ public class ProfileTests(GatewayFactory gateway) : ScreenTestBase(gateway)
     {
         await SignInAsync("customer", "customer123");
 
-        var cut = ClickLicenceDownload();
+        var cut = await ClickLicenceDownload();
 
         cut.WaitForAssertion(() => Assert.Single(JSInterop.Invocations["downloadFile"]));
         var bytes = (byte[])JSInterop.Invocations["downloadFile"][0].Arguments[2];
@@ -39,7 +39,7 @@ public class ProfileTests(GatewayFactory gateway) : ScreenTestBase(gateway)
     {
         await SignInAsync("customer2", "customer123");
 
-        var cut = ClickLicenceDownload();
+        var cut = await ClickLicenceDownload();
 
         cut.WaitForAssertion(() => Assert.Contains("در حال حاضر لایسنسی برای شما وجود ندارد", Messages));
         Assert.Empty(JSInterop.Invocations["downloadFile"]);
@@ -54,9 +54,12 @@ public class ProfileTests(GatewayFactory gateway) : ScreenTestBase(gateway)
         Assert.Contains("0012345682", cut.Markup);
         Assert.Equal("09120000005", cut.Find("input[placeholder='تلفن همراه']").GetAttribute("value"));
 
-        cut.Find("input[type=checkbox]").Change(false);
-        cut.Find("input[placeholder='تلفن همراه']").Change("09351234567");
-        cut.FindAll("button").Single(b => b.TextContent.Contains("ذخیره")).Click();
+        await Act(() =>
+        {
+            cut.Find("input[type=checkbox]").Change(false);
+            cut.Find("input[placeholder='تلفن همراه']").Change("09351234567");
+            cut.FindAll("button").Single(b => b.TextContent.Contains("ذخیره")).Click();
+        });
 
         cut.WaitForAssertion(() => Assert.Contains("اطلاعات مربوط به ارسال پیامک ویرایش شد", Toasts));
         var saved = await Get<ICustomerService>().GetByUserIdAsync(new GetCustomerByUserIdRequest());

@@ -29,11 +29,18 @@ public abstract class ScreenTestBase : ClientTestBase
 
     protected ScreenTestBase(GatewayFactory gateway) : base(gateway)
     {
+        DefaultWaitTimeout = TimeSpan.FromSeconds(10);
         _toasts = ToastService.ToastServiceChange().Subscribe(t => Toasts.Add(t.Message));
         _messages = MessageBox.Change().Subscribe(m => Messages.Add(m.Item2?.ToString()));
     }
 
     protected string Uri => Get<NavigationManager>().Uri;
+
+    /// <summary>
+    /// Runs typing and clicks on the renderer's dispatcher, after the work already queued there, so they find
+    /// the current markup.
+    /// </summary>
+    protected Task Act(Action action) => Renderer.Dispatcher.InvokeAsync(action);
 
     protected async Task<UserResponse> CreateUserAsync(string role, string password = "pass1234")
     {

@@ -48,19 +48,19 @@ public class UserTests(GatewayFactory gateway) : ScreenTestBase(gateway)
         var cut = RenderUsers(user.UserName);
         Assert.Equal(30, cut.FindAll("tbody tr").Count);
 
-        Click(cut.Find(".grid-pagination"), "2");
+        await Act(() => Click(cut.Find(".grid-pagination"), "2"));
         cut.WaitForAssertion(() => Assert.Contains("admin", Rows(cut)));
         Assert.DoesNotContain(user.UserName, Rows(cut));
 
-        Click(cut.Find(".grid-pagination"), "1");
+        await Act(() => Click(cut.Find(".grid-pagination"), "1"));
         cut.WaitForAssertion(() => Assert.Contains(user.UserName, Rows(cut)));
         var added = await CreateUserAsync("پشتیبان");
-        cut.Find("button[title='بروزرسانی']").Click();
+        await Act(() => cut.Find("button[title='بروزرسانی']").Click());
         cut.WaitForAssertion(() => Assert.Contains(added.UserName, Rows(cut)));
-        Assert.Contains("بروزرسانی انجام شد.", Toasts);
+        cut.WaitForAssertion(() => Assert.Contains("بروزرسانی انجام شد.", Toasts));
 
-        cut.FindAll("input.table-search-box")[1].Input(user.UserName);
-        Assert.Equal(user.UserName, Assert.Single(cut.FindAll("tbody tr")).Children[2].TextContent.Trim());
+        await Act(() => cut.FindAll("input.table-search-box")[1].Input(user.UserName));
+        cut.WaitForAssertion(() => Assert.Equal(user.UserName, Assert.Single(cut.FindAll("tbody tr")).Children[2].TextContent.Trim()));
     }
 
     [Fact]
@@ -68,19 +68,22 @@ public class UserTests(GatewayFactory gateway) : ScreenTestBase(gateway)
     {
         await SignInAsync("admin", "admin123");
         var cut = RenderUsers("admin");
-        cut.FindAll("button").Single(b => b.TextContent.Contains("کاربر جدید")).Click();
+        await Act(() => cut.FindAll("button").Single(b => b.TextContent.Contains("کاربر جدید")).Click());
         var form = Loaded(Opened<NewUser>(cut));
 
-        form.Find(".blazor-switch").Click();
-        form.Find("#Username1").Change("expert42");
-        form.Find("#name").Change("کاوه");
-        form.Find("#family").Change("نادری");
-        Click(form.Find(".dropdown-menu"), "پشتیبان");
-        form.FindAll("input[type=password]")[0].Input("exp12345");
-        form.FindAll("input[type=password]")[1].Input("exp12345");
-        form.FindAll("input.form-input:not(.table-search-box)")[3].Change("0098765432");
-        form.FindAll("input.form-input:not(.table-search-box)")[4].Change("expert42@example.com");
-        form.FindAll("button").Single(b => b.TextContent.Contains("ذخیره")).Click();
+        await Act(() =>
+        {
+            form.Find(".blazor-switch").Click();
+            form.Find("#Username1").Change("expert42");
+            form.Find("#name").Change("کاوه");
+            form.Find("#family").Change("نادری");
+            Click(form.Find(".dropdown-menu"), "پشتیبان");
+            form.FindAll("input[type=password]")[0].Input("exp12345");
+            form.FindAll("input[type=password]")[1].Input("exp12345");
+            form.FindAll("input.form-input:not(.table-search-box)")[3].Change("0098765432");
+            form.FindAll("input.form-input:not(.table-search-box)")[4].Change("expert42@example.com");
+            form.FindAll("button").Single(b => b.TextContent.Contains("ذخیره")).Click();
+        });
 
         cut.WaitForAssertion(() => Assert.Contains("کاربر expert42 ایجاد شد.", Toasts));
         cut.WaitForAssertion(() => Assert.Contains("expert42", Rows(cut)));
@@ -94,16 +97,21 @@ public class UserTests(GatewayFactory gateway) : ScreenTestBase(gateway)
     {
         await SignInAsync("admin", "admin123");
         var form = Loaded(Render<NewUser>());
-        form.Find("#Username1").Change("refused1");
-        form.FindAll("input[type=password]")[0].Input("abc12345");
-        form.FindAll("input[type=password]")[1].Input("abc99999");
-        form.FindAll("input.form-input:not(.table-search-box)")[3].Change("12345");
         var save = () => form.FindAll("button").Single(b => b.TextContent.Contains("ذخیره")).Click();
-
-        save();
+        await Act(() =>
+        {
+            form.Find("#Username1").Change("refused1");
+            form.FindAll("input[type=password]")[0].Input("abc12345");
+            form.FindAll("input[type=password]")[1].Input("abc99999");
+            form.FindAll("input.form-input:not(.table-search-box)")[3].Change("12345");
+            save();
+        });
         Assert.Equal("فرمت وارد شده برای کد ملی صحیح نیست.", Toasts.Last());
-        form.FindAll("input.form-input:not(.table-search-box)")[3].Change("0012345699");
-        save();
+        await Act(() =>
+        {
+            form.FindAll("input.form-input:not(.table-search-box)")[3].Change("0012345699");
+            save();
+        });
         Assert.Equal("پسورد و تایید پسورد یکسان نیستند.", Toasts.Last());
 
         var users = await Get<IUserService>().GetPaginatedAsync(new GetUserPaginatedRequest(), 100, 1);
@@ -115,13 +123,16 @@ public class UserTests(GatewayFactory gateway) : ScreenTestBase(gateway)
     {
         var user = await CreateUserAsync("پشتیبان");
         var cut = RenderUsers(user.UserName);
-        Click(Row(cut, user.UserName), "ویرایش");
+        await Act(() => Click(Row(cut, user.UserName), "ویرایش"));
         var form = Loaded(Opened<EditUser>(cut));
         form.WaitForAssertion(() => Assert.Equal("پشتیبان", form.Find(".chips").TextContent.Trim()));
 
-        form.FindAll("input.form-input:not(.table-search-box)")[1].Change("کاوان");
-        Click(form.Find(".dropdown-menu"), "مدیر پشتیبانی");
-        form.FindAll("button").Single(b => b.TextContent.Contains("ذخیره")).Click();
+        await Act(() =>
+        {
+            form.FindAll("input.form-input:not(.table-search-box)")[1].Change("کاوان");
+            Click(form.Find(".dropdown-menu"), "مدیر پشتیبانی");
+            form.FindAll("button").Single(b => b.TextContent.Contains("ذخیره")).Click();
+        });
 
         cut.WaitForAssertion(() => Assert.Contains($"کاربر {user.UserName} ویرایش شد.", Toasts));
         cut.WaitForAssertion(() => Assert.Contains("کاوان", Row(cut, user.UserName).TextContent));
@@ -135,10 +146,10 @@ public class UserTests(GatewayFactory gateway) : ScreenTestBase(gateway)
         var user = await CreateUserAsync("پشتیبان");
         var cut = RenderUsers(user.UserName);
 
-        Click(Row(cut, user.UserName), "حذف");
+        await Act(() => Click(Row(cut, user.UserName), "حذف"));
 
         cut.WaitForAssertion(() => Assert.Contains("با موفقیت حذف شد.", Toasts));
-        Assert.DoesNotContain(user.UserName, Rows(cut));
+        cut.WaitForAssertion(() => Assert.DoesNotContain(user.UserName, Rows(cut)));
         Assert.False((await SignInAsync(user.UserName, "pass1234")).IsSuccess);
     }
 
@@ -148,7 +159,7 @@ public class UserTests(GatewayFactory gateway) : ScreenTestBase(gateway)
         var user = await CreateUserAsync("مدیر پشتیبانی");
         var cut = RenderUsers(user.UserName);
 
-        Click(Row(cut, user.UserName), "مشاهده جزییات");
+        await Act(() => Click(Row(cut, user.UserName), "مشاهده جزییات"));
 
         var detail = Opened<ViewDetailUser>(cut);
         detail.WaitForAssertion(() => Assert.Contains("مدیر پشتیبانی", detail.Markup));

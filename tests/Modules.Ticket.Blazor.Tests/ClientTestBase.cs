@@ -8,6 +8,10 @@ using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Shared;
 using Newtonsoft.Json;
 
+// ToastService and MessageBox are process-wide statics whose hosts render on the renderer of the test that
+// shows them, so the client's tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Modules.Ticket.Blazor.Tests;
 
 /// <summary>

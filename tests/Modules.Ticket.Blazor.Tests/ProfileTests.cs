@@ -8,7 +8,6 @@ using Modules.Ticket.Blazor.Services;
 
 namespace Modules.Ticket.Blazor.Tests;
 
-[Collection(StaticMessages.Name)]
 public class ProfileTests(GatewayFactory gateway) : ScreenTestBase(gateway)
 {
     private async Task<IRenderedComponent<TopbarMenu>> ClickLicenceDownload()

@@ -9,16 +9,6 @@ using Modules.Ticket.Blazor.Services;
 namespace Modules.Ticket.Blazor.Tests;
 
 /// <summary>
-/// ToastService and MessageBox are process-wide statics, and their hosts render on the renderer of the test
-/// that shows them; so the tests that render hosts or read the statics run alone.
-/// </summary>
-[CollectionDefinition(Name, DisableParallelization = true)]
-public class StaticMessages
-{
-    public const string Name = "Static toasts and message boxes";
-}
-
-/// <summary>
 /// Records the toasts and message-box texts published while a test runs, and creates accounts as the admin.
 /// </summary>
 public abstract class ScreenTestBase : ClientTestBase
@@ -63,7 +53,6 @@ public abstract class ScreenTestBase : ClientTestBase
     }
 }
 
-[Collection(StaticMessages.Name)]
 public class SessionTests(GatewayFactory gateway) : ScreenTestBase(gateway)
 {
     private IRenderedComponent<Login> TypeSignIn(string userName, string password)

@@ -8,7 +8,6 @@ using Modules.Ticket.Blazor.Services;
 
 namespace Modules.Ticket.Blazor.Tests;
 
-[Collection(StaticMessages.Name)]
 public class UserTests(GatewayFactory gateway) : ScreenTestBase(gateway)
 {
     private IRenderedComponent<Users> RenderUsers(string shown)

@@ -28,7 +28,7 @@ namespace Modules.Ticket.Blazor.Pages
 
 				if (result != null)
 				{
-					navigation.NavigateTo("/Ticketing?CurrentPage=1&BucketSize=10");
+					navigation.NavigateTo("/Ticketing?CurrentPage=1&BucketSize=30");
 				}
 			}
 

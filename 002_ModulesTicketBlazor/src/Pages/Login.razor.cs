@@ -50,8 +50,8 @@ namespace Modules.Ticket.Blazor.Pages
 
 				Pending = false;
 
-				// These query values match the start page: page 1, bucket size 10.
-				navigation.NavigateTo("/Ticketing?CurrentPage=1&BucketSize=10");
+				// These query values match the start page: page 1, bucket size 30.
+				navigation.NavigateTo("/Ticketing?CurrentPage=1&BucketSize=30");
 			}
 			else
 			{

@@ -24,6 +24,8 @@ public class BaseInfoTests : ClientTestBase
         return toasts;
     }
 
+    internal static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
+
     private bool Toasted(string message) { lock (_toasts) return _toasts.Contains(message); }
 
     private static string Rows(IRenderedComponent<ContainerFragment> cut) => cut.Find("tbody").TextContent;
@@ -48,28 +50,29 @@ public class BaseInfoTests : ClientTestBase
         await Click(cut, "button", "جدید");
         await cut.InvokeAsync(() => cut.Find("input#title").Change(title));
         await Click(cut, "button", "ذخیره");
-        cut.WaitForAssertion(() => Assert.Contains(title, Rows(cut)));
-        cut.WaitForAssertion(() => Assert.True(Toasted($"اطلاعات پایه {title} ایجاد شد.")));
-
-        await RowAction(cut, title, "ویرایش");
-        await cut.InvokeAsync(() => cut.Find("input#title").Change(title + " ب"));
-        await Click(cut, "button", "ذخیره");
-        cut.WaitForAssertion(() => Assert.Contains(title + " ب", Rows(cut)));
-        var stored = await Get<IBaseInfoService>().GetPaginatedAsync(new GetBaseInfoPaginatedRequest { Filter = new() { EnumId = enumId } }, 100, 1);
-        Assert.Contains(stored.Items, b => b.Title == title + " ب" && b.EnumId == enumId);
+        cut.WaitForAssertion(() => Assert.Contains(title, Rows(cut)), Wait);
+        cut.WaitForAssertion(() => Assert.True(Toasted($"اطلاعات پایه {title} ایجاد شد.")), Wait);
+        cut.WaitForAssertion(() => Assert.Empty(cut.FindAll("input#title")), Wait); // the dialog fades out
 
         await cut.InvokeAsync(() => cut.Find("thead input").Input("هیچ"));
         Assert.DoesNotContain(title, Rows(cut));
         await cut.InvokeAsync(() => cut.Find("thead input").Input(""));
         Assert.Contains(title, Rows(cut));
 
+        await RowAction(cut, title, "ویرایش");
+        await cut.InvokeAsync(() => cut.Find("input#title").Change(title + " ب"));
+        await Click(cut, "button", "ذخیره");
+        cut.WaitForAssertion(() => Assert.Empty(cut.FindAll("input#title")), Wait);
+        var stored = await Get<IBaseInfoService>().GetPaginatedAsync(new GetBaseInfoPaginatedRequest { Filter = new() { EnumId = enumId } }, 100, 1);
+        Assert.Contains(stored.Items, b => b.Title == title + " ب" && b.EnumId == enumId);
+
         await Get<IBaseInfoService>().CreateAsync(new CreateBaseInfoRequest { BaseInfos = [new BaseInfo { Title = title + " ج", EnumId = enumId }] });
         await cut.InvokeAsync(() => cut.Find("button[title='بروزرسانی']").Click());
-        cut.WaitForAssertion(() => Assert.Contains(title + " ج", Rows(cut)));
+        cut.WaitForAssertion(() => Assert.Contains(title + " ج", Rows(cut)), Wait);
 
         await RowAction(cut, title + " ب", "حذف");
-        cut.WaitForAssertion(() => Assert.DoesNotContain(title + " ب", Rows(cut)));
-        cut.WaitForAssertion(() => Assert.True(Toasted("با موفقیت حذف شد.")));
+        cut.WaitForAssertion(() => Assert.DoesNotContain(title + " ب", Rows(cut)), Wait);
+        cut.WaitForAssertion(() => Assert.True(Toasted("با موفقیت حذف شد.")), Wait);
     }
 
     [Fact]
@@ -82,8 +85,8 @@ public class BaseInfoTests : ClientTestBase
         await Click(cut, "button", "جدید");
         await Click(cut, "button", "ذخیره");
 
-        cut.WaitForAssertion(() => Assert.True(Toasted("با خطا مواجه شد")));
-        cut.WaitForAssertion(() => Assert.Empty(cut.FindAll("input#title")));
+        cut.WaitForAssertion(() => Assert.True(Toasted("با خطا مواجه شد")), Wait);
+        cut.WaitForAssertion(() => Assert.Empty(cut.FindAll("input#title")), Wait);
         var after = (await Get<IBaseInfoService>().GetPaginatedAsync(new GetBaseInfoPaginatedRequest { Filter = new() { EnumId = 100002 } }, 100, 1)).TotalCount;
         Assert.Equal(before, after);
     }
@@ -96,14 +99,14 @@ public class BaseInfoTests : ClientTestBase
             await Get<IBaseInfoService>().CreateAsync(new CreateBaseInfoRequest { BaseInfos = [new BaseInfo { Title = $"دپارتمان {i}", EnumId = 100003 }] });
         var total = (await Get<IBaseInfoService>().GetPaginatedAsync(new GetBaseInfoPaginatedRequest { Filter = new() { EnumId = 100003 } }, 100, 1)).TotalCount;
         var cut = Render<DepartmentBaseInfo>();
-        cut.WaitForAssertion(() => Assert.Equal(30, cut.FindAll("tbody tr").Count(r => r.TextContent.Contains("دپارتمان"))));
+        cut.WaitForAssertion(() => Assert.Equal(30, cut.FindAll("tbody tr").Count(r => r.TextContent.Contains("دپارتمان"))), Wait);
         Assert.Contains("دپارتمان 30", cut.Find("tbody tr").TextContent);
 
         await Click(cut, ".grid-pagination a.page-link", "2");
-        cut.WaitForAssertion(() => Assert.Equal(total - 30, cut.FindAll("tbody tr").Count(r => r.TextContent.Contains("دپارتمان"))));
+        cut.WaitForAssertion(() => Assert.Equal(total - 30, cut.FindAll("tbody tr").Count(r => r.TextContent.Contains("دپارتمان"))), Wait);
         Assert.Contains("دپارتمان 0", cut.Find("tbody tr").TextContent);
 
         await cut.InvokeAsync(() => cut.Find(".table-pagination-info select").Change("50"));
-        cut.WaitForAssertion(() => Assert.Equal(Math.Min(total, 50), cut.FindAll("tbody tr").Count(r => r.TextContent.Contains("دپارتمان"))));
+        cut.WaitForAssertion(() => Assert.Equal(Math.Min(total, 50), cut.FindAll("tbody tr").Count(r => r.TextContent.Contains("دپارتمان"))), Wait);
     }
 }

@@ -10,7 +10,6 @@ namespace Modules.Ticket.Blazor.Tests;
 /// <summary>
 /// Job 8: the "تیکت جدید" dialog of the ticket list, filled from base information and the customer's licences.
 /// </summary>
-[Collection("Ticket list")]
 public class NewTicketTests : ClientTestBase
 {
     private static readonly TimeSpan Wait = BaseInfoTests.Wait;

@@ -69,7 +69,7 @@ public class SessionTests(GatewayFactory gateway) : ScreenTestBase(gateway)
     {
         var cut = TypeSignIn("support1", "support123");
 
-        cut.WaitForAssertion(() => Assert.EndsWith("/Ticketing?CurrentPage=1&BucketSize=10", Uri));
+        cut.WaitForAssertion(() => Assert.EndsWith("/Ticketing?CurrentPage=1&BucketSize=30", Uri));
         Assert.Contains("ورود با موفقیت انجام شد", Toasts);
     }
 
@@ -91,7 +91,7 @@ public class SessionTests(GatewayFactory gateway) : ScreenTestBase(gateway)
 
         var cut = Render<Home>();
 
-        cut.WaitForAssertion(() => Assert.EndsWith("/Ticketing?CurrentPage=1&BucketSize=10", Uri));
+        cut.WaitForAssertion(() => Assert.EndsWith("/Ticketing?CurrentPage=1&BucketSize=30", Uri));
         Assert.NotEqual(before.RefreshToken, (await Get<AuthService>().GetTokenFromStorageAsync()).RefreshToken);
     }
 

@@ -10,9 +10,8 @@ namespace Modules.Ticket.Blazor.Tests;
 
 /// <summary>
 /// Jobs 6 and 7: the ticket list with its tabs per role, paging, refresh and the text/status filter.
-/// AllTab keeps its page in the static StateContainer, so the ticket screens run one class at a time.
+/// AllTab keeps its page in the static StateContainer, which each test sets before it opens the list.
 /// </summary>
-[Collection("Ticket list")]
 public class TicketListTests : ClientTestBase
 {
     private static readonly TimeSpan Wait = BaseInfoTests.Wait;

@@ -48,7 +48,6 @@ public class DownloadLicenceRequest { public Guid CustomerId { get; set; } }
 public static class TicketEndpoints
 {
     static readonly int[] BaseInfoKinds = [100001, 100002, 100003];
-    static readonly int[] TicketStatuses = [Codes.TicketOpen, Codes.TicketPending, Codes.TicketClosed, Codes.TicketCancelled];
     static readonly int[] CaseStatuses = [Codes.CaseNew, Codes.CaseReply, Codes.CaseSend, Codes.CaseReferred, Codes.CaseDoneSupport, Codes.CaseDoneCustomer];
     const string ClosedMessage = "امکان ارسال پیام وجود ندارد تیکت بسته یا کنسل شده است";
 
@@ -235,9 +234,6 @@ public static class TicketEndpoints
         {
             var req = await Api.Read<CreateTicketBody>(ctx);
             var me = Api.Me(ctx);
-            if (string.IsNullOrWhiteSpace(req.Title) || req.Title.Length > 256) return Api.BadRequest("عنوان تیکت را وارد کنید (حداکثر ۲۵۶ نویسه)");
-            if (string.IsNullOrWhiteSpace(req.OwnerName) || req.OwnerName.Length > 256) return Api.BadRequest("نام درخواست دهنده را وارد کنید (حداکثر ۲۵۶ نویسه)");
-            if (req.Description?.Length > 500) return Api.BadRequest("توضیحات حداکثر ۵۰۰ نویسه است");
             lock (s.Sync)
             {
                 var licence = s.Licences.FirstOrDefault(l => l.Id == req.LicenseId);
@@ -245,7 +241,7 @@ public static class TicketEndpoints
                     return Api.BadRequest("لایسنس انتخاب شده معتبر نیست");
                 var ticket = new Ticket
                 {
-                    Id = Guid.NewGuid(), Code = s.NextCode(), Title = req.Title.Trim(), OwnerName = req.OwnerName.Trim(), Description = req.Description,
+                    Id = Guid.NewGuid(), Code = s.NextCode(), Title = req.Title, OwnerName = req.OwnerName, Description = req.Description,
                     TypeBaseInfoId = NullIfEmpty(req.TypeBaseInfoId), SystemTypeBaseInfoId = NullIfEmpty(req.SystemTypeBaseInfoId),
                     DepartmentBaseInfoId = NullIfEmpty(req.DepartmentBaseInfoId), LicenseId = licence.Id,
                     Status = Codes.TicketOpen, CreatorId = me.Id, CreationTime = DateTime.Now
@@ -268,7 +264,6 @@ public static class TicketEndpoints
             lock (s.Sync)
             {
                 if (VisibleTicket(s, me, req.Id) is not { } ticket) return Api.NotFound("تیکت یافت نشد");
-                if (!TicketStatuses.Contains(req.Status)) return Api.BadRequest("وضعیت تیکت معتبر نیست");
                 ticket.Status = req.Status;
                 return Api.Ok(TicketResponse(s, ticket));
             }

@@ -134,9 +134,7 @@ public partial class DepartmentBaseInfo
         CurrentPage = currnetpage;
         BucketSize = pagesize;
         Fetching = true;
-        // RefreshGrid is not awaited, so Fetching goes back to false before the data arrives. The
-        // loader stays visible only through Refreshing.
-        RefreshGrid();
+        await RefreshGrid();
         Fetching = false;
         StateHasChanged();
     }
@@ -175,9 +173,7 @@ public partial class DepartmentBaseInfo
             // When the service returns null, no toast is shown and the grid keeps the row.
             if (response is not null)
             {
-                // The grid reload is not awaited, so the success toast can appear before the row
-                // disappears.
-                RefreshGrid();
+                await RefreshGrid();
                 ToastService.Show("با موفقیت حذف شد.");
             }
         }

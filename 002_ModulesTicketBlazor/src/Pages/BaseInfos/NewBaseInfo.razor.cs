@@ -124,8 +124,6 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 
 				if (result != null)
 				{
-					// Cleared only on success. The failure paths report 2 and leave it set.
-					IsSaving = false;
 					ToastService.Show($"اطلاعات پایه {result.Title} ایجاد شد.");
 					// The toast uses the title returned by the service after the create succeeds.
 					OnClosing.InvokeAsync(1);
@@ -139,6 +137,11 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 			catch (Exception ex)
 			{
 				OnClosing.InvokeAsync(2);
+			}
+			finally
+			{
+				// Cleared on every outcome, so a failed save leaves the button usable.
+				IsSaving = false;
 			}
 		}
 		/// <summary>

@@ -167,9 +167,7 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
             this.CurrentPage = currnetpage;
             this.BucketSize = pagesize;
             Fetching = true;
-            // RefreshGrid is not awaited, so Fetching turns false again before the new page has
-            // loaded.
-            RefreshGrid();
+            await RefreshGrid();
             Fetching = false;
             StateHasChanged();
         }

@@ -12,27 +12,10 @@ namespace Modules.Ticket.Blazor.Tests;
 /// </summary>
 public class BaseInfoTests : ClientTestBase
 {
-    private readonly List<string> _toasts = Toasts();
-
     public BaseInfoTests(GatewayFactory gateway) : base(gateway) =>
         Get<NavigationManager>().NavigateTo("/Base-Info?CurrentPage=1&BucketSize=30");
 
-    internal static List<string> Toasts()
-    {
-        var toasts = new List<string>();
-        ToastService.ToastServiceChange().Subscribe(t => { lock (toasts) toasts.Add(t.Message); });
-        return toasts;
-    }
-
-    internal static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
-
-    private bool Toasted(string message) { lock (_toasts) return _toasts.Contains(message); }
-
     private static string Rows(IRenderedComponent<ContainerFragment> cut) => cut.Find("tbody").TextContent;
-
-    /// <summary>Finds and clicks on the renderer's thread, so no render comes between the two.</summary>
-    internal static Task Click<T>(IRenderedComponent<T> cut, string selector, string text) where T : IComponent =>
-        cut.InvokeAsync(() => cut.FindAll(selector).First(e => e.TextContent.Contains(text)).Click());
 
     private static Task RowAction(IRenderedComponent<ContainerFragment> cut, string title, string action) => cut.InvokeAsync(() =>
         cut.FindAll("tbody tr").First(r => r.TextContent.Contains(title)).QuerySelectorAll("a").First(a => a.TextContent.Contains(action)).Click());

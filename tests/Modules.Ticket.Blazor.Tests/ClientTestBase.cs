@@ -1,4 +1,5 @@
 using Bunit;
+using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -33,6 +34,39 @@ public abstract class ClientTestBase : BunitContext, IClassFixture<GatewayFactor
         Services.AddTicketingClient("http://localhost/");
         Services.AddScoped(_ => gateway.CreateClient());
         Services.AddScoped<IWebStorageManager, MemoryStorage>();
+        DefaultWaitTimeout = Wait;
+        _toasts = ToastService.ToastServiceChange().Subscribe(t => { lock (Toasts) Toasts.Add(t.Message); });
+        _messages = MessageBox.Change().Subscribe(m => { lock (Messages) Messages.Add(m.Item2?.ToString()); });
+    }
+
+    protected static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
+    private readonly IDisposable _toasts, _messages;
+
+    /// <summary>
+    /// The toasts and message-box texts published while the test runs.
+    /// </summary>
+    protected List<string> Toasts { get; } = new();
+    protected List<string> Messages { get; } = new();
+
+    protected bool Toasted(string message) { lock (Toasts) return Toasts.Contains(message); }
+
+    protected string Uri => Get<NavigationManager>().Uri;
+
+    /// <summary>
+    /// Runs typing and clicks on the renderer's dispatcher, after the work already queued there, so they find
+    /// the current markup.
+    /// </summary>
+    protected Task Act(Action action) => Renderer.Dispatcher.InvokeAsync(action);
+
+    /// <summary>Finds and clicks on the renderer's thread, so no render comes between the two.</summary>
+    protected static Task Click<T>(IRenderedComponent<T> cut, string selector, string text) where T : IComponent =>
+        cut.InvokeAsync(() => cut.FindAll(selector).First(e => e.TextContent.Contains(text)).Click());
+
+    protected override void Dispose(bool disposing)
+    {
+        _toasts.Dispose();
+        _messages.Dispose();
+        base.Dispose(disposing);
     }
 
     /// <summary>

@@ -12,8 +12,6 @@ namespace Modules.Ticket.Blazor.Tests;
 /// </summary>
 public class NewTicketTests : ClientTestBase
 {
-    private static readonly TimeSpan Wait = BaseInfoTests.Wait;
-    private readonly List<string> _toasts = BaseInfoTests.Toasts();
     private readonly string _tag = Guid.NewGuid().ToString("N")[..6];
 
     public NewTicketTests(GatewayFactory gateway) : base(gateway)
@@ -24,19 +22,17 @@ public class NewTicketTests : ClientTestBase
         Get<NavigationManager>().NavigateTo("/Ticketing?CurrentPage=1&BucketSize=30");
     }
 
-    private bool Toasted(string message) { lock (_toasts) return _toasts.Contains(message); }
-
     /// <summary>Signs in as the customer and opens the new-ticket dialog of the list.</summary>
     private async Task<IRenderedComponent<CascadingValue<string>>> OpenDialogAsync()
     {
         await SignInAsync("customer", "customer123");
         var cut = Render<CascadingValue<string>>(p => p.Add(c => c.Value, "مشتری").AddChildContent<Tickets.Tickets>());
-        await BaseInfoTests.Click(cut, "button", "تیکت جدید");
+        await Click(cut, "button", "تیکت جدید");
         cut.WaitForAssertion(() => Assert.Equal("شرکت نمونه", cut.FindAll("form .dropdownComponent")[2].QuerySelector("button.dropdown-item")!.TextContent), Wait);
         return cut;
     }
 
-    private static Task Save(IRenderedComponent<CascadingValue<string>> cut) => BaseInfoTests.Click(cut, "button", "ذخیره");
+    private static Task Save(IRenderedComponent<CascadingValue<string>> cut) => Click(cut, "button", "ذخیره");
 
     [Fact]
     public async Task A_customer_sends_a_ticket_with_two_attachments_and_sees_it_in_the_list()

@@ -13,24 +13,9 @@ namespace Modules.Ticket.Blazor.Tests;
 /// </summary>
 public abstract class ScreenTestBase : ClientTestBase
 {
-    private readonly IDisposable _toasts, _messages;
-    protected List<string> Toasts { get; } = new();
-    protected List<string> Messages { get; } = new();
-
     protected ScreenTestBase(GatewayFactory gateway) : base(gateway)
     {
-        DefaultWaitTimeout = TimeSpan.FromSeconds(10);
-        _toasts = ToastService.ToastServiceChange().Subscribe(t => Toasts.Add(t.Message));
-        _messages = MessageBox.Change().Subscribe(m => Messages.Add(m.Item2?.ToString()));
     }
-
-    protected string Uri => Get<NavigationManager>().Uri;
-
-    /// <summary>
-    /// Runs typing and clicks on the renderer's dispatcher, after the work already queued there, so they find
-    /// the current markup.
-    /// </summary>
-    protected Task Act(Action action) => Renderer.Dispatcher.InvokeAsync(action);
 
     protected async Task<UserResponse> CreateUserAsync(string role, string password = "pass1234")
     {
@@ -43,13 +28,6 @@ public abstract class ScreenTestBase : ClientTestBase
             NationalCode = "0012345690", Email = name + "@example.com", IsActive = true,
             UserRoles = [roles.Items.First(r => r.Title == role).Id]
         });
-    }
-
-    protected override void Dispose(bool disposing)
-    {
-        _toasts.Dispose();
-        _messages.Dispose();
-        base.Dispose(disposing);
     }
 }
 

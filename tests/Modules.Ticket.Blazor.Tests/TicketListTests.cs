@@ -14,8 +14,6 @@ namespace Modules.Ticket.Blazor.Tests;
 /// </summary>
 public class TicketListTests : ClientTestBase
 {
-    private static readonly TimeSpan Wait = BaseInfoTests.Wait;
-    private readonly List<string> _toasts = BaseInfoTests.Toasts();
     private readonly string _tag = Guid.NewGuid().ToString("N")[..6];
 
     public TicketListTests(GatewayFactory gateway) : base(gateway)
@@ -86,9 +84,9 @@ public class TicketListTests : ClientTestBase
 
         await ReferAsync((await OpenTicketAsync("ارجاع دوم " + _tag)).Id);
         await SignInAsync("support1", "support123");
-        await BaseInfoTests.Click(cut, "button[title='بروزرسانی']", "");
+        await Click(cut, "button[title='بروزرسانی']", "");
         cut.WaitForAssertion(() => Assert.Equal(1, Cards(cut, "ارجاع دوم " + _tag)), Wait);
-        cut.WaitForAssertion(() => Assert.Contains("با موفقیت بروزرسانی شد", _toasts), Wait);
+        cut.WaitForAssertion(() => Assert.Contains("با موفقیت بروزرسانی شد", Toasts), Wait);
     }
 
     [Fact]
@@ -103,7 +101,7 @@ public class TicketListTests : ClientTestBase
         await SignInAsync("manager", "manager123");
         var manager = RenderTickets(this, "مدیر پشتیبانی");
         Assert.Equal(["ارجاع به من", "همه تیکت ها"], Tabs(manager));
-        await BaseInfoTests.Click(manager, "button", "همه تیکت ها");
+        await Click(manager, "button", "همه تیکت ها");
         manager.WaitForAssertion(() => Assert.Equal(1, Cards(manager, "همه " + _tag)), Wait);
     }
 
@@ -138,7 +136,7 @@ public class TicketListTests : ClientTestBase
         cut.WaitForAssertion(() => Assert.Equal(30, cut.FindAll(".ticket-card").Count), Wait);
         Assert.Equal(1, Cards(cut, $"صفحه 30 {_tag}"));
 
-        await BaseInfoTests.Click(cut, ".grid-pagination a.page-link", "2");
+        await Click(cut, ".grid-pagination a.page-link", "2");
         cut.WaitForAssertion(() => Assert.Equal(0, Cards(cut, $"صفحه 30 {_tag}")), Wait);
         Assert.Equal(1, Cards(cut, $"صفحه 0 {_tag}"));
 

@@ -12,7 +12,6 @@ namespace Modules.Ticket.Blazor.Tests;
 public abstract class TicketTestBase(GatewayFactory gateway) : ClientTestBase(gateway)
 {
     protected const string Customer = "مشتری", Support = "پشتیبان";
-    protected static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
 
     protected static UploadBase64Request Files(params string[] names) => new()
     {

@@ -84,7 +84,7 @@ public static class TicketEndpoints
         string? Title(Guid? id) => s.BaseInfos.FirstOrDefault(b => b.Id == id)?.Title;
         return new
         {
-            t.Id, Code = t.Code.ToString(), CodeTitle = $"#{t.Code}", t.Title, t.OwnerName, t.Description, t.Status, t.CreationTime,
+            t.Id, Code = t.Code.ToString(), CodeTitle = $"#{t.Code} - {t.Title}", t.Title, t.OwnerName, t.Description, t.Status, t.CreationTime,
             t.CreatorId, CreatorUser = s.Account(t.CreatorId)?.FullName,
             t.TypeBaseInfoId, TypeBaseInfo = Title(t.TypeBaseInfoId),
             t.SystemTypeBaseInfoId, SystemTypeBaseInfo = Title(t.SystemTypeBaseInfoId),

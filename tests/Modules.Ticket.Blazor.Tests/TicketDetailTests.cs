@@ -19,7 +19,8 @@ public class TicketDetailTests(GatewayFactory gateway) : TicketTestBase(gateway)
             Assert.Contains("شرکت نمونه", text);                    // licence
             Assert.Contains("MLV-4F2A-91C7-0001", text);            // licence key
             Assert.Contains("1408/12/30", text);                    // expiry (fa-IR)
-            Assert.Contains($"#{ticket.Code}", text);
+            Assert.Contains($"#{ticket.Code} - چاپگر کار نمی کند", text);   // code and title
+            Assert.Contains("Full", text);                          // version type
             Assert.Contains("حسین", text);                          // owner
             Assert.Contains("امروز", text);                          // the chat's day group
             Assert.Equal(2, cut.FindAll("*").Count(e => e.TextContent.Trim() == "log.txt" && e.ChildElementCount == 0));

@@ -1,4 +1,4 @@
-using Modules.Ticket.LicenseDatas;
+using Melvelin.LicenseManagement.LMS.Customers;
 using Melvelin.Shared.Net.Http;
 using System.Net.Http;
 

@@ -1,3 +1,4 @@
+using Melvelin.LicenseManagement.LMS.DatabaseInfoes;
 using Modules.Ticket.Blazor.Models.Licenses;
 
 namespace Modules.Ticket.Licenses;
@@ -7,5 +8,5 @@ namespace Modules.Ticket.Licenses;
 /// </summary>
 public class LicenseResponse : License
 {
-    public int? VersionTypeEnumerationId { get; set; }
+    public DatabaseVersionTypeStatuses? VersionTypeEnumerationId { get; set; }
 }

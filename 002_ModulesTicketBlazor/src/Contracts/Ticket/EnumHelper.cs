@@ -5,10 +5,10 @@ namespace Modules.Ticket.Ticket;
 public static class EnumHelper
 {
     /// <summary>
-    /// An enum value's [Description]; any other value as its text.
+    /// An enum value's [Description], else its name.
     /// </summary>
-    public static string GetDescription<T>(T value)
+    public static string GetDescription<T>(T value) where T : Enum
     {
-        return value is Enum member ? member.GetDescription() : value?.ToString();
+        return value.GetDescription();
     }
 }

@@ -47,7 +47,7 @@ namespace Modules.Ticket.Tickets
             }
         };
 
-        private List<string> ValidationMessages = new List<string>();
+        protected List<string> ValidationMessages = new List<string>();
 
 
         public string Severity { get; set; }
@@ -68,7 +68,7 @@ namespace Modules.Ticket.Tickets
             CaseInfo.TicketId = TicketId;
         }
 
-        void OnUploadFileChange(UploadBase64Request request)
+        protected void OnUploadFileChange(UploadBase64Request request)
         {
             CaseInfo.UploadFile = request;
         }
@@ -95,7 +95,7 @@ namespace Modules.Ticket.Tickets
         }
 
 
-        async void OnNewCaseSubmit()
+        protected async void OnNewCaseSubmit()
         {
 
             try

@@ -9,7 +9,7 @@ using Modules.Ticket.Blazor.Services;
 namespace Modules.Ticket.Blazor.Tests;
 
 /// <summary>
-/// Records the toasts and message-box texts published while a test runs, and creates accounts as the admin.
+/// Creates accounts as the admin for the screens that sign them in.
 /// </summary>
 public abstract class ScreenTestBase : ClientTestBase
 {

@@ -14,15 +14,15 @@ internal static class LmsApplicationContractsHelper
     public static bool ContainsItemsOfUniqueTypes(this ICollection<DatabaseInfoPermissionItemDto> items)
     {
         // Two items with the same ItemEnumerationId shrink the distinct count below Count, so this
-        // returns false. An empty collection returns true.
-        return items.Count == items.Select(item => item.ItemEnumerationId).Distinct().Count();
+        // returns false. A null or empty collection returns true; NotEmpty reports it.
+        return items is null || items.Count == items.Select(item => item.ItemEnumerationId).Distinct().Count();
     }
 
     public static bool HasValidItemTypes(this ICollection<DatabaseInfoPermissionItemDto> items)
     {
-        // Rejects any numeric value cast into the enum that has no named member. An empty
+        // Rejects any numeric value cast into the enum that has no named member. A null or empty
         // collection passes.
-        return items.All(item => Enum.IsDefined(item.ItemEnumerationId));
+        return items is null || items.All(item => Enum.IsDefined(item.ItemEnumerationId));
     }
 
     // LockInfoPermissionItem
@@ -30,15 +30,15 @@ internal static class LmsApplicationContractsHelper
     public static bool ContainsItemsOfUniqueTypes(this ICollection<LockInfoPermissionItemDto> items)
     {
         // Same uniqueness rule as the database permission overload. For example, items typed 1, 2,
-        // 2 give Count 3 and distinct 2, so this is false.
-        return items.Count == items.Select(item => item.ItemEnumerationId).Distinct().Count();
+        // 2 give Count 3 and distinct 2, so this is false. A null collection passes.
+        return items is null || items.Count == items.Select(item => item.ItemEnumerationId).Distinct().Count();
     }
 
     /// <summary>
-    /// Undefined enum values, for example from raw JSON numbers, fail here.
+    /// Undefined enum values, for example from raw JSON numbers, fail here. A null collection passes.
     /// </summary>
     public static bool HasValidItemTypes(this ICollection<LockInfoPermissionItemDto> items)
     {
-        return items.All(item => Enum.IsDefined(item.ItemEnumerationId));
+        return items is null || items.All(item => Enum.IsDefined(item.ItemEnumerationId));
     }
 }

@@ -93,7 +93,7 @@ public class ValidatorTests
         { new CreateLockInfoPermissionValidator(), new CreateLockInfoPermissionRequest { LockInfoPermissionItems = LockItems([1]) }, [Empty("Lock Info Id")] },
         { new UpdateLockInfoPermissionValidator(), new UpdateLockInfoPermissionRequest(), [Empty("Id")] },
         { new DeleteLockInfoPermissionValidator(), new DeleteLockInfoPermissionRequest(), ["Id is required."] },
-        { new CreateNoteValidator(), new CreateNoteRequest(), [LM.DescriptionCanNotBeEmpty] },
+        { new CreateNoteValidator(), new CreateNoteRequest(), [Empty("Customer Id"), LM.DescriptionCanNotBeEmpty] },
         { new UpdateNoteValidator(), new UpdateNoteRequest(), [Empty("Customer Id"), LM.DescriptionCanNotBeEmpty] },
         { new DeleteNoteValidator(), new DeleteNoteRequest(), [Empty("Id")] },
     };

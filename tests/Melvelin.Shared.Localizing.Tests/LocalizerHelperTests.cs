@@ -77,6 +77,14 @@ namespace Melvelin.Shared.Localizing.Tests
 
             Assert.Equal("Property Shop.Labels.Name not found in Melvelin.Shared.Localizing.Tests.MissingEntry!", e.Message);
         }
+
+        [Fact]
+        public void Initialize_with_a_callers_assembly_and_no_root_type_reads_that_assemblys_resources()
+        {
+            LocalizerHelper.Initialize(Languages.English, typeof(CallerTexts.Shop).Assembly, "Melvelin.Shared.Localizing.Tests.CallerTexts");
+
+            Assert.Equal("Shop name", CallerTexts.Shop.Titles.Name);
+        }
     }
 }
 
@@ -86,6 +94,12 @@ namespace Melvelin.Shared.Localizing.Tests.NoResources
     {
         public static class Cart { public static class Labels { public static string Name { get; set; } = null!; } }
     }
+}
+
+namespace Melvelin.Shared.Localizing.Tests.CallerTexts
+{
+    // A module type with no root type around it; Resources/Shop.en-US.json holds Titles.Name.
+    public static class Shop { public static class Titles { public static string Name { get; set; } = null!; } }
 }
 
 namespace Melvelin.Shared.Localizing.Tests.MissingEntry

@@ -207,17 +207,17 @@ namespace Melvelin.Shared.Localizing.Utilities
         }
         private static JObject GetJObject(string[] resources ,Languages language, string module)
         {
-            var assembly = ReflectedType.Assembly;
+            var assembly = LanguageResourceAssembly;
             
-            // Matching is loose. The first resource whose name contains the module and ends with
-            // the language's display name plus .json wins, compared case-insensitively.
-            var resourceName = resources.FirstOrDefault(x=> x.Contains(module) && x.EndsWith(language.GetDisplayName()+".json", StringComparison.OrdinalIgnoreCase));
+            // The resource whose name ends with .<module>.<display name>.json wins, compared
+            // case-insensitively.
+            var resourceName = resources.FirstOrDefault(x=> x.EndsWith($".{module}.{language.GetDisplayName()}.json", StringComparison.OrdinalIgnoreCase));
 
             if (resourceName == null)
                 throw new Exception($"Language {module}.{language} not found!");
             
-            // The stream is opened from the reflected type's assembly, so the names in resources
-            // must come from that same assembly.
+            // The stream is opened from the assembly that Initialize was given, the one the names
+            // in resources come from.
             using var streamReader = new StreamReader(assembly.GetManifestResourceStream(resourceName));
             var content = streamReader.ReadToEnd();
             return JObject.Parse(content);

@@ -17,8 +17,8 @@ public class CreateNoteRequest : RequestBase
     }
 
     /// <summary>
-    /// [Required] on a Guid never fails, because a value type is never null. CreateNoteValidator
-    /// does not check CustomerId either.
+    /// [Required] on a Guid never fails, because a value type is never null; CreateNoteValidator
+    /// rejects Guid.Empty.
     /// </summary>
     [Required]
     [DisplayName("شناسه مشتری")]
@@ -45,6 +45,8 @@ public class CreateNoteValidator : AbstractValidator<CreateNoteRequest>
 {
     public CreateNoteValidator()
     {
+        RuleFor(x => x.CustomerId).NotEmpty();
+
         // Description must be non-empty even though the property is nullable.
         RuleFor(x => x.Description)
             .NotEmpty().WithMessage(Localizer.LicenseManagement.Messages.DescriptionCanNotBeEmpty);

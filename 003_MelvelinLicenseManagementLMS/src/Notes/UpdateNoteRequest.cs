@@ -41,7 +41,7 @@ public class UpdateNoteValidator : AbstractValidator<UpdateNoteRequest>
 {
     public UpdateNoteValidator()
     {
-        // Unlike create, update rejects Guid.Empty for CustomerId.
+        // As on create, Guid.Empty is rejected for CustomerId.
         RuleFor(x => x.CustomerId).NotEmpty();
 
         // Same Description rule as create. Id has no rule here.

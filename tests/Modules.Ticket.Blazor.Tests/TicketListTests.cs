@@ -128,6 +128,20 @@ public class TicketListTests : ClientTestBase
     }
 
     [Fact]
+    public async Task A_filter_without_results_leaves_no_page_links()
+    {
+        await OpenTicketAsync("یافته " + _tag);
+        await SignInAsync("admin", "admin123");
+        var cut = RenderTickets(this, "مدیر سیستم");
+        cut.WaitForAssertion(() => Assert.Equal(1, Cards(cut, _tag)), Wait);
+        Assert.NotEmpty(cut.FindAll(".grid-pagination a.page-link"));
+
+        await Filter(cut, "ناموجود " + _tag, "نمایش همه");
+        cut.WaitForAssertion(() => Assert.Empty(cut.FindAll(".ticket-card")), Wait);
+        Assert.Empty(cut.FindAll(".grid-pagination a.page-link"));
+    }
+
+    [Fact]
     public async Task Paging_follows_the_bucket_size_and_a_filter_starts_again_at_page_one()
     {
         for (var i = 0; i < 31; i++) await OpenTicketAsync($"صفحه {i} {_tag}");

@@ -79,7 +79,7 @@ public partial class DataPaginator
 
     private void GeneratePagination()
     {
-        // With no records the previous list and page count are kept as they were.
+        // With no records there are no page links and a single page, as before the first load.
         if (NumberOfRecords > 0)
         {
             // Integer division would truncate, so the count is divided as a double and rounded up;
@@ -132,6 +132,11 @@ public partial class DataPaginator
                 _paginator.Add(_numberofPages);
 
             }
+        }
+        else
+        {
+            _numberofPages = 1;
+            _paginator.Clear();
         }
 
         this.StateHasChanged();

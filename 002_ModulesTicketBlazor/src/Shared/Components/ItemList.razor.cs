@@ -18,7 +18,7 @@ namespace Modules.Ticket.Blazor.Shared.Components
         [Parameter]
         public RenderFragment EmptyTemplate { get; set; }
         /// <summary>
-        /// Must be set: the empty check further down enumerates it without a null guard.
+        /// May still be null when the parent renders before loading it; nothing is listed then.
         /// </summary>
         [Parameter]
         public IEnumerable<ListItemType> DataSource { get; set; } = null!;
@@ -33,8 +33,8 @@ namespace Modules.Ticket.Blazor.Shared.Components
         [Parameter]
         public int BucketSize { get; set; } = 10;
         /// <summary>
-        /// Not a parameter; it starts at 10 and changes only through the paginator, which is fed
-        /// this value rather than BucketSize.
+        /// Not a parameter; it starts at BucketSize and changes only through the paginator, which is
+        /// fed this value.
         /// </summary>
         public int PageSize { get; set; } = 10;
         [Parameter]
@@ -57,7 +57,7 @@ namespace Modules.Ticket.Blazor.Shared.Components
                 {
                     // Both branches render the whole DataSource as given; no slicing by page
                     // happens here, so the caller supplies only the current page.
-                    if (ManualPageHandling)
+                    if (ManualPageHandling && DataSource != null)
                     {
                         foreach (var listItem in DataSource)
                         {
@@ -73,7 +73,7 @@ namespace Modules.Ticket.Blazor.Shared.Components
                     }
                 }
                 // Count() enumerates the sequence again, so a lazy query runs a second time.
-                if (DataSource.Count() == 0)
+                if (DataSource?.Count() == 0)
                 {
                     content.AddContent(9, EmptyTemplate);
                 }
@@ -101,19 +101,23 @@ namespace Modules.Ticket.Blazor.Shared.Components
         }
 
         /// <summary>
-        /// Falls back to page 1 when the new size puts the page past the end, e.g. size 20, page 3,
-        /// 45 items: 60 &gt; 45 gives page 1.
+        /// Falls back to page 1 when the new size puts the page's start past the end, e.g. size 50,
+        /// page 2, 45 items: 50 &gt;= 45 gives page 1, while size 20, page 3 keeps page 3.
         /// </summary>
         public async Task OnBucketSizeChanged(int size)
         {
             PageSize = size;
-            if (PageSize * CurrentPage > TotalItems)
+            if (PageSize * (CurrentPage - 1) >= TotalItems)
             {
                 CurrentPage = 1;
             }
             // The reported page is the possibly reset one, so the parent reloads with a consistent
             // size and page pair.
             await OnPageSizeChanged.InvokeAsync((size, CurrentPage));
+        }
+        protected override void OnInitialized()
+        {
+            PageSize = BucketSize;
         }
         private async Task HandlePageRequest(int requestedPage)
         {

@@ -122,6 +122,11 @@ namespace Modules.Ticket.Blazor.Shared.Components
 			base.OnInitialized();
 
 		}
+        protected override void OnParametersSet()
+        {
+            // A list the parent passes later, e.g. after loading, becomes the one the filter starts from.
+            BackupItems = Items;
+        }
         private async Task HandleItemClick(DropdownItem item)
         {
             // The label is replaced by the item's name, and the search text is cleared before the

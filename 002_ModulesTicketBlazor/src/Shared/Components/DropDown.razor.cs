@@ -105,8 +105,8 @@ public class DropDown : ComponentBase
     }
 
     /// <summary>
-    /// Copies the list reference once at startup; a later Items parameter value is not captured
-    /// here, so a search restores the list seen first.
+    /// Copies the list reference at startup; OnParametersSet takes a later Items value, so a search
+    /// restores the list the parent passed last.
     /// </summary>
     protected override async Task OnInitializedAsync()
     {
@@ -116,6 +116,10 @@ public class DropDown : ComponentBase
         // the parent's object too.
         if (string.IsNullOrEmpty(Selected.Name)) { Selected.Name = "لطفا انتخاب کنید"; }
 
+    }
+    protected override void OnParametersSet()
+    {
+        BackupItems = Items;
     }
     private void ChangeSelection(DropdownItem item)
     {

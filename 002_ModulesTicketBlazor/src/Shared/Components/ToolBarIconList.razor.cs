@@ -20,18 +20,18 @@ namespace Modules.Ticket.Blazor.Shared.Components
                 builder.OpenElement(2, "img");
                 builder.AddAttribute(3, "src", "." + icon.BaseAddress);
                 builder.AddAttribute(4, "alt", icon.Alt);
-                // A null ButtonIconList throws here and in OnInitialized.
+                // A null ButtonIconList throws here and in OnParametersSet.
                 builder.AddAttribute(5, "srcset");
                 builder.CloseElement();
                 builder.CloseElement();
             }
         }
 
-        protected override void OnInitialized()
+        protected override void OnParametersSet()
         {
-            base.OnInitialized();
-            // Sorted into a new list once; items added to the parent's list later stay unsorted
-            // and, if the reference changes, unsorted on the next render.
+            base.OnParametersSet();
+            // Sorted into a new list each time the parent passes the list, so a new or changed
+            // list is shown in Order as well.
             ButtonIconList = ButtonIconList.OrderBy(b => b.Order).ToList();
         }
 

@@ -13,6 +13,7 @@ namespace Modules.Ticket.Blazor.Shared.Components;
 public class CardInfo : ComponentBase
 {
     private bool _isCollapsed;
+    private readonly string _collapseId = "collapse" + Guid.NewGuid().ToString("N");
  
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
@@ -23,15 +24,15 @@ public class CardInfo : ComponentBase
         __builder.OpenElement(4, "a");
         __builder.AddAttribute(5, "class", "");
         __builder.AddAttribute(6, "data-bs-toggle", "collapse");
-        // The id "collapseExample" is fixed, so several CardInfo instances on one page share the
-        // same collapse target.
-        __builder.AddAttribute(7, "href", "#collapseExample");
+        // Each instance has its own collapse id, so several CardInfo instances on one page toggle
+        // only their own section.
+        __builder.AddAttribute(7, "href", "#" + this._collapseId);
         // The local toggle only changes the label and the icon. The actual collapse is driven by
         // the data-bs-toggle attribute.
         __builder.AddAttribute(8, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Action(this.toggleCollapse)));
         __builder.AddAttribute(9, "role", "button");
         __builder.AddAttribute(10, "aria-expanded", "false");
-        __builder.AddAttribute(11, "aria-controls", "collapseExample");
+        __builder.AddAttribute(11, "aria-controls", this._collapseId);
         __builder.AddContent(12, this._toggleButtonText);
         __builder.CloseElement();
         __builder.AddMarkupContent(13, "\r\n        ");
@@ -74,7 +75,7 @@ public class CardInfo : ComponentBase
         __builder.OpenElement(30, "div");
         // Starts expanded ("show"), which matches _isCollapsed starting false.
         __builder.AddAttribute(31, "class", "collapse show");
-        __builder.AddAttribute(32, "id", "collapseExample");
+        __builder.AddAttribute(32, "id", this._collapseId);
        
         if (this.Model != null && this.properties != null)
         {

@@ -158,6 +158,10 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 		          }
 	else if (DataSource != null)
 	{
+		if (EnableRowSelection)
+		{
+    __builder.AddMarkupContent(130, "<th scope=\"col\" b-dfelooq3vd></th>");
+		}
 		foreach (string colName in _DataSourceColumn!)
 		{
 
@@ -669,8 +673,8 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 #nullable disable
 #nullable restore
 #line 104 "DataGrid.razor"
-			 // Generated rows are sliced the same way. The displayed number here is the position
-			 // on the page only, not offset by earlier pages.
+			 // Generated rows are sliced the same way, and their number is offset by the page start
+			 // as in the templated rows.
 			 foreach (var row in this._DataSourceRows!.Skip((CurrentPage - 1) * PageSize).Take(PageSize))
 			{
 				rowNumberCounter += 1;
@@ -696,8 +700,23 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 #line default
 #line hidden
 #nullable disable
-    // These checkboxes have no handler, so generated rows cannot change SelectedItems.
-    __builder.AddMarkupContent(109, "<td b-dfelooq3vd><label class=\"lbl-checkbox\" b-dfelooq3vd><input class=\"form-check-input\" type=\"checkbox\" value b-dfelooq3vd></label></td>");
+    // The row's item sits at the same index in DataSource, since the rows are built from it in
+    // order.
+    var rowItem = this.DataSource!.ElementAt(this._DataSourceRows!.IndexOf(row));
+    __builder.OpenElement(109, "td");
+    __builder.AddAttribute(131, "b-dfelooq3vd");
+    __builder.OpenElement(132, "label");
+    __builder.AddAttribute(133, "class", "lbl-checkbox");
+    __builder.AddAttribute(134, "b-dfelooq3vd");
+    __builder.OpenElement(135, "input");
+    __builder.AddAttribute(136, "class", "form-check-input");
+    __builder.AddAttribute(137, "type", "checkbox");
+    __builder.AddAttribute(138, "checked", SelectedItems?.Contains(rowItem) == true);
+    __builder.AddAttribute<Microsoft.AspNetCore.Components.ChangeEventArgs>(139, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>(this, (eventArgs) => { ItemChecked(eventArgs, rowItem); }));
+    __builder.AddAttribute(140, "b-dfelooq3vd");
+    __builder.CloseElement();
+    __builder.CloseElement();
+    __builder.CloseElement();
 #nullable restore
 #line 111 "DataGrid.razor"
 					}
@@ -718,7 +737,7 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
     __builder.AddContent(112, 
 #nullable restore
 #line 114 "DataGrid.razor"
-                 rowNumberCounter
+                 rowNumberCounter + ((CurrentPage - 1) * PageSize)
 
 #line default
 #line hidden
@@ -787,9 +806,9 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
     __builder.AddAttribute(117, "b-dfelooq3vd");
 #nullable restore
 #line 125 "DataGrid.razor"
-			 // Placeholder cells are drawn only when GridColumns is set. Otherwise the placeholder
-			 // rows are empty.
-			 if (GridColumns != null)
+			 // Placeholder cells are drawn whenever the header has columns, from GridColumns or
+			 // auto-detected. Otherwise the placeholder rows are empty.
+			 if (GridColumns != null || DataSource != null)
 			{
 				for (int x = 0; x < _numberOfColumns; x++)
 				{
@@ -1143,12 +1162,12 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 				}
 				this._filteredDataSource = this.DataSource;
 			}
-			// Order matters here. AutoDetectColumns sets _numberOfColumns first, and
-			// DetectColumnCount then replaces it. The final value counts only DataGridColumn
-			// components plus the selection and row-number columns, never the auto-detected header
-			// names.
+			// Order matters here. AutoDetectColumns sets _numberOfColumns first. With GridColumns,
+			// DetectColumnCount then replaces it with the DataGridColumn components plus the
+			// selection and row-number columns; without, the auto-detected headers (row number
+			// included) gain the selection column.
 			await this.AutoDetectColumns();
-			this._numberOfColumns = DetectColumnCount();
+			this._numberOfColumns = GridColumns != null ? DetectColumnCount() : this._numberOfColumns + (EnableRowSelection ? 1 : 0);
 			// Generated rows are built only when no RowTemplate is given. With a template, items
 			// are rendered straight from DataSource on each render.
 			if (this.RowTemplate == null)
@@ -1161,30 +1180,18 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 				// Rows are rebuilt from scratch on each init, so stale rows from an earlier
 				// DataSource never remain.
 				this._DataSourceRows = new List<GridRow>();
-				int iRow = 0;
 				foreach (var row in this.DataSource!)
 				{
 					GridRow tempRow = new GridRow();
-					bool isFirstCol = true;
 					tempRow.cellContent = new List<string>();
-					iRow++;
 					foreach (var prop in typeof(TableItemType).GetProperties(BindingFlags.Public | BindingFlags.Instance))
 					{
-						// Properties whose value or ToString result is null are skipped. Such a
-						// row has fewer cells, and later values shift left under the headers.
-						var item = prop?.GetValue(row)?.ToString();
+						// A property whose value or ToString result is null gives an empty cell, so
+						// each row has one cell per property header. The row number is not part of
+						// the row; the render adds it under ShowRowNumber.
+						var item = prop?.GetValue(row)?.ToString() ?? string.Empty;
 						if (item != null)
 						{
-							// The running item index goes in just before the first non-null value.
-							// It counts across the whole DataSource, so the 31st item holds 31
-							// even on page 2.
-							if (isFirstCol)
-							{
-								isFirstCol = false;
-								// A row where every property is null gets no index cell and ends
-								// up with an empty cell list.
-								tempRow.cellContent.Add(iRow.ToString());
-							}
 							tempRow.cellContent.Add(item);
 						}
 					}
@@ -1217,6 +1224,10 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 				if (value != null)
 				{
 					CanInit = true;
+					// A TotalRecords the parent does not pass with the new DataSource is counted
+					// again from it instead of keeping the earlier count.
+					if (!parameters.TryGetValue<long>(nameof(TotalRecords), out _))
+						this.TotalRecords = 0;
 				}
 			}
 			// On the first call the base also triggers OnInitializedAsync, which runs

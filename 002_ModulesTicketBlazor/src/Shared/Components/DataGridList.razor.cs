@@ -111,8 +111,8 @@ public partial class DataGridList<TableItemType> : ComponentBase
         }
     }
     /// <summary>
-    /// Each row lists only non-null property values, so a null property shifts later cells left
-    /// against the headers.
+    /// Each row lists every property value, a null one as an empty cell, so the cells stay under
+    /// their headers.
     /// </summary>
     private async Task AutoMakeRowsFromDataSource()
     {
@@ -128,12 +128,12 @@ public partial class DataGridList<TableItemType> : ComponentBase
                 rowNumber++;
                 foreach (var prop in typeof(TableItemType).GetProperties(BindingFlags.Public | BindingFlags.Instance))
                 {
-                    var value = prop?.GetValue(item)?.ToString();
+                    var value = prop?.GetValue(item)?.ToString() ?? string.Empty;
                     if (value != null)
                     {
-                        // The row number is added before the first non-null value, so a row whose
-                        // properties are all null gets no number and no cells.
-                        if (firstCell)
+                        // The row number goes before the first value, under the "#" header that
+                        // only ShowRowNumber adds.
+                        if (firstCell && ShowRowNumber)
                         {
                             firstCell = false;
                             row.cellContent.Add(rowNumber.ToString());
@@ -265,7 +265,8 @@ public partial class DataGridList<TableItemType> : ComponentBase
 
     /// <summary>
     /// The parameter check runs before base.SetParametersAsync so that only a non-null DataSource
-    /// in this update triggers a rebuild.
+    /// in this update triggers a rebuild; a TotalRecords the parent does not pass with it is
+    /// counted again from the new DataSource.
     /// </summary>
     public override async Task SetParametersAsync(ParameterView parameters)
     {
@@ -274,6 +275,8 @@ public partial class DataGridList<TableItemType> : ComponentBase
             enumerable != null)
         {
             CanInit = true;
+            if (!parameters.TryGetValue<int>(nameof(TotalRecords), out _))
+                TotalRecords = 0;
         }
         // Parameters must be assigned before InitDataGrid reads them.
         await base.SetParametersAsync(parameters);

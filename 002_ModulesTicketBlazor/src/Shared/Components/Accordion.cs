@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Components.RenderTree;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Melvelin.Shared.Client.Views.RadzenBlazor.DataGrids;
+using Modules.Ticket.Blazor.Shared.Components.DataGrid;
 
 namespace Modules.Ticket.Blazor.Shared.Components;
 
@@ -71,7 +72,13 @@ public class Accordion<TableItemType> : ComponentBase
         else if (DataSource != null)
         {
             // Auto-detected column titles are used only when no GridColumns fragment is given.
-            // They come from AutoDetectColumns, which runs in OnInitializedAsync.
+            // They come from AutoDetectColumns, which runs in OnParametersSetAsync. The selection
+            // column gets an empty title cell.
+            if (EnableRowSelection)
+            {
+                __builder.AddMarkupContent(65, "<th scope=\u0022col\u0022></th>");
+            }
+
             foreach (string c in _DataSourceColumn)
             {
                 __builder.OpenElement(15, "th");
@@ -86,7 +93,8 @@ public class Accordion<TableItemType> : ComponentBase
         __builder.OpenElement(18, "tbody");
 
         // Rows render only when loading has finished and the source has at least one item.
-        // Otherwise the body is filled with skeleton placeholder rows.
+        // While loading, or before any source is given, the body is filled with skeleton
+        // placeholder rows; a loaded empty source leaves the body empty.
         bool hasData = IsGridDataLoaded && DataSource != null && DataSource.Count() > 0;
 
         if (hasData)
@@ -206,9 +214,23 @@ public class Accordion<TableItemType> : ComponentBase
                     {
                         if (EnableRowSelection)
                         {
-                            // The checkbox in auto-built rows is static markup with no change
-                            // handler, so it does not update SelectedItems.
-                            __builder.AddMarkupContent(50, "<td><label class=\u0022lbl-checkbox\u0022><input class=\u0022form-check-input\u0022 type=\u0022checkbox\u0022 value></label></td>");
+                            // The row's item sits at the same index in DataSource, since the rows
+                            // are built from it in order.
+                            TableItemType item = DataSource!.ElementAt(_DataSourceRows.IndexOf(gridRow));
+                            __builder.OpenElement(50, "td");
+                            __builder.OpenElement(66, "label");
+                            __builder.AddAttribute(67, "class", "lbl-checkbox");
+                            __builder.OpenElement(68, "input");
+                            __builder.AddAttribute(69, "class", "form-check-input");
+                            __builder.AddAttribute(70, "type", "checkbox");
+                            __builder.AddAttribute(71, "checked", SelectedItems?.Contains(item) ?? false);
+                            __builder.AddAttribute(72, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, (ChangeEventArgs eventArgs) => {
+
+                                this.ItemChecked(eventArgs, item);
+                            }));
+                            __builder.CloseElement();
+                            __builder.CloseElement();
+                            __builder.CloseElement();
                         }
 
                         foreach (string str in gridRow.cellContent)
@@ -223,7 +245,7 @@ public class Accordion<TableItemType> : ComponentBase
                 }
             }
         }
-        else
+        else if (!IsGridDataLoaded || DataSource == null)
         {
             // One placeholder row is drawn per slot of the current bucket size, 10 by default.
             for (int i = 0; i < this._currentBucketSize; ++i)
@@ -262,15 +284,15 @@ public class Accordion<TableItemType> : ComponentBase
         {
             __builder.OpenElement(58, "div");
             __builder.AddAttribute(59, "class", "grid-footer");
-            // The paginator element and its attribute values are written as literal markup
-            // strings.
-            __builder.OpenElement(60, "DataPaginator");
-            __builder.AddAttribute(61, "NumberOfRecords", TotalRecords);
-            __builder.AddAttribute(62, "CurrentPage", "_currentPage");
-            __builder.AddAttribute(63, "BucketSize", "_currentBucketSize");
-            __builder.AddAttribute(64, "OnPageRequested", "HandlePageRequest");
+            // The paginator gets the current page and size, and reports page moves to
+            // HandlePageRequest.
+            __builder.OpenComponent<DataPaginator>(60);
+            __builder.AddComponentParameter(61, "NumberOfRecords", (long)TotalRecords);
+            __builder.AddComponentParameter(62, "CurrentPage", _currentPage);
+            __builder.AddComponentParameter(63, "BucketSize", _currentBucketSize);
+            __builder.AddComponentParameter(64, "OnPageRequested", EventCallback.Factory.Create<int>(this, HandlePageRequest));
             
-            __builder.CloseElement();
+            __builder.CloseComponent();
             __builder.CloseElement();
         }
     }
@@ -358,8 +380,8 @@ public class Accordion<TableItemType> : ComponentBase
     }
 
     /// <summary>
-    /// Turns each DataSource item into a list of strings, one per property. The 1-based row number
-    /// is inserted before the first non-null value.
+    /// Turns each DataSource item into a list of strings, one per property, a null value as an
+    /// empty string. With ShowRowNumber, the 1-based row number comes first, under the "#" title.
     /// </summary>
     async Task AutoMakeRowsFromDataSource()
     {
@@ -383,16 +405,13 @@ public class Accordion<TableItemType> : ComponentBase
                 // the auto-built titles.
                 foreach (var property in typeof(TableItemType).GetProperties(BindingFlags.Public | BindingFlags.Instance))
                 {
-                    // The null-forgiving operator does not guard the call. A property whose value
-                    // is null throws on ToString, and the catch below ends building for all
-                    // remaining rows.
-                    string value = property?.GetValue(item)!.ToString();
+                    // A property whose value is null gives an empty cell, so every row has one
+                    // cell per column.
+                    string value = property?.GetValue(item)?.ToString() ?? string.Empty;
 
-                    // A null value adds no cell, so a row with such values has fewer cells than
-                    // there are columns.
                     if (value != null)
                     {
-                        if (isFirstCellContent)
+                        if (isFirstCellContent && ShowRowNumber)
                         {
                             isFirstCellContent = false;
 
@@ -577,10 +596,20 @@ public class Accordion<TableItemType> : ComponentBase
     #region Life Cycles
 
     /// <summary>
-    /// Runs once, so later changes to DataSource do not rebuild the columns, the rows or
-    /// TotalRecords.
+    /// A TotalRecords the parent does not pass is counted again from the DataSource it passes.
     /// </summary>
-    protected override async Task OnInitializedAsync()
+    public override Task SetParametersAsync(ParameterView parameters)
+    {
+        if (!parameters.TryGetValue<int>(nameof(TotalRecords), out _))
+            TotalRecords = 0;
+        return base.SetParametersAsync(parameters);
+    }
+
+    /// <summary>
+    /// Runs on every parameter set, so a DataSource the parent supplies or replaces later, for
+    /// example after an async load, rebuilds the columns, the rows and TotalRecords.
+    /// </summary>
+    protected override async Task OnParametersSetAsync()
     {
         if (DataSource != null)
         {

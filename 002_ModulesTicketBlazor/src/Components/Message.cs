@@ -30,7 +30,8 @@ public class Message : ComponentBase
 		{
 			_Severity = value;
 			// The class is computed only when Severity is assigned, so it reads Outlined as it
-			// stands at that moment. Any unknown value falls back to the secondary style, e.g.
+			// stands at that moment; OnParametersSet assigns it again once every parameter is
+			// set. Any unknown value falls back to the secondary style, e.g.
 			// "error" gives "outlined-secondary-message".
 			SeverityStyleClass = value switch
 			{
@@ -53,11 +54,11 @@ public class Message : ComponentBase
 	[Parameter]
 	public RenderFragment? Icon { get; set; }
 
-	protected override void OnInitialized()
+	protected override void OnParametersSet()
 	{
-		// When no Severity is passed, this assignment goes through the setter so
-		// SeverityStyleClass is filled before the first render.
-		Severity ??= "secondary";
+		// Runs after every parameter is set, so this assignment goes through the setter with
+		// Outlined in place; when no Severity is passed it falls back to "secondary".
+		Severity = Severity ?? "secondary";
 	}
 
 	protected override void BuildRenderTree(RenderTreeBuilder __builder)

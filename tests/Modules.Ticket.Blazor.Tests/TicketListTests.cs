@@ -148,4 +148,16 @@ public class TicketListTests : ClientTestBase
         cut.WaitForAssertion(() => Assert.Equal(31, Cards(cut, _tag)), Wait);
         StateContainer.Set("TicketBucketSize", 30);
     }
+
+    [Fact]
+    public async Task The_spinner_stays_when_loading_starts_again_during_its_fade_out()
+    {
+        var cut = Render<Components.Loading>(p => p.Add(x => x.IsLoading, true));
+        cut.Render(p => p.Add(x => x.IsLoading, false));
+        cut.Render(p => p.Add(x => x.IsLoading, true));
+
+        await Task.Delay(600);
+
+        Assert.Single(cut.FindAll(".fadein-loading"));
+    }
 }

@@ -15,7 +15,9 @@ public class Loading : ComponentBase
 		get => isLoading;
 		set
 		{
-			if (isLoading != value)
+			// Turning on again while the fade-out still runs counts as a change, as the flag
+			// is still true then.
+			if (isLoading != value || (value && fadingClass == "fadeout-loading"))
 			{
 				// Turning on applies the fade-in class and shows the spinner at once; turning off
 				// is delayed so the fade-out can play first.
@@ -32,6 +34,9 @@ public class Loading : ComponentBase
 					InvokeAsync(async () =>
 					{
 						await Task.Delay(300);
+						// Turned on again meanwhile: the spinner stays.
+						if (fadingClass != "fadeout-loading")
+							return;
 						isLoading = false;
 						await IsLoadingChanged.InvokeAsync(isLoading);
 						StateHasChanged();

@@ -150,6 +150,18 @@ public class TicketListTests : ClientTestBase
     }
 
     [Fact]
+    public async Task A_tab_the_new_role_does_not_have_loses_its_button()
+    {
+        await SignInAsync("manager", "manager123");
+        var cut = RenderTickets(this, "مدیر پشتیبانی");
+        Assert.Equal(["ارجاع به من", "همه تیکت ها"], Tabs(cut));
+
+        cut.Render(p => p.Add(c => c.Value, "مدیر سیستم").AddChildContent<Tickets.Tickets>());
+
+        Assert.Equal(["همه تیکت ها"], Tabs(cut));
+    }
+
+    [Fact]
     public async Task The_spinner_stays_when_loading_starts_again_during_its_fade_out()
     {
         var cut = Render<Components.Loading>(p => p.Add(x => x.IsLoading, true));

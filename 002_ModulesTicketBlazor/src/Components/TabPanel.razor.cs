@@ -4,7 +4,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 
 namespace Modules.Ticket.Blazor.Components;
 
-public class TabPanel : BaseComponent
+public class TabPanel : BaseComponent, IDisposable
 {
     [CascadingParameter] private TabView Parent { get; set; }
 
@@ -44,4 +44,6 @@ public class TabPanel : BaseComponent
     /// outside a TabView has no parent to register with.
     /// </summary>
     protected override void OnInitialized() => Parent.AddPage(this);
+
+    public void Dispose() => Parent.RemovePage(this);
 }

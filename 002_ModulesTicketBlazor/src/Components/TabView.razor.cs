@@ -49,7 +49,7 @@ public class TabView : BaseComponent
                     __builder.OpenElement(4, "button");
                     // The loop variable is captured per iteration, so each button activates its
                     // own panel.
-                    __builder.AddAttribute(5, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => { ActivateTab(TabPanel); }));
+                    __builder.AddAttribute(5, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => ActivateTab(TabPanel)));
                     __builder.AddAttribute(6, "class", StyleClass + " select-button " + ((ActiveTab == TabPanel) ? "active-select-button" : ""));
                     __builder.AddContent(7, TabPanel.Title);
                     __builder.CloseElement();
@@ -66,7 +66,7 @@ public class TabView : BaseComponent
                 if (TabPanel.Enabled)
                 {
                     __builder.OpenElement(10, "button");
-                    __builder.AddAttribute(11, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => { ActivateTab(TabPanel); }));
+                    __builder.AddAttribute(11, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => ActivateTab(TabPanel)));
                     __builder.AddAttribute(12, "class", "p-2 " + ((ActiveTab == TabPanel) ? "active-tab-button" : "tab-button"));
                     __builder.AddContent(13, TabPanel.Title);
                     __builder.CloseElement();
@@ -97,13 +97,13 @@ public class TabView : BaseComponent
     }
 
     /// <summary>
-    /// The callback is started without being awaited, so the re-render below does not wait for
-    /// handlers of OnTabActivated.
+    /// The callback is awaited, so the re-render below waits for handlers of OnTabActivated and
+    /// their errors reach the click.
     /// </summary>
-    private void ActivateTab(TabPanel Tab)
+    private async Task ActivateTab(TabPanel Tab)
     {
         ActiveTab = Tab;
-        OnTabActivated.InvokeAsync(Tab);
+        await OnTabActivated.InvokeAsync(Tab);
         StateHasChanged();
     }
 
@@ -120,12 +120,21 @@ public class TabView : BaseComponent
     }
 
     /// <summary>
-    /// The index argument is not read; the match uses ActiveIndex against each panel's Index,
-    /// falling back to the first registered panel when none matches.
+    /// Called as a panel is disposed, so its button goes with it.
+    /// </summary>
+    internal void RemovePage(TabPanel Tab)
+    {
+        TabPanels.Remove(Tab);
+        StateHasChanged();
+    }
+
+    /// <summary>
+    /// The match uses the index argument against each panel's Index, falling back to the first
+    /// registered panel when none matches.
     /// </summary>
     public void ChangeActiveTab(int index = 0)
 	{
-			ActiveTab=TabPanels?.FirstOrDefault(c => c.Index == ActiveIndex) ?? TabPanels?[0];
+			ActiveTab=TabPanels?.FirstOrDefault(c => c.Index == index) ?? TabPanels?[0];
 		StateHasChanged();
 	}
 

@@ -271,18 +271,26 @@ public partial class ShowAllAttachments : ComponentBase
     }
     /// <summary>
     /// Downloads run one after another, each awaiting its own server round trip and JS call, so a
-    /// failure stops the remaining files and leaves IsDownloading set to true.
+    /// failure stops the remaining files; IsDownloading is cleared either way.
     /// </summary>
     private async Task DownloadAllAttachmentsAsync()
     {
         // While true, every row shows a spinner in place of its download button, which blocks
         // single downloads during a bulk download.
         IsDownloading = true;
-        foreach (var item in AttachmentList.Items)
+        try
         {
-            await DownloadAsync(item.Id);
+            foreach (var item in AttachmentList.Items)
+            {
+                await DownloadAsync(item.Id);
+            }
         }
-        IsDownloading = false;
+        finally
+        {
+            // A failed handler is not rendered again after it, so the render is asked for here.
+            IsDownloading = false;
+            StateHasChanged();
+        }
     }
 
     #endregion
@@ -320,9 +328,15 @@ public partial class ShowAllAttachments : ComponentBase
 
     private async ValueTask<ItemsProviderResult<BlobResponse>> GetRows(ItemsProviderRequest request)
     {
-        // Rows always come from the ticket endpoint, even when only CaseId is set; a null TicketId
-        // is sent as Guid.Empty.
-        var response = await _ticketService.GetTicketAttachmentsPaginatedAsync(new GetTicketAttachmentsRequest()
+        // Rows come from the same source as the initial load: the blob store by CaseId when no
+        // TicketId is set, otherwise the ticket endpoint.
+        var response = !TicketId.HasValue ? await FileStoringService.GetPaginatedByParentIdAsync(new GetBlobWithoutBase64PaginatedRequest()
+        {
+            Sorting = "Id",
+            SkipCount = request.StartIndex,
+            MaxResultCount = request.Count,
+            Filter = new BlobFilter { ParentId = CaseId }
+        }) : await _ticketService.GetTicketAttachmentsPaginatedAsync(new GetTicketAttachmentsRequest()
         {
             Sorting = "CreationTime Desc",
             SkipCount = request.StartIndex,

@@ -44,4 +44,17 @@ public class AttachmentTests(GatewayFactory gateway) : TicketTestBase(gateway)
         Assert.Single(cut.FindAll("button"), b => b.TextContent.Trim() == "");
     }
 
+    [Fact]
+    public async Task A_failed_download_from_the_chat_gives_its_button_back()
+    {
+        var ticket = await OpenTicketAsync("دانلود ناموفق", "a.txt");
+        var file = (await Get<Services.ITicketService>().GetTicketAttachmentsPaginatedAsync(new Tickets.GetTicketAttachmentsRequest { TicketId = ticket.Id })).Items.Single();
+        JSInterop.SetupVoid("downloadBase64File", _ => true).SetException(new Microsoft.JSInterop.JSException("دانلود انجام نشد"));
+        var cut = Render<FileCard>(p => p.Add(x => x.Item, file));
+
+        await cut.InvokeAsync(() => cut.Find("button").Click());
+
+        Assert.IsType<Microsoft.JSInterop.JSException>(await Renderer.UnhandledException.WaitAsync(Wait));
+        Assert.Single(cut.FindAll("button"));
+    }
 }

@@ -31,21 +31,29 @@ public partial class FileCard
     {
         // Swaps the button for a spinner, which blocks a second click while the download runs.
         IsDownloading = true;
-        var request = new DownloadFileByNameRequest()
+        try
         {
-            Id = Item!.Id,
+            var request = new DownloadFileByNameRequest()
+            {
+                Id = Item!.Id,
 
-        };
-        var res = await FileStoringService.DownloadAsync(request);
+            };
+            var res = await FileStoringService.DownloadAsync(request);
 
-        base64 = res.BlobBase64;
-        contentType = res.FileType;
-        fileName = res.FileName;
-        // Hands the whole file to a page script as base64, so the full content is held in memory
-        // in the browser.
-        await _JS.InvokeVoidAsync("downloadBase64File", fileName, base64);
-        // Not reached if the service or script call throws, leaving the spinner shown.
-        IsDownloading = false;
+            base64 = res.BlobBase64;
+            contentType = res.FileType;
+            fileName = res.FileName;
+            // Hands the whole file to a page script as base64, so the full content is held in memory
+            // in the browser.
+            await _JS.InvokeVoidAsync("downloadBase64File", fileName, base64);
+        }
+        finally
+        {
+            // Also reached when the service or script call throws, so the button comes back; the
+            // render is asked for here, as a failed handler is not rendered again after it.
+            IsDownloading = false;
+            StateHasChanged();
+        }
     }
 
     private Type GetFileComponent(string componentName)

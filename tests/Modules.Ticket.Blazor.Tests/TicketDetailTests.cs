@@ -39,6 +39,19 @@ public class TicketDetailTests(GatewayFactory gateway) : TicketTestBase(gateway)
     }
 
     [Fact]
+    public async Task The_card_menu_opens_the_detail_page_when_picked_twice()
+    {
+        var ticket = await OpenTicketAsync("جزئیات دوباره");
+        var cut = Render<TicketCard>(p => p.Add(x => x.Ticket, ticket).Add(x => x.IsCustomer, true).AddCascadingValue(Customer));
+        cut.Find("button[title='گزینه های بیشتر']").Click();
+
+        await Click(cut, "a", "جزئیات تیکت و پاسخ ها");
+        await Click(cut, "a", "جزئیات تیکت و پاسخ ها");
+
+        Assert.Contains($"/Ticketing/{ticket.Id}?CurrentPage=", Get<Microsoft.AspNetCore.Components.NavigationManager>().Uri);
+    }
+
+    [Fact]
     public async Task Back_arrow_returns_to_the_list_with_the_page_query_every_time()
     {
         var ticket = await OpenTicketAsync("بازگشت");

@@ -132,11 +132,11 @@ namespace Modules.Ticket.Blazor.Components
             string baseUrl = _navigation.BaseUri;
 
 
-            // Dictionary.Add throws if the key already exists. This call relies on Queries not
-            // already holding these three keys when ShowDetails runs.
-            Queries.Add("CurrentPage", CurrentPage);
-            Queries.Add("BucketSize", BucketSize);
-            Queries.Add("Tab", Tab);
+            // The indexer overwrites a key that already exists, so a second double-click, or
+            // Queries already holding these three keys, takes the current values.
+            Queries["CurrentPage"] = CurrentPage;
+            Queries["BucketSize"] = BucketSize;
+            Queries["Tab"] = Tab;
 
             // Builds "{BaseUri}Ticketing/{Id}" with the three values appended as query parameters.
             // For example, with CurrentPage 2 and BucketSize 10, the URL gains

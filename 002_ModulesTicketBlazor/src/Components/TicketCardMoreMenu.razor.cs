@@ -46,11 +46,11 @@ public partial class TicketCardMoreMenu
             Tab = tabValue;
         var url = Router.BaseUri;
 
-        // Dictionary.Add throws on a key that already exists, so a second call, or caller-supplied
-        // Queries already holding these keys, fails here.
-        Queries.Add("CurrentPage",CurrentPage);
-        Queries.Add("BucketSize", BucketSize);
-        Queries.Add("Tab", Tab);
+        // The indexer overwrites a key that already exists, so a second call, or caller-supplied
+        // Queries already holding these keys, takes the current values.
+        Queries["CurrentPage"] = CurrentPage;
+        Queries["BucketSize"] = BucketSize;
+        Queries["Tab"] = Tab;
 
         string uri = Router.GetUriWithQueryParameters($"{url}Ticketing/{Ticket.Id}", Queries);
 

@@ -123,6 +123,20 @@ public class SessionTests(GatewayFactory gateway) : ScreenTestBase(gateway)
     }
 
     [Fact]
+    public async Task Sign_out_passes_the_whole_address_with_its_query_as_the_return_address()
+    {
+        await SignInAsync("support1", "support123");
+        Get<NavigationManager>().NavigateTo("/Ticketing?CurrentPage=2&BucketSize=30");
+        var cut = Render<ProfileContextMenu>();
+
+        cut.FindAll("a").Single(a => a.TextContent.Contains("خروج از حساب")).Click();
+
+        cut.WaitForAssertion(() => Assert.Contains("/Login?returnUrl=", Uri));
+        var query = Microsoft.AspNetCore.WebUtilities.QueryHelpers.ParseQuery(new System.Uri(Uri).Query);
+        Assert.Equal("http://localhost/Ticketing?CurrentPage=2&BucketSize=30", query["returnUrl"]);
+    }
+
+    [Fact]
     public async Task Toasts_and_the_message_popup_show_what_is_published()
     {
         var toast = Render<HandleToast>();

@@ -36,9 +36,9 @@ public class ProfileContextMenu : ComponentBase
         Loggingout = true;
         if (await authService.Logout())
         {
-            // The current address is appended so the login page can return the user here; it is
-            // not URL-encoded.
-            Router.NavigateTo("/Login?returnUrl=" + Router.Uri);
+            // The current address is appended, URL-encoded, so the login page can return the user
+            // here.
+            Router.NavigateTo("/Login?returnUrl=" + Uri.EscapeDataString(Router.Uri));
             Loggingout = false;
         }
     }

@@ -137,6 +137,19 @@ public class SessionTests(GatewayFactory gateway) : ScreenTestBase(gateway)
     }
 
     [Fact]
+    public async Task A_toast_shown_again_stays_its_full_time()
+    {
+        var toast = Render<HandleToast>();
+        await toast.InvokeAsync(() => ToastService.Show("اول"));
+        await Task.Delay(2000);
+        await toast.InvokeAsync(() => ToastService.Show("دوم"));
+
+        await Task.Delay(1800);
+
+        Assert.Contains("دوم", toast.Find(".fading-toast").TextContent);
+    }
+
+    [Fact]
     public async Task Toasts_and_the_message_popup_show_what_is_published()
     {
         var toast = Render<HandleToast>();

@@ -60,8 +60,8 @@ public partial class FadingToast
             _Visibility = value;
             if (_Visibility)
             {
-                // Each time the toast is shown a new timer starts; earlier timers still run and
-                // may hide a toast shown again later.
+                // Each time the toast is shown a new timer starts; earlier timers stop without
+                // hiding it.
                 InvokeAsync(() => StartFadeOutTimer());
             }
         }
@@ -73,15 +73,22 @@ public partial class FadingToast
         VisibilityChanged.InvokeAsync(Visibility);
     }
 
+    private int _fadeOutTimer;
+
     private async Task StartFadeOutTimer()
     {
+        var timer = ++_fadeOutTimer;
         // The toast stays fully visible for Life milliseconds, then fades; with the default of
         // 3000 it disappears after about 3.3 seconds.
         await Task.Delay(Life);
+        if (timer != _fadeOutTimer)
+            return;
         FadeOutClass = "toast-close";
         StateHasChanged();
         // Waits out the 0.3s toast-close animation before removing the element.
         await Task.Delay(300);
+        if (timer != _fadeOutTimer)
+            return;
         Visibility = false;
         await VisibilityChanged.InvokeAsync(Visibility);
     }

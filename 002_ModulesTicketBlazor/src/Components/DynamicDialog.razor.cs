@@ -37,8 +37,8 @@ public partial class DynamicDialog
         set
         {
             // Re-assigning the same value does nothing, so a parent re-render does not restart the
-            // animation.
-            if (_Visibility != value)
+            // animation; opening again while the close animation runs counts as a change.
+            if (_Visibility != value || (value && DialogClass == "dialog-close"))
             {
                 if (value)
                 {
@@ -54,6 +54,9 @@ public partial class DynamicDialog
                         // Matches the 0.3s duration of the dialogClose keyframes; change both
                         // together.
                         await Task.Delay(300);
+                        // Opened again meanwhile: the dialog stays.
+                        if (DialogClass != "dialog-close")
+                            return;
                         _Visibility = false;
                         await VisibilityChanged.InvokeAsync(_Visibility);
                         StateHasChanged();

@@ -4,7 +4,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 namespace Modules.Ticket.Blazor.Components;
 
 /// <summary>
-/// Download arrow over a tray. Size, stroke colour and CSS class can be set.
+/// Download arrow over a tray. Size, stroke colour, inline style and CSS class can be set.
 /// </summary>
 public class DownloadIcon : ComponentBase
 {
@@ -31,6 +31,7 @@ public class DownloadIcon : ComponentBase
         // The same StyleClass goes on the svg, the group and each path, so a CSS rule on that
         // class matches all of these elements.
         __builder.AddAttribute(1, "class", StyleClass);
+        __builder.AddAttribute(1, "style", Style);
         __builder.AddAttribute(2, "width", Width);
         __builder.AddAttribute(3, "height", Height);
         __builder.AddAttribute(4, "viewBox", "0 0 16 16");

@@ -50,8 +50,8 @@ public class UserRowItemMoreMenu : ComponentBase
 				// Delete only opens the confirmation; OnDelete is raised later, from
 				// DeleteUserConfrim.
 				overlay.AddComponentParameter(14, "OnDelete", EventCallback.Factory.Create(this, () => { UserDeleteConfirmVisibility = true; }));
-				overlay.AddComponentParameter(15, "OnEdit", EventCallback.Factory.Create(this, () => { EditUser(); }));
-				overlay.AddComponentParameter(16, "OnView", EventCallback.Factory.Create(this, () => { DetailsUser(); }));
+				overlay.AddComponentParameter(15, "OnEdit", EventCallback.Factory.Create(this, () => EditUser()));
+				overlay.AddComponentParameter(16, "OnView", EventCallback.Factory.Create(this, () => DetailsUser()));
 				overlay.AddComponentParameter(17, "OnClosing", EventCallback.Factory.Create(this, () => { ShowMoreMenu = false; }));
 				overlay.AddComponentParameter(18, "User", User);
 				overlay.CloseComponent();
@@ -73,23 +73,23 @@ public class UserRowItemMoreMenu : ComponentBase
 	}
 
 	/// <summary>
-	/// Raises OnDelete with the current User and then hides the confirmation; the callback is not
-	/// awaited, so the dialog closes without waiting on the parent.
+	/// Raises OnDelete with the current User and then hides the confirmation; the callback is
+	/// awaited, so the dialog closes only once the parent's delete has finished without error.
 	/// </summary>
 	private async Task DeleteUserConfrim()
 	{
-		OnDelete.InvokeAsync(User);
+		await OnDelete.InvokeAsync(User);
 		DeleteUserCancel();
 	}
 
 	private async Task EditUser()
 	{
-		OnEditUser.InvokeAsync(User);
+		await OnEditUser.InvokeAsync(User);
 	}
 
 	private async Task DetailsUser()
 	{
-		OnMoreDetails.InvokeAsync(User);
+		await OnMoreDetails.InvokeAsync(User);
 	}
 
 	/// <summary>

@@ -63,23 +63,23 @@ public class UsersMoreMenu : ComponentBase
 		Router.NavigateTo($"/users/{User.Id}", false, false);
 	}
 
-	private void Edit(MouseEventArgs e)
+	private async Task Edit(MouseEventArgs e)
 	{
-		// Neither callback is awaited, so both are started at once and closing does not wait on
-		// the action.
-		OnEdit.InvokeAsync();
-		OnClosing.InvokeAsync();
+		// Both callbacks are awaited in turn, so closing waits on the action and an error from it
+		// reaches the click.
+		await OnEdit.InvokeAsync();
+		await OnClosing.InvokeAsync();
 	}
 
-	private void Delete(MouseEventArgs e)
+	private async Task Delete(MouseEventArgs e)
 	{
-		OnDelete.InvokeAsync();
-		OnClosing.InvokeAsync();
+		await OnDelete.InvokeAsync();
+		await OnClosing.InvokeAsync();
 	}
 
-	private void View(MouseEventArgs e)
+	private async Task View(MouseEventArgs e)
 	{
-		OnView.InvokeAsync();
-		OnClosing.InvokeAsync();
+		await OnView.InvokeAsync();
+		await OnClosing.InvokeAsync();
 	}
 }

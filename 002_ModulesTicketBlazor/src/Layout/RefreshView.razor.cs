@@ -57,15 +57,14 @@ public partial class RefreshView : ComponentBase
 	public EventCallback OnRefresh { get; set; }
 
 	/// <summary>
-	/// The OnRefresh task is not awaited, so this handler returns at once and any exception from
-	/// the callback does not surface here. Refreshing must be set by the parent to block repeated
-	/// clicks.
+	/// The OnRefresh task is awaited, so any exception from the callback surfaces here. Refreshing
+	/// must be set by the parent to block repeated clicks.
 	/// </summary>
-	private void OnRefreshButtonClick()
+	private async Task OnRefreshButtonClick()
 	{
 		if (!Refreshing)
 		{
-			OnRefresh.InvokeAsync();
+			await OnRefresh.InvokeAsync();
 		}
 	}
 }

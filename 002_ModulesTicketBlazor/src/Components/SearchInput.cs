@@ -26,13 +26,13 @@ public class SearchInput : ComponentBase
 
 	[Parameter]
 	public string PlaceHolder { get; set; } = "جستجو...";
-	void OnInputChange(ChangeEventArgs e)
+	async Task OnInputChange(ChangeEventArgs e)
 	{
 		// A null event value becomes null rather than throwing.
 		Value = e.Value?.ToString();
 		// The typed text goes to Value and to the callback; the displayed text is bound to
 		// SearchText, so the parent should feed the callback's result back into SearchText.
-		SearchTextChanged.InvokeAsync(Value);
+		await SearchTextChanged.InvokeAsync(Value);
 	}
 
 	[Parameter]

@@ -26,6 +26,19 @@ public class TicketActionsTests(GatewayFactory gateway) : TicketTestBase(gateway
     }
 
     [Fact]
+    public async Task A_file_too_large_to_read_is_not_listed_with_the_next_one()
+    {
+        var ticket = await OpenTicketAsync("فایل بزرگ");
+        var cut = Render<NewMessageCustomer>(p => p.Add(x => x.TicketId, ticket.Id));
+
+        Assert.Throws<IOException>(() => cut.FindComponent<InputFile>().UploadFiles(InputFileContent.CreateFromBinary(new byte[11 * 1024 * 1024], "big.zip")));
+        cut.FindComponent<InputFile>().UploadFiles(InputFileContent.CreateFromText("متن", "shot.txt"));
+
+        Assert.Contains("shot.txt", cut.Markup);
+        Assert.DoesNotContain("big.zip", cut.Markup);
+    }
+
+    [Fact]
     public async Task Support_replies_with_a_task_number_and_the_ticket_goes_pending()
     {
         var ticket = await OpenTicketAsync("پاسخ پشتیبان");

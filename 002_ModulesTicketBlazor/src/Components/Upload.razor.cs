@@ -180,13 +180,14 @@ public class Upload : ComponentBase
 			// The name check keeps a file picked again from being read and added twice.
 			if (!_SelectedFiles.Any(c => c.Name.Equals(item.Name)))
 			{
-				_SelectedFiles.Add(item);
 				Files.FileAttributes.Add(new Blob64Request
 				{
 					FileName = item.Name,
 					FileBase64 = await item.ToBase64Async(),
 					SizeType = SizeTypeStatuses.Normal
 				});
+				// Kept only once it has been read, so a file whose read fails is not listed.
+				_SelectedFiles.Add(item);
 			}
 		}
 

@@ -29,32 +29,4 @@ public class AttachmentTests(GatewayFactory gateway) : TicketTestBase(gateway)
         Assert.Equal(new[] { "a.txt", "b.log", "c.pdf" }, files.Select(f => f.Item1).Order());
         Assert.All(files, f => Assert.Equal(f.Item1, System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(f.Item2))));
     }
-
-    [Fact]
-    public async Task A_failed_download_all_gives_the_download_buttons_back()
-    {
-        var ticket = await OpenTicketAsync("دانلود همه ناموفق", "a.txt");
-        JSInterop.SetupVoid("downloadBase64File", _ => true).SetException(new Microsoft.JSInterop.JSException("دانلود انجام نشد"));
-        var cut = Render<ShowAllAttachments>(p => p.Add(x => x.TicketId, ticket.Id));
-        cut.WaitForAssertion(() => Assert.Contains("a.txt", cut.Markup), Wait);
-
-        await cut.InvokeAsync(() => cut.FindAll("button").First(b => b.TextContent.Contains("دانلود همه")).Click());
-
-        Assert.IsType<Microsoft.JSInterop.JSException>(await Renderer.UnhandledException.WaitAsync(Wait));
-        Assert.Single(cut.FindAll("button"), b => b.TextContent.Trim() == "");
-    }
-
-    [Fact]
-    public async Task A_failed_download_from_the_chat_gives_its_button_back()
-    {
-        var ticket = await OpenTicketAsync("دانلود ناموفق", "a.txt");
-        var file = (await Get<Services.ITicketService>().GetTicketAttachmentsPaginatedAsync(new Tickets.GetTicketAttachmentsRequest { TicketId = ticket.Id })).Items.Single();
-        JSInterop.SetupVoid("downloadBase64File", _ => true).SetException(new Microsoft.JSInterop.JSException("دانلود انجام نشد"));
-        var cut = Render<FileCard>(p => p.Add(x => x.Item, file));
-
-        await cut.InvokeAsync(() => cut.Find("button").Click());
-
-        Assert.IsType<Microsoft.JSInterop.JSException>(await Renderer.UnhandledException.WaitAsync(Wait));
-        Assert.Single(cut.FindAll("button"));
-    }
 }

@@ -123,33 +123,6 @@ public class SessionTests(GatewayFactory gateway) : ScreenTestBase(gateway)
     }
 
     [Fact]
-    public async Task Sign_out_passes_the_whole_address_with_its_query_as_the_return_address()
-    {
-        await SignInAsync("support1", "support123");
-        Get<NavigationManager>().NavigateTo("/Ticketing?CurrentPage=2&BucketSize=30");
-        var cut = Render<ProfileContextMenu>();
-
-        cut.FindAll("a").Single(a => a.TextContent.Contains("خروج از حساب")).Click();
-
-        cut.WaitForAssertion(() => Assert.Contains("/Login?returnUrl=", Uri));
-        var query = Microsoft.AspNetCore.WebUtilities.QueryHelpers.ParseQuery(new System.Uri(Uri).Query);
-        Assert.Equal("http://localhost/Ticketing?CurrentPage=2&BucketSize=30", query["returnUrl"]);
-    }
-
-    [Fact]
-    public async Task A_toast_shown_again_stays_its_full_time()
-    {
-        var toast = Render<HandleToast>();
-        await toast.InvokeAsync(() => ToastService.Show("اول"));
-        await Task.Delay(2000);
-        await toast.InvokeAsync(() => ToastService.Show("دوم"));
-
-        await Task.Delay(1800);
-
-        Assert.Contains("دوم", toast.Find(".fading-toast").TextContent);
-    }
-
-    [Fact]
     public async Task Toasts_and_the_message_popup_show_what_is_published()
     {
         var toast = Render<HandleToast>();

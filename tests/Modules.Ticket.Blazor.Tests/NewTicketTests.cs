@@ -62,6 +62,29 @@ public class NewTicketTests : ClientTestBase
     }
 
     [Fact]
+    public async Task A_save_the_gateway_refuses_shows_the_error_and_frees_the_button()
+    {
+        await SignInAsync("manager", "manager123");
+        foreach (var (kind, name) in new[] { (100002, "نوع"), (100001, "سیستم"), (100003, "دپارتمان") })
+            await Get<IBaseInfoService>().CreateAsync(new CreateBaseInfoRequest { BaseInfos = [new BaseInfo { Title = $"{name} {_tag}", EnumId = kind }] });
+        var cut = await OpenDialogAsync();
+        await cut.InvokeAsync(() =>
+        {
+            cut.Find("#TicketTitle").Change("عنوان " + _tag);
+            cut.Find("#TicketOwnerName").Change("رضا");
+            foreach (var (index, text) in new[] { (0, "نوع " + _tag), (1, "سیستم " + _tag), (2, "شرکت نمونه"), (3, "دپارتمان " + _tag) })
+                cut.FindAll("form .dropdownComponent")[index].QuerySelectorAll("button.dropdown-item").First(b => b.TextContent == text).Click();
+        });
+
+        await Get<AuthService>().Logout();
+        await Save(cut);
+
+        cut.WaitForAssertion(() => Assert.True(Toasted(" با خطا مواجه گردید")), Wait);
+        Assert.False(Toasted("تیکت شما با موافقیت ارسال گردید"));
+        cut.WaitForAssertion(() => Assert.False(cut.FindAll("button").First(b => b.TextContent.Contains("ذخیره")).HasAttribute("disabled")), Wait);
+    }
+
+    [Fact]
     public async Task Empty_fields_show_the_messages_of_the_code()
     {
         var cut = await OpenDialogAsync();

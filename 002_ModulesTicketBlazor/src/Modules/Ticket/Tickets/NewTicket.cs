@@ -201,10 +201,9 @@ namespace Modules.Ticket.Tickets
                 __builder2.AddAttribute(113, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
                     __builder3.OpenComponent<Modules.Ticket.Blazor.Components.Button>(114);
                     __builder3.AddComponentParameter(115, "Value", "ذخیره");
-                    // The handler returns void, so the button cannot await the submission. The
-                    // IsSaving flag is the only thing keeping a second click out while a save is
-                    // running.
-                    __builder3.AddComponentParameter(116, "OnClick", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, new System.Action(OnNewTicketSubmit))));
+                    // The handler returns a task, so the form renders again once the submission
+                    // ends. The IsSaving flag keeps a second click out while a save is running.
+                    __builder3.AddComponentParameter(116, "OnClick", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, new System.Func<Task>(OnNewTicketSubmit))));
                     __builder3.AddComponentParameter(117, "Loading", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(this.IsSaving));
                     __builder3.AddComponentParameter(118, "Disabled", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(this.IsSaving));
                     __builder3.CloseComponent();
@@ -244,7 +243,7 @@ namespace Modules.Ticket.Tickets
         /// is true, so one click cannot start a second submission while the first is still in
         /// flight.
         /// </summary>
-        private async void OnNewTicketSubmit()
+        private async Task OnNewTicketSubmit()
         {
 
             // Set before any await so the next render already shows the button as loading and
@@ -271,10 +270,16 @@ namespace Modules.Ticket.Tickets
                     Ticket.DepartmentBaseInfoId = Guid.Parse(SelectedDepartmentType.Id);
                     // On success the parent receives 1 through OnClosing. The close button invokes
                     // OnClosing with no argument, so the parent sees null there and can tell the
-                    // two cases apart.
-                    await _ticketInfoRequest.CreateAsync(Ticket);
-                    ToastService.Show("تیکت شما با موافقیت ارسال گردید");
-                    await OnClosing.InvokeAsync(1);
+                    // two cases apart. A call the server refuses gives null and the error toast.
+                    if (await _ticketInfoRequest.CreateAsync(Ticket) != null)
+                    {
+                        ToastService.Show("تیکت شما با موافقیت ارسال گردید");
+                        await OnClosing.InvokeAsync(1);
+                    }
+                    else
+                    {
+                        ToastService.Show(" با خطا مواجه گردید");
+                    }
                 }
                 else
                 {

@@ -123,6 +123,19 @@ public class SessionTests(GatewayFactory gateway) : ScreenTestBase(gateway)
     }
 
     [Fact]
+    public async Task Sign_out_drops_the_token_and_the_user_id_of_the_client()
+    {
+        await SignInAsync("support1", "support123");
+        var cut = Render<ProfileContextMenu>();
+
+        cut.FindAll("a").Single(a => a.TextContent.Contains("خروج از حساب")).Click();
+
+        cut.WaitForAssertion(() => Assert.Contains("/Login?returnUrl=", Uri));
+        Assert.Null(Get<HttpClient>().DefaultRequestHeaders.Authorization);
+        Assert.Equal(Guid.Empty, await Get<AuthService>().GetUserIdFromStorage());
+    }
+
+    [Fact]
     public async Task Toasts_and_the_message_popup_show_what_is_published()
     {
         var toast = Render<HandleToast>();

@@ -20,6 +20,7 @@ public class AuthService
 	private IWebStorageManager _localStorageManager;
 	private IConfiguration _configuration;
 	private readonly AuthenticationStateProvider _authenticationStateProvider;
+	private readonly Task _storedTokenApplied;
 
 	#endregion
 	#region Constructors
@@ -34,9 +35,9 @@ public class AuthService
 		_httpClient.BaseAddress = new Uri(baseUrl);
 		_localStorageManager = webStorageManager;
 		_authenticationStateProvider = authStateProvider;
-        // Runs as async void, so the constructor returns before the stored token is read and
-        // applied.
-        SetTokenFromLocalStorage();
+        // The constructor returns before the stored token is read and applied; HasToken waits
+        // for it, so the requests that follow a token check carry it.
+        _storedTokenApplied = SetTokenFromLocalStorage();
     }
 
 	#endregion
@@ -49,6 +50,7 @@ public class AuthService
 	{
 		// A token counts as present if anything is stored under the key; its expiry is not
 		// checked.
+		await _storedTokenApplied;
 		return await _localStorageManager.GetItemAsync<LoginToken>("AuthTokenKey") != null;
 	}
 	public async Task<MessageContract<T>> Login<T>(UserLoginInfo userInfo)
@@ -129,9 +131,11 @@ public class AuthService
 		var response = await _httpClient.GetAsync($"api/auth/logout?FromAllSessions={fromAllSessions}");
 		if (response.IsSuccessStatusCode)
 		{
-			// The stored token is removed only when the server confirms logout; the Authorization
-			// header is left as it is.
+			// The stored token, the user id and the Authorization header are cleared only when the
+			// server confirms logout.
 			await _localStorageManager.RemoveItemAsync("AuthTokenKey");
+			await _localStorageManager.RemoveItemAsync("UserId");
+			_httpClient.DefaultRequestHeaders.Authorization = null;
 			return true;
 		}
 		return false;
@@ -156,7 +160,7 @@ public class AuthService
 	{
 		_httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
 	}
-	public async void SetTokenFromLocalStorage()
+	public async Task SetTokenFromLocalStorage()
 	{
 		var token = await _localStorageManager.GetItemAsync<LoginToken>("AuthTokenKey");
 		if (token != null)

@@ -168,8 +168,8 @@ namespace Modules.Ticket.Tickets
                 request.MaxResultCount = bucketSize ?? BucketSize;
                 request.SkipCount = skipCount ?? SkipCount;
                 request.Sorting = Sorting;
-                // The response replaces TicketList as a whole; on failure the catch only logs, so
-                // Fetching stays true and the previous list remains shown.
+                // The response replaces TicketList as a whole; on failure the catch logs, shows an
+                // error and clears Fetching, and the previous list remains shown.
                 TicketList = await _ticketService.GetPaginatedAsync(request);
                 Fetching = false;
                 StateHasChanged();
@@ -177,6 +177,9 @@ namespace Modules.Ticket.Tickets
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+                MessageBox.Error("هنگام دریافت تیکت ها خطایی رخ داده است");
+                Fetching = false;
+                StateHasChanged();
             }
         }
         #endregion
@@ -250,8 +253,8 @@ namespace Modules.Ticket.Tickets
         #region Helpers
         private async Task RefreshGrid()
         {
-                // Refreshing drives the loading overlay together with Fetching; Fetching is
-                // cleared here as well because GetTicketsList leaves it set when the call fails.
+                // Refreshing drives the loading overlay together with Fetching, which
+                // GetTicketsList clears on success and on failure.
                 Refreshing = true;
                 await GetTicketsList(default, default);
                 Refreshing = false;

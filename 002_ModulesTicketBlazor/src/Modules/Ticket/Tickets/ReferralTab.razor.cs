@@ -264,9 +264,10 @@ namespace Modules.Ticket.Tickets
             }
             catch
             {
-                // On failure, Fetching stays true and TicketList keeps its previous value.
-                // RefreshGrid clears Fetching afterwards.
+                // On failure, TicketList keeps its previous value and Fetching is cleared.
                 MessageBox.Error("هنگام دریافت تیکت ها خطایی رخ داده است");
+                Fetching = false;
+                StateHasChanged();
             }
         }
         /// <summary>
@@ -288,11 +289,11 @@ namespace Modules.Ticket.Tickets
         }
         private void OpenDetailTicketModal(TicketResponse ticket)
         {           
-            _navigation.NavigateTo("/ticket/CasesDetailSupport/" + ticket.Id.ToString());
+            _navigation.NavigateTo("/Ticketing/" + ticket.Id.ToString());
         }
         private void OpenMessageModal(TicketResponse ticket)
         {
-            _navigation.NavigateTo("/ticket/CasesDetailSupport/" + ticket.Id.ToString());
+            _navigation.NavigateTo("/Ticketing/" + ticket.Id.ToString());
         }
         private void GetAllAttachments(TicketResponse ticket)
         {

@@ -257,11 +257,11 @@ public partial class Tickets:ComponentBase, IDisposable
     /// <summary>
     /// Setting page then size triggers both SkipCount updates before the grid reloads.
     /// </summary>
-    private void PaginatedChanged(int pagesize, int currnetpage)
+    private async Task PaginatedChanged(int pagesize, int currnetpage)
     {
         CurrentPage = currnetpage;
         BucketSize = pagesize;
-        RefreshGrid();
+        await RefreshGrid();
     }
 
     private void OpenNewTicketModal()
@@ -271,12 +271,12 @@ public partial class Tickets:ComponentBase, IDisposable
 
     private void OpenDetailTicketModal(TicketResponse ticket)
     {
-        _navigation.NavigateTo("/ticket/CasesDetailSupport/{Id}" + ticket.Id);
+        _navigation.NavigateTo("/Ticketing/" + ticket.Id);
     }
 
     private void OpenMessageModal(TicketResponse ticket)
     {
-        _navigation.NavigateTo("/ticket/CasesDetailSupport/{Id}" + ticket.Id);
+        _navigation.NavigateTo("/Ticketing/" + ticket.Id);
     }
     private void GetAllAttachments(TicketResponse ticket)
     {

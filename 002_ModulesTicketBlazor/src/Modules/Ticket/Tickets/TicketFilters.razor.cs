@@ -64,13 +64,13 @@ public partial class TicketFilters
     /// <summary>  
     /// This function filters the selected Case base on the users options.  
     /// </summary>  
-    private void OnFilterButtonClick()
+    private async Task OnFilterButtonClick()
     {
         // The status choice is only applied on this click; choosing from the dropdown alone just
         // records the pending selection.
         ChangeStatus(SelectedFilter);
         QueryParamChanged();
-        OnFilter.InvokeAsync(new TicketFilterEvent { Query = Query, TicketStatuses = SelectedStatuses?.ToArray() });
+        await OnFilter.InvokeAsync(new TicketFilterEvent { Query = Query, TicketStatuses = SelectedStatuses?.ToArray() });
         FilterStatus = true;
     }
 

@@ -5,7 +5,7 @@ using System.Net.Http;
 namespace Modules.Ticket.Blazor.Models.Customer;
 
 /// <summary>
-/// QueryParamsRoute names UserId, yet this class has no UserId property.
+/// PUT with UserId passed through QueryParamsRoute.
 /// </summary>
 public class UpdateCustomerByUserIdRequest : IRequest
 {
@@ -13,6 +13,8 @@ public class UpdateCustomerByUserIdRequest : IRequest
     public string QueryParamsRoute => "UserId";
     public string TagName => "/api/ticket/Customers";
     public HttpMethod HttpMethod => HttpMethod.Put;
+
+    public Guid UserId { get; set; }
 
     public string? PhoneNumber { get; set; }
 

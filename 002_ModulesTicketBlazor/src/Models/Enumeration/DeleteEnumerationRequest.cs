@@ -5,11 +5,11 @@ using System.Net.Http;
 namespace Modules.Ticket.Blazor.Models.Enumeration;
 
 /// <summary>
-/// Id is a Guid here while Enumeration.Id is an int.
+/// DELETE on the unprefixed route, carrying the int Id of the enumeration.
 /// </summary>
 public class DeleteEnumerationRequest : IRequest
 {
-    public Guid Id { get; set; }
+    public int Id { get; set; }
     public string Route => "/enumerations";
     public string QueryParamsRoute => "";
     public string TagName => "/enumerations";

@@ -210,7 +210,7 @@ public partial class Users : ComponentBase
         NewUserDialogVisibility = false;
     }
 
-    public async void EditDialogClose(int? mode)
+    public async Task EditDialogClose(int? mode)
     {
         switch (mode)
         {

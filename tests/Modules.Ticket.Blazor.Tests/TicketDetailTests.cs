@@ -28,6 +28,16 @@ public class TicketDetailTests(GatewayFactory gateway) : TicketTestBase(gateway)
     }
 
     [Fact]
+    public async Task Side_info_of_a_ticket_without_files_says_there_is_no_attachment()
+    {
+        var ticket = await OpenTicketAsync("بدون پیوست");
+
+        var cut = Render<TicketDetail>(p => p.Add(x => x.TicketId, ticket.Id.ToString()).AddCascadingValue(Support));
+
+        cut.WaitForAssertion(() => Assert.Contains("پیوستی در حاضر وجود ندارد", cut.FindComponent<TicketSideInfo>().Markup), Wait);
+    }
+
+    [Fact]
     public async Task Quick_view_opens_the_ticket_detail_in_a_dialog()
     {
         var ticket = await OpenTicketAsync("نمایش سریع");

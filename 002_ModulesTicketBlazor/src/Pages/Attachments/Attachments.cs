@@ -71,10 +71,14 @@ namespace Modules.Ticket.Blazor.Pages.Attachments
 
 		protected override async Task OnInitializedAsync()
 		{
+			// A supplied list is shown as it is; without one the attachments are fetched here.
 			if (AttachmentList is null)
+			{
 				AttachmentList = new();
-			if (AttachmentList is null)
 				await GetAttachmentsById();
+			}
+			else
+				Fetching = false;
 		}
 		async Task GetAttachmentsByTicketId()
 		{

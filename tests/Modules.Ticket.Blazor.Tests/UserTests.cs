@@ -118,6 +118,30 @@ public class UserTests(GatewayFactory gateway) : ScreenTestBase(gateway)
     }
 
     [Fact]
+    public async Task Create_user_refuses_untouched_passwords_then_an_untouched_user_name()
+    {
+        await SignInAsync("admin", "admin123");
+        var form = Loaded(Render<NewUser>());
+        var save = () => form.FindAll("button").Single(b => b.TextContent.Contains("ذخیره")).Click();
+        await Act(() =>
+        {
+            form.FindAll("input.form-input:not(.table-search-box)")[3].Change("0012345677");
+            save();
+        });
+        Assert.Equal("ورود پسورد و تایید پسورد الزامی است.", Toasts.Last());
+        await Act(() =>
+        {
+            form.FindAll("input[type=password]")[0].Input("abc12345");
+            form.FindAll("input[type=password]")[1].Input("abc12345");
+            save();
+        });
+        Assert.Equal("ورود نام کاربری الزامی است.", Toasts.Last());
+
+        var users = await Get<IUserService>().GetPaginatedAsync(new GetUserPaginatedRequest(), 100, 1);
+        Assert.DoesNotContain(users.Items, u => u.NationalCode == "0012345677");
+    }
+
+    [Fact]
     public async Task Edit_user_shows_its_roles_as_chips_and_saves_the_changes()
     {
         var user = await CreateUserAsync("پشتیبان");

@@ -458,24 +458,24 @@ namespace Modules.Ticket.Blazor.Pages.Account
 				return false;
 			}
 
-			// This runs before the empty check. Two null passwords compare equal here and are not
-			// equal to "" below, so both null passes both checks.
+			// This runs before the empty check. Two null passwords compare equal here and are then
+			// refused by the empty check below.
 			if (Model.Password != Model.ConfirmPassword)
 			{
 				ToastService.Show("پسورد و تایید پسورد یکسان نیستند.");
 				return false;
 			}
 
-			// Only the empty string is rejected. A null password, or one of spaces, passes.
-			if (Model.Password == "")
+			// A null or empty password is rejected. One of spaces passes.
+			if (string.IsNullOrEmpty(Model.Password))
 			{
 				ToastService.Show("ورود پسورد و تایید پسورد الزامی است.");
 				return false;
 			}
 
-			// Only the empty string is rejected. A null user name, which is likely before the
-			// field is ever edited, passes this check.
-			if (Model.UserName == "")
+			// A null user name, which is likely before the field is ever edited, is rejected like
+			// an empty one.
+			if (string.IsNullOrEmpty(Model.UserName))
 			{
 				ToastService.Show("ورود نام کاربری الزامی است.");
 				return false;

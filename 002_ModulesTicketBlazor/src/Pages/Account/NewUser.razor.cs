@@ -314,9 +314,8 @@ namespace Modules.Ticket.Blazor.Pages.Account
 						// EditContext validation is never triggered and CheckValidation is the
 						// only gate.
 						buttons.AddComponentParameter(184, "OnClick", EventCallback.Factory.Create(this, new Func<Task>(Create)));
-						// IsSaving is never set to true in this class, so the button is not
-						// disabled while a save is running and repeated clicks can send repeated
-						// create requests.
+						// IsSaving is true while a create request is running, so the button is
+						// disabled and repeated clicks send no repeated requests.
 						buttons.AddComponentParameter(185, "Disabled", IsSaving);
 						buttons.AddComponentParameter(186, "Loading", IsSaving);
 						buttons.CloseComponent();
@@ -410,6 +409,7 @@ namespace Modules.Ticket.Blazor.Pages.Account
 					// The chips are the source of truth for roles. Reassigning here keeps the
 					// saved roles equal to what the chip box shows at the moment of saving.
 					Model.UserRoles = RoleChips.Select(item => item.Id).ToArray();
+					IsSaving = true;
 					var result = await _userService.CreateAsync(Model);
 					if (result != null)
 					{
@@ -425,6 +425,10 @@ namespace Modules.Ticket.Blazor.Pages.Account
 			catch (Exception e)
 			{
 				OnClosing.InvokeAsync(2);
+			}
+			finally
+			{
+				IsSaving = false;
 			}
 
 		}

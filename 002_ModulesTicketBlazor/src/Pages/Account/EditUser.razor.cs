@@ -284,6 +284,7 @@ public class EditUser : ComponentBase
         {
             if (CheckValidation())
             {
+                IsSaving = true;
                 var result = await UpdateUser();
                 if (result != null)
                 {
@@ -305,6 +306,10 @@ public class EditUser : ComponentBase
             // Any exception from validation or the service call ends up here as code 2. The
             // exception itself is not passed on.
             _ = OnClosing.InvokeAsync(2);
+        }
+        finally
+        {
+            IsSaving = false;
         }
     }
 

@@ -100,7 +100,7 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 						buttons.OpenComponent<Button>(40);
 						buttons.AddComponentParameter(41, "Value", "ذخیره");
 						// The failure paths in Update report 2 instead of rethrowing, so the
-						// button handler does not see an exception.
+						// button handler sees only an exception from the parent's handling.
 						buttons.AddComponentParameter(42, "OnClick", EventCallback.Factory.Create(this, new Func<Task>(Update)));
 						buttons.AddComponentParameter(43, "Disabled", IsSaving);
 						buttons.AddComponentParameter(44, "Loading", IsSaving);
@@ -157,14 +157,14 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 					// The toast names the title returned by the service, not the one typed in the
 					// form.
 					ToastService.Show($"اطلاعات پایه {update.Title} ویرایش شد.");
-					OnClosing.InvokeAsync(1);
+					await OnClosing.InvokeAsync(1);
 				}
 				else
-					OnClosing.InvokeAsync(2);
+					await OnClosing.InvokeAsync(2);
 			}
 			catch (Exception ex)
 			{
-				OnClosing.InvokeAsync(2);
+				await OnClosing.InvokeAsync(2);
 			}
 
 		}

@@ -295,9 +295,9 @@ public class EditUser : ComponentBase
                 }
                 else
                 {
-                    // The parent gets 2 when the service returned no result. This call is not
-                    // awaited, so Update may finish before the parent handles it.
-                    _ = OnClosing.InvokeAsync(2);
+                    // The parent gets 2 when the service returned no result. Update waits for
+                    // the parent to handle it.
+                    await OnClosing.InvokeAsync(2);
                 }
             }
         }
@@ -305,7 +305,7 @@ public class EditUser : ComponentBase
         {
             // Any exception from validation or the service call ends up here as code 2. The
             // exception itself is not passed on.
-            _ = OnClosing.InvokeAsync(2);
+            await OnClosing.InvokeAsync(2);
         }
         finally
         {

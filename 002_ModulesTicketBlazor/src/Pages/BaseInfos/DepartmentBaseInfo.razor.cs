@@ -129,7 +129,7 @@ public partial class DepartmentBaseInfo
             StateHasChanged();
         }
     }
-    private async void FetchPageData(int pagesize , int currnetpage)
+    private async Task FetchPageData(int pagesize , int currnetpage)
     {
         CurrentPage = currnetpage;
         BucketSize = pagesize;

@@ -126,6 +126,7 @@ public partial class DepartmentBaseInfo
         if (item != null)
         {
             LoadModel.Items.Add(item);
+            Model = LoadModel.Items.ToList();
             StateHasChanged();
         }
     }

@@ -367,6 +367,7 @@ public class SystemBaseInfo : ComponentBase
         if (item != null)
         {
             LoadModel.Items.Add(item);
+            Model = LoadModel.Items.ToList();
             StateHasChanged();
         }
     }

@@ -154,6 +154,7 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
             if (item != null)
             {
                 LoadModel.Items.Add(item);
+                Model = LoadModel.Items.ToList();
                 StateHasChanged();
             }
         }

@@ -19,12 +19,14 @@ namespace Modules.Ticket.Blazor.Pages.TicketDetail
 		public string ToUser { get; set; } = "ToUser";
 
 		/// <summary>
-		/// The badge text is built from FromUser and ToUser and replaces any Value passed in. This
-		/// runs once at initialization, so later changes to either user do not update the text.
+		/// Unless AutoGenerateContent is false, the badge text is built from FromUser and ToUser and
+		/// replaces any Value passed in. This runs once at initialization, so later changes to
+		/// either user do not update the text.
 		/// </summary>
 		protected override void OnInitialized()
 		{
-			Value = GetContentGenerated();
+			if (AutoGenerateContent)
+				Value = GetContentGenerated();
 			this.StateHasChanged();
 		}
 

@@ -62,9 +62,11 @@ namespace Modules.Ticket.Blazor.Pages.TicketDetail
                     RefreshId = value;
                     // InvokeAsync defers the reload out of the parameter setter; virtualizeRef is
                     // captured during rendering, so a refresh requested before the first render
-                    // would find it unset.
+                    // finds it unset and is skipped: the list loads its rows once it renders.
                     InvokeAsync(async () =>
                     {
+                        if (virtualizeRef is null)
+                            return;
                         await virtualizeRef.RefreshDataAsync();
                         StateHasChanged();
                         ToastService.Success("با موفقیت بروزرسانی شد");

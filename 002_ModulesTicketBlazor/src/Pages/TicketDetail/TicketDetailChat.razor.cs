@@ -122,8 +122,9 @@ namespace Modules.Ticket.Blazor.Pages.TicketDetail
         }
 
         /// <summary>
-        /// Pages are requested sorted by Id and each page is reversed before it is handed to
-        /// Virtualize, so item order on screen depends on both the sort and that reversal.
+        /// The server sends the day groups newest first and the list shows them oldest first, so
+        /// each window of the list is read from the mirrored place in the server's order and
+        /// reversed before it is handed to Virtualize.
         /// </summary>
         private async ValueTask<ItemsProviderResult<GetCaseListResponse>> GetRows(ItemsProviderRequest request)
         {
@@ -137,6 +138,22 @@ namespace Modules.Ticket.Blazor.Pages.TicketDetail
                     TicketId = TicketId
                 }
             });
+            // The first answer gives the total; when the mirrored window is not the one just read,
+            // that window is read instead.
+            var skip = Math.Max((int)result.TotalCount - request.StartIndex - request.Count, 0);
+            if (request.Count > 0 && request.StartIndex < result.TotalCount && skip != request.StartIndex)
+            {
+                result = await _caseService.GetPaginatedAsync(new GetCaseListPaginatedRequest()
+                {
+                    Sorting = "Id",
+                    SkipCount = skip,
+                    MaxResultCount = (int)result.TotalCount - request.StartIndex - skip,
+                    Filter = new CaseFilter
+                    {
+                        TicketId = TicketId
+                    }
+                });
+            }
 
             // TotalCount is a long; the cast assumes the count fits in an int.
             return new ItemsProviderResult<GetCaseListResponse>(result.Items.Reverse(), (int)result.TotalCount);

@@ -126,10 +126,11 @@ public partial class DepartmentBaseInfo
         if (item != null)
         {
             LoadModel.Items.Add(item);
+            Model = LoadModel.Items.ToList();
             StateHasChanged();
         }
     }
-    private async void FetchPageData(int pagesize , int currnetpage)
+    private async Task FetchPageData(int pagesize , int currnetpage)
     {
         CurrentPage = currnetpage;
         BucketSize = pagesize;

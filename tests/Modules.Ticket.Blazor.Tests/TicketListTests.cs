@@ -71,6 +71,18 @@ public class TicketListTests : ClientTestBase
     }
 
     [Fact]
+    public async Task A_signed_out_list_goes_to_sign_in_and_still_renders()
+    {
+        await OpenTicketAsync("خروج " + _tag);
+        await Get<AuthService>().Logout();
+
+        var cut = RenderTickets(this, "مشتری");
+
+        cut.WaitForAssertion(() => Assert.EndsWith("/Login", Uri), Wait);
+        cut.WaitForAssertion(() => Assert.Contains("فیلتر", cut.Markup), Wait);
+    }
+
+    [Fact]
     public async Task Support_sees_the_tickets_referred_to_them_and_refreshes_them()
     {
         await ReferAsync((await OpenTicketAsync("ارجاعی " + _tag)).Id);

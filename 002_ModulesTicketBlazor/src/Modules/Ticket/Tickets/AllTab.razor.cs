@@ -168,9 +168,10 @@ namespace Modules.Ticket.Tickets
                 request.MaxResultCount = bucketSize ?? BucketSize;
                 request.SkipCount = skipCount ?? SkipCount;
                 request.Sorting = Sorting;
-                // The response replaces TicketList as a whole; on failure the catch logs, shows an
-                // error and clears Fetching, and the previous list remains shown.
-                TicketList = await _ticketService.GetPaginatedAsync(request);
+                // The response replaces TicketList as a whole; a call the server refuses gives null
+                // and keeps the previous list, as does a failure, where the catch logs, shows an
+                // error and clears Fetching.
+                TicketList = await _ticketService.GetPaginatedAsync(request) ?? TicketList;
                 Fetching = false;
                 StateHasChanged();
             }

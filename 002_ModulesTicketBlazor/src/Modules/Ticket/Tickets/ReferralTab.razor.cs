@@ -258,7 +258,8 @@ namespace Modules.Ticket.Tickets
                 // SkipCount is the field that the page setters update through InvokeAsync.
                 request.SkipCount = SkipCount ?? this.SkipCount;
                 request.Sorting = Sorting;
-                TicketList = await _ticketService.GetReferrTicketPaginatedAsync(request);
+                // A call the server refuses gives null, which keeps the previous list.
+                TicketList = await _ticketService.GetReferrTicketPaginatedAsync(request) ?? TicketList;
                 Fetching = false;
                 StateHasChanged();
             }

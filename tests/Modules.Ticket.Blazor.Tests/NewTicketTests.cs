@@ -34,14 +34,13 @@ public class NewTicketTests : ClientTestBase
 
     private static Task Save(IRenderedComponent<CascadingValue<string>> cut) => Click(cut, "button", "ذخیره");
 
-    [Fact]
-    public async Task A_customer_sends_a_ticket_with_two_attachments_and_sees_it_in_the_list()
+    /// <summary>Adds a ticket type, a system and a department as the manager, then fills every field of the dialog.</summary>
+    private async Task<IRenderedComponent<CascadingValue<string>>> OpenFilledDialogAsync()
     {
         await SignInAsync("manager", "manager123");
         foreach (var (kind, name) in new[] { (100002, "نوع"), (100001, "سیستم"), (100003, "دپارتمان") })
             await Get<IBaseInfoService>().CreateAsync(new CreateBaseInfoRequest { BaseInfos = [new BaseInfo { Title = $"{name} {_tag}", EnumId = kind }] });
         var cut = await OpenDialogAsync();
-
         await cut.InvokeAsync(() =>
         {
             cut.Find("#TicketTitle").Change("عنوان " + _tag);
@@ -49,6 +48,13 @@ public class NewTicketTests : ClientTestBase
             foreach (var (index, text) in new[] { (0, "نوع " + _tag), (1, "سیستم " + _tag), (2, "شرکت نمونه"), (3, "دپارتمان " + _tag) })
                 cut.FindAll("form .dropdownComponent")[index].QuerySelectorAll("button.dropdown-item").First(b => b.TextContent == text).Click();
         });
+        return cut;
+    }
+
+    [Fact]
+    public async Task A_customer_sends_a_ticket_with_two_attachments_and_sees_it_in_the_list()
+    {
+        var cut = await OpenFilledDialogAsync();
         await cut.InvokeAsync(() => cut.FindComponent<InputFile>().UploadFiles(
             InputFileContent.CreateFromText("یک", "a.txt"), InputFileContent.CreateFromText("دو", "b.txt")));
         cut.WaitForAssertion(() => Assert.Equal(["a.txt", "b.txt"], cut.FindAll("ol li").Select(li => li.TextContent.Trim())), Wait);
@@ -64,17 +70,7 @@ public class NewTicketTests : ClientTestBase
     [Fact]
     public async Task A_save_the_gateway_refuses_shows_the_error_and_frees_the_button()
     {
-        await SignInAsync("manager", "manager123");
-        foreach (var (kind, name) in new[] { (100002, "نوع"), (100001, "سیستم"), (100003, "دپارتمان") })
-            await Get<IBaseInfoService>().CreateAsync(new CreateBaseInfoRequest { BaseInfos = [new BaseInfo { Title = $"{name} {_tag}", EnumId = kind }] });
-        var cut = await OpenDialogAsync();
-        await cut.InvokeAsync(() =>
-        {
-            cut.Find("#TicketTitle").Change("عنوان " + _tag);
-            cut.Find("#TicketOwnerName").Change("رضا");
-            foreach (var (index, text) in new[] { (0, "نوع " + _tag), (1, "سیستم " + _tag), (2, "شرکت نمونه"), (3, "دپارتمان " + _tag) })
-                cut.FindAll("form .dropdownComponent")[index].QuerySelectorAll("button.dropdown-item").First(b => b.TextContent == text).Click();
-        });
+        var cut = await OpenFilledDialogAsync();
 
         await Get<AuthService>().Logout();
         await Save(cut);

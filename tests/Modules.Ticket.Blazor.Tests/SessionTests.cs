@@ -118,21 +118,10 @@ public class SessionTests(GatewayFactory gateway) : ScreenTestBase(gateway)
         cut.FindAll("a").Single(a => a.TextContent.Contains("خروج از حساب")).Click();
 
         cut.WaitForAssertion(() => Assert.Contains("/Login?returnUrl=", Uri));
-        Assert.False(await Get<AuthService>().HasToken());
-        Assert.Null(await Get<IProfileService>().GetProfile(new ProfileRequest()));
-    }
-
-    [Fact]
-    public async Task Sign_out_drops_the_token_and_the_user_id_of_the_client()
-    {
-        await SignInAsync("support1", "support123");
-        var cut = Render<ProfileContextMenu>();
-
-        cut.FindAll("a").Single(a => a.TextContent.Contains("خروج از حساب")).Click();
-
-        cut.WaitForAssertion(() => Assert.Contains("/Login?returnUrl=", Uri));
         Assert.Null(Get<HttpClient>().DefaultRequestHeaders.Authorization);
         Assert.Equal(Guid.Empty, await Get<AuthService>().GetUserIdFromStorage());
+        Assert.False(await Get<AuthService>().HasToken());
+        Assert.Null(await Get<IProfileService>().GetProfile(new ProfileRequest()));
     }
 
     [Fact]

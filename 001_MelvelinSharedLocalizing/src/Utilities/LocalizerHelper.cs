@@ -32,8 +32,7 @@ namespace Melvelin.Shared.Localizing.Utilities
         /// </summary>
         public static void Initialize(Languages language, string defaultNamespace = "Melvelin.Shared.Localizing", Type reflectedType = null)
         {
-            var thisAssembly = typeof(LocalizerHelper).Assembly;
-            Initialize(language, thisAssembly, defaultNamespace, reflectedType);
+            Initialize(language, typeof(LocalizerHelper).Assembly, defaultNamespace, reflectedType);
         }
         public static void Initialize(Languages language, Assembly assembly, string defaultNamespace = "Melvelin.Shared.Localizing", Type reflectedType = null)
         {
@@ -59,7 +58,7 @@ namespace Melvelin.Shared.Localizing.Utilities
                     var obj = language == Languages.Persian ? null : GetJObject(resources, language, item.DeclaringType.Name);
                     
                     
-                    var properties =item.GetProperties(BindingFlags.Static | BindingFlags.Public);;
+                    var properties =item.GetProperties(BindingFlags.Static | BindingFlags.Public);
                     foreach (var property in properties )
                     {
                         if (property.PropertyType == typeof(string))
@@ -149,7 +148,7 @@ namespace Melvelin.Shared.Localizing.Utilities
 
             // Each input gets its type's default value (null for strings). Formatting therefore
             // yields the stored key text unchanged.
-            var defaultValues = funcType.GetGenericArguments().Take(funcType.GetGenericArguments().Length - 1).ToArray().Select(type => type.IsValueType ? Activator.CreateInstance(type) : null).ToArray();
+            var defaultValues = funcType.GetGenericArguments().Take(funcType.GetGenericArguments().Length - 1).Select(type => type.IsValueType ? Activator.CreateInstance(type) : null).ToArray();
 
             return funcType.GetMethod("Invoke").Invoke(function, defaultValues) as string;
         }
@@ -207,8 +206,6 @@ namespace Melvelin.Shared.Localizing.Utilities
         }
         private static JObject GetJObject(string[] resources ,Languages language, string module)
         {
-            var assembly = LanguageResourceAssembly;
-            
             // The resource whose name ends with .<module>.<display name>.json wins, compared
             // case-insensitively.
             var resourceName = resources.FirstOrDefault(x=> x.EndsWith($".{module}.{language.GetDisplayName()}.json", StringComparison.OrdinalIgnoreCase));
@@ -218,7 +215,7 @@ namespace Melvelin.Shared.Localizing.Utilities
             
             // The stream is opened from the assembly that Initialize was given, the one the names
             // in resources come from.
-            using var streamReader = new StreamReader(assembly.GetManifestResourceStream(resourceName));
+            using var streamReader = new StreamReader(LanguageResourceAssembly.GetManifestResourceStream(resourceName));
             var content = streamReader.ReadToEnd();
             return JObject.Parse(content);
         }

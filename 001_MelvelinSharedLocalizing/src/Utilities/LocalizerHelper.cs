@@ -55,7 +55,7 @@ namespace Melvelin.Shared.Localizing.Utilities
                 { 
                     // Persian needs no JSON here because its properties receive their dotted keys
                     // instead of wording.
-                    var obj = language == Languages.Persian ? null : GetJObject(resources, language, item.DeclaringType.Name);
+                    var json = language == Languages.Persian ? null : GetJObject(resources, language, item.DeclaringType.Name);
                     
                     
                     var properties =item.GetProperties(BindingFlags.Static | BindingFlags.Public);
@@ -73,7 +73,7 @@ namespace Melvelin.Shared.Localizing.Utilities
 		                        if (language == Languages.Persian)
 			                        property.SetValue(null, textKey);
 		                        else
-			                        property.SetValue(null, obj[item.Name][property.Name].Value<string>());
+			                        property.SetValue(null, json[item.Name][property.Name].Value<string>());
 	                        }
 	                        catch (Exception e)
 	                        {
@@ -104,7 +104,7 @@ namespace Melvelin.Shared.Localizing.Utilities
 		                        }
 		                        else
 		                        {
-			                        var value = obj[item.Name][property.Name].Value<string>();
+			                        var value = json[item.Name][property.Name].Value<string>();
 			                        func = Format(numberOfArgs - 1, value);
 		                        }
                         
@@ -126,17 +126,17 @@ namespace Melvelin.Shared.Localizing.Utilities
         private static void AddOrUpdate(string[] resources ,Type item, PropertyInfo property)
         {
 	        var textKey = $"{item.ReflectedType.Name}.{item.Name}.{property.Name}";
-	        if (!FunctionKeyValues.TryGetValue(textKey, out Dictionary<Languages, string>? value))
+	        if (!FunctionKeyValues.TryGetValue(textKey, out Dictionary<Languages, string>? formats))
 	        {
-		        value = new Dictionary<Languages, string>();
-		        FunctionKeyValues.Add(textKey, value);
+		        formats = new Dictionary<Languages, string>();
+		        FunctionKeyValues.Add(textKey, formats);
 	        }
 
-	        var obj = GetJObject(resources, Languages.Persian, item.DeclaringType.Name);
-	        value[Languages.Persian] = obj[item.Name][property.Name].Value<string>();
+	        var json = GetJObject(resources, Languages.Persian, item.DeclaringType.Name);
+	        formats[Languages.Persian] = json[item.Name][property.Name].Value<string>();
 	        
-	        obj = GetJObject(resources, Languages.English, item.DeclaringType.Name);
-	        value[Languages.English] = obj[item.Name][property.Name].Value<string>();
+	        json = GetJObject(resources, Languages.English, item.DeclaringType.Name);
+	        formats[Languages.English] = json[item.Name][property.Name].Value<string>();
         }
         internal static string GetLocalizeFuncKey(object function)
         {
@@ -201,8 +201,8 @@ namespace Melvelin.Shared.Localizing.Utilities
             // last the entry name. A missing section or entry gives an empty string instead of
             // throwing.
             var names = key.Split('.');
-            var obj = GetJObject(resources, language, names[0]);
-            return obj[names[1]]?[names[^1]]?.Value<string>() ?? string.Empty;
+            var json = GetJObject(resources, language, names[0]);
+            return json[names[1]]?[names[^1]]?.Value<string>() ?? string.Empty;
         }
         private static JObject GetJObject(string[] resources ,Languages language, string module)
         {
@@ -227,11 +227,11 @@ namespace Melvelin.Shared.Localizing.Utilities
                 if (type == null)
                     return $"Language Value For {names[i]} index {i} in key: {string.Join('.',names)} not found! in assembly {LanguageResourceAssembly.FullName}";
             }
-            var pro = type.GetProperty(names[names.Length - 1], BindingFlags.Static | BindingFlags.Public);
-            if (pro == null)
+            var property = type.GetProperty(names[names.Length - 1], BindingFlags.Static | BindingFlags.Public);
+            if (property == null)
                 return "Language Value For Property key: "+string.Join('.',names)+" not found! in assembly " + LanguageResourceAssembly.FullName;
 
-            return pro.GetValue(null)?.ToString();
+            return property.GetValue(null)?.ToString();
         }
         /// <summary>Builds a delegate that formats <paramref name="text" /> with the given number of string arguments.</summary>
         /// <param name="count">The number of string arguments the delegate takes.</param>

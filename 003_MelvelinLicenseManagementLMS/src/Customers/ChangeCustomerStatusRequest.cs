@@ -6,8 +6,8 @@ namespace Melvelin.LicenseManagement.LMS.Customers
 {
 
     /// <summary>
-    /// No validator is defined here, so an empty customer id or an undefined status value is not
-    /// rejected by this contract.
+    /// ChangeCustomerStatusRequestValidator rejects an empty customer id and an undefined status
+    /// value.
     /// </summary>
     public class ChangeCustomerStatusRequest : RequestBase
     {

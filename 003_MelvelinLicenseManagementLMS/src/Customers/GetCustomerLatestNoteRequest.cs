@@ -6,7 +6,7 @@ using System.Net.Http;
 namespace Melvelin.LicenseManagement.LMS.Customers;
 
 /// <summary>
-/// Asks for the most recent note on one customer. CustomerId has no validator in these files.
+/// Asks for the most recent note on one customer. CustomerId has no validator.
 /// </summary>
 public class GetCustomerLatestNoteRequest : RequestBase
 {

@@ -32,8 +32,8 @@ public class AssignDatabaseInfoesToLockInfoValidator : AbstractValidator<AssignD
 {
     public AssignDatabaseInfoesToLockInfoValidator()
     {
-        // NotEmpty already rejects Guid.Empty for a Guid, so both checks reject the same value and
-        // share one message.
+        // NotEmpty already rejects Guid.Empty for a Guid, so both checks reject the same value; the
+        // message is set for the second check only.
         RuleFor(
                 x => x.LockInfoId
             ).NotEmpty()

@@ -6,7 +6,7 @@ namespace Melvelin.LicenseManagement.LMS.LockInfoes;
 public class GetLockInfoByIdRequest : RequestBase
 {
     /// <summary>
-    /// No validator is shown, so Guid.Empty is not rejected.
+    /// It has no validator, so Guid.Empty is not rejected.
     /// </summary>
     public GetLockInfoByIdRequest() : base("/api/lms/lock-info/get-by-id", "lock-info", method: System.Net.Http.HttpMethod.Get)
     {

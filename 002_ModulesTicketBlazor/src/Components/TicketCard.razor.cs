@@ -118,15 +118,15 @@ namespace Modules.Ticket.Blazor.Components
         /// </summary>
         private void ShowDetails()
         {
-            var uriab = _navigation.ToAbsoluteUri(_navigation.Uri);
+            var absoluteUri = _navigation.ToAbsoluteUri(_navigation.Uri);
 
-            if (QueryHelpers.ParseQuery(uriab.Query).TryGetValue("CurrentPage", out var currentPage))
+            if (QueryHelpers.ParseQuery(absoluteUri.Query).TryGetValue("CurrentPage", out var currentPage))
                 CurrentPage = int.Parse(currentPage);
 
-            if (QueryHelpers.ParseQuery(uriab.Query).TryGetValue("BucketSize", out var bucketSize))
+            if (QueryHelpers.ParseQuery(absoluteUri.Query).TryGetValue("BucketSize", out var bucketSize))
                 BucketSize = int.Parse(bucketSize);
 
-            if (QueryHelpers.ParseQuery(uriab.Query).TryGetValue("Tab", out var tab))
+            if (QueryHelpers.ParseQuery(absoluteUri.Query).TryGetValue("Tab", out var tab))
                 Tab = tab;
 
             string baseUrl = _navigation.BaseUri;
@@ -291,7 +291,7 @@ namespace Modules.Ticket.Blazor.Components
                     Description = "اتمام تیکت توسط کارشناس"
                 };
 
-                var Caseresp = await _caseService.CreateAsync(caseReq);
+                var caseResp = await _caseService.CreateAsync(caseReq);
 
 
                 ChangeTicketStatusRequest request = new()
@@ -302,7 +302,7 @@ namespace Modules.Ticket.Blazor.Components
 
                 var resp = await _ticketService.ChangeStatus(request);
 
-                if ((resp is not null) && (Caseresp is not null))
+                if ((resp is not null) && (caseResp is not null))
                     ToastService.Show("با موفقیت به اتمام رسید");
 
                 EndTicketConfirmationVisibility = false;
@@ -319,9 +319,9 @@ namespace Modules.Ticket.Blazor.Components
         /// A null CaseResponse (the form was closed, or it failed and showed its own error) only
         /// hides the dialog. Any non-null result counts as success and reloads the list.
         /// </summary>
-        private async Task OnNewMessageDialogClose(CaseResponse mode)
+        private async Task OnNewMessageDialogClose(CaseResponse createdCase)
         {
-            if (mode is not null)
+            if (createdCase is not null)
             {
                 await RefreshTicket();
                 NewMessageDialogVisibility = false;

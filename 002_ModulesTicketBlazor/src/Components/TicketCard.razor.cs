@@ -173,7 +173,7 @@ namespace Modules.Ticket.Blazor.Components
                 CreateCaseRequest caseReq = new()
                 {
                     TicketId = Ticket.Id,
-                    Status = 110006,
+                    Status = (int)CaseStatuses.DoneCustomer,
                     Type = 120002,
                     Description = "اتمام تیکت توسط مشتری"
                 };
@@ -286,7 +286,7 @@ namespace Modules.Ticket.Blazor.Components
                 CreateCaseRequest caseReq = new()
                 {
                     TicketId = Ticket.Id,
-                    Status = 110005,
+                    Status = (int)CaseStatuses.DoneSupport,
                     Type = 120002,
                     Description = "اتمام تیکت توسط کارشناس"
                 };

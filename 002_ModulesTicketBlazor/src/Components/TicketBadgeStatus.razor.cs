@@ -46,8 +46,7 @@ public class TicketBadgeStatus : ComponentBase
     /// </summary>
     private string GetContent()
     {
-        string ContentVal;
-        ContentVal = Value switch
+        return Value switch
         {
             TicketStatuses.ToDo => "To Do",
             TicketStatuses.InProgress => "Doing",
@@ -55,6 +54,5 @@ public class TicketBadgeStatus : ComponentBase
             TicketStatuses.Canceled => "canceled",
             _ => "To Do"
         };
-        return ContentVal;
     }
 }

@@ -102,7 +102,7 @@ public partial class TicketCardMoreMenu
 
 	int? GetTicketstatus()
 	{
-		return (int?)Ticket?.Status;
+		return Ticket?.Status;
 	}
 
    int? GetCaseStatusValue()

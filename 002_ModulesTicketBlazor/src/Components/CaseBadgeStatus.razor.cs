@@ -33,9 +33,9 @@ public class CaseBadgeStatus : ComponentBase
     /// Recomputed on every parameter set, so a parent changing Value re-colours the badge on the
     /// next render.
     /// </summary>
-    protected override void OnParametersSet() => GetLabelClass();
+    protected override void OnParametersSet() => SetStatusClass();
 
-    private void GetLabelClass()
+    private void SetStatusClass()
     {
         // Any status not listed falls back to the "new" colour while the label still shows that
         // status's own description.

@@ -27,9 +27,9 @@ public class TicketBadgeStatus : ComponentBase
     /// <summary>
     /// Runs on every parameter set so the class follows the current Value.
     /// </summary>
-    protected override void OnParametersSet() => GetLabelClass();
+    protected override void OnParametersSet() => SetStatusClass();
 
-    private void GetLabelClass()
+    private void SetStatusClass()
     {
         StatusClass = Value switch
         {

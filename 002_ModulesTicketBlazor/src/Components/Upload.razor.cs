@@ -139,10 +139,10 @@ public class Upload : ComponentBase
 		_FileNames.Remove(name);
 
 		// Not awaited, so the parent callback runs without this method waiting on it.
-		Action();
+		RaiseFilesChanged();
 	}
 
-	async Task Action()
+	async Task RaiseFilesChanged()
 	{
 		await FilesChanged.InvokeAsync(Files);
 	}
@@ -194,7 +194,7 @@ public class Upload : ComponentBase
 		// Rebuilt from _SelectedFiles so the rendered list matches the kept files, duplicates and
 		// empty files left out.
 		_FileNames = _SelectedFiles.Select(f => f.Name).ToList();
-		Action();
+		RaiseFilesChanged();
 	}
 
 

@@ -56,27 +56,27 @@ public partial class FileCard
         }
     }
 
-    private Type GetFileComponent(string componentName)
+    private Type GetFileComponent(string fileType)
     {
         // Cases are checked in order; the first matching substring wins, so a name containing both
         // "pdf" and "png" gets the PDF icon.
-        switch (componentName)
+        switch (fileType)
         {
-            case { } when componentName.Contains("xls"):
+            case { } when fileType.Contains("xls"):
                 return typeof(ExcelFileIcon);
-            case { } when componentName.Contains("jpeg"):
+            case { } when fileType.Contains("jpeg"):
                 return typeof(JpegFileIcon);
-            case { } when componentName.Contains("mp3"):
+            case { } when fileType.Contains("mp3"):
                 return typeof(Mp3FileIcon);
-            case { } when componentName.Contains("pdf"):
+            case { } when fileType.Contains("pdf"):
                 return typeof(PdfFileIcon);
-            case { } when componentName.Contains("png"):
+            case { } when fileType.Contains("png"):
                 return typeof(PngFileIcon);
-            case { } when componentName.Contains("txt"):
+            case { } when fileType.Contains("txt"):
                 return typeof(TxtFileIcon);
-            case { } when componentName.Contains("doc"):
+            case { } when fileType.Contains("doc"):
                 return typeof(WordFileIcon);
-            case { } when componentName.Contains("zip"):
+            case { } when fileType.Contains("zip"):
                 return typeof(ZipFileIcon);
             default:
                 return typeof(UnknownFileIcon);

@@ -28,11 +28,11 @@ namespace Modules.Ticket.Blazor.Components
             // The subscription ends with the component (Dispose), so a removed toast host is not
             // asked to render.
             _subscription = ToastService.ToastServiceChange()
-                    .Subscribe(obj =>
+                    .Subscribe(toast =>
                     {
                         Console.WriteLine("Toast Service Change");
-                        ToastSeverity = obj.Level;
-                        ToastMessage = obj.Message;
+                        ToastSeverity = toast.Level;
+                        ToastMessage = toast.Message;
                         ToastVisible = true;
                         // Called from the observable callback rather than a Blazor event, so a
                         // re-render has to be requested explicitly.

@@ -12,7 +12,7 @@ namespace Modules.Ticket.Blazor.Components;
 public class PopUpConfirmation : ComponentBase, IDisposable
 {
 	bool Visible { get; set; }
-	object error { get; set; }
+	object message { get; set; }
 	IDisposable _subscription;
 
 	public SeverityType Severity { get; set; } = SeverityType.Warning;
@@ -24,7 +24,7 @@ public class PopUpConfirmation : ComponentBase, IDisposable
 		_subscription = MessageBox.Change().Subscribe(args =>
 		{
 			Severity = args.Item1;
-			error = args.Item2;
+			message = args.Item2;
 			Visible = true;
 			// StateHasChanged is called because the push does not come from a Blazor event and so
 			// triggers no render on its own.
@@ -77,7 +77,7 @@ public class PopUpConfirmation : ComponentBase, IDisposable
 			{
 				__builder3.OpenElement(16, "h4");
 				__builder3.AddAttribute(17, "class", "text-color");
-				__builder3.AddContent(18, error);
+				__builder3.AddContent(18, message);
 				__builder3.CloseElement();
 			});
 			__builder2.CloseComponent();

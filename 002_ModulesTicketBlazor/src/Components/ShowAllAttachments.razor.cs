@@ -299,11 +299,11 @@ public partial class ShowAllAttachments : ComponentBase
     /// Maps a file name or type string to an icon component type; it never returns null, so the
     /// null check at the call site always passes.
     /// </summary>
-    private Type GetFileComponent(string componentName)
+    private Type GetFileComponent(string fileNameOrType)
     {
         // Matching is by substring, in this order, and is case-sensitive, so "xlsx" and "docx"
         // still match while "JPG" or "PNG" fall through to the unknown icon.
-        switch (componentName ?? "")
+        switch (fileNameOrType ?? "")
         {
             case var s when s.Contains("xls"):
                 return typeof(ExcelFileIcon);

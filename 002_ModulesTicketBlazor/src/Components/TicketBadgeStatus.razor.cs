@@ -27,9 +27,9 @@ public class TicketBadgeStatus : ComponentBase
     /// <summary>
     /// Runs on every parameter set so the class follows the current Value.
     /// </summary>
-    protected override void OnParametersSet() => GetLabelClass();
+    protected override void OnParametersSet() => SetStatusClass();
 
-    private void GetLabelClass()
+    private void SetStatusClass()
     {
         StatusClass = Value switch
         {
@@ -46,8 +46,7 @@ public class TicketBadgeStatus : ComponentBase
     /// </summary>
     private string GetContent()
     {
-        string ContentVal;
-        ContentVal = Value switch
+        return Value switch
         {
             TicketStatuses.ToDo => "To Do",
             TicketStatuses.InProgress => "Doing",
@@ -55,6 +54,5 @@ public class TicketBadgeStatus : ComponentBase
             TicketStatuses.Canceled => "canceled",
             _ => "To Do"
         };
-        return ContentVal;
     }
 }

@@ -182,11 +182,11 @@ public class TicketDetail : ComponentBase, IDisposable
                             // the customer branch reads the case status live through
                             // GetCasestatus. Both are null before the first load, so every
                             // inequality holds and the buttons show.
-                            if (Ticketstatus != 130005)
+                            if (Ticketstatus != (int)TicketStatuses.Deactivated)
                             {
                                 // A customer gets the new-message button. Support staff get the
                                 // reply button, subject to their own status check.
-                                if (IsCustomer && GetCasestatus() != 110006)
+                                if (IsCustomer && GetCasestatus() != (int)CaseStatuses.DoneCustomer)
                                 {
                                     actions.OpenComponent<Button>(68);
                                     actions.AddComponentParameter(69, "StyleClass", "h-2rem");
@@ -195,7 +195,7 @@ public class TicketDetail : ComponentBase, IDisposable
                                     actions.AddComponentParameter(72, "Value", "پیام جدید");
                                     actions.CloseComponent();
                                 }
-                                else if (!IsCustomer && Ticketstatus != 130003)
+                                else if (!IsCustomer && Ticketstatus != (int)TicketStatuses.Close)
                                 {
                                     actions.OpenComponent<Button>(73);
                                     actions.AddComponentParameter(74, "StyleClass", "h-2rem");
@@ -208,7 +208,7 @@ public class TicketDetail : ComponentBase, IDisposable
 
                             // Referral is offered only to support staff, under the same two
                             // ticket-status exclusions as the support reply button.
-                            if (!IsCustomer && Ticketstatus != 130003 && Ticketstatus != 130005)
+                            if (!IsCustomer && Ticketstatus != (int)TicketStatuses.Close && Ticketstatus != (int)TicketStatuses.Deactivated)
                             {
                                 actions.OpenComponent<Button>(78);
                                 actions.AddComponentParameter(79, "StyleClass", "h-2rem");

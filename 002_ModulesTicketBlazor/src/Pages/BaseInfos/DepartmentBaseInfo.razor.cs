@@ -108,7 +108,7 @@ public partial class DepartmentBaseInfo
             MaxResultCount = BucketSize,
             Filter = new BaseInfoFilter()
             {
-                EnumId = 100003,
+                EnumId = (int)BaseInfoStatuses.Department,
             },
             Sorting = "CreationTime DESC",
         };

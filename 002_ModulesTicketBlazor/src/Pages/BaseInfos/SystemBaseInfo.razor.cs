@@ -254,7 +254,7 @@ public class SystemBaseInfo : ComponentBase
             content.AddComponentParameter(86, "OnClosing", EventCallback.Factory.Create<int?>(this, NewDialogClose));
             // The same EnumId is used by the list request and both dialogs, so new and edited
             // entries stay in the listed category.
-            content.AddComponentParameter(87, "EnumId", 100001);
+            content.AddComponentParameter(87, "EnumId", (int)BaseInfoStatuses.SystemType);
             content.CloseComponent();
         }));
         builder.CloseComponent();
@@ -273,7 +273,7 @@ public class SystemBaseInfo : ComponentBase
             content.OpenComponent<EditBaseInfo>(97);
             content.AddComponentParameter(98, "Model", EditModel);
             content.AddComponentParameter(99, "OnClosing", EventCallback.Factory.Create<int?>(this, EditDialogClose));
-            content.AddComponentParameter(100, "EnumId", 100001);
+            content.AddComponentParameter(100, "EnumId", (int)BaseInfoStatuses.SystemType);
             content.CloseComponent();
         }));
         builder.CloseComponent();
@@ -349,7 +349,7 @@ public class SystemBaseInfo : ComponentBase
             Filter = 
                 new BaseInfoFilter()
                 {
-                    EnumId = 100001
+                    EnumId = (int)BaseInfoStatuses.SystemType
                 },
             Sorting = "CreationTime DESC"
         };

@@ -138,7 +138,7 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
             {
                 SkipCount = SkipCount,
                 MaxResultCount = BucketSize,
-                Filter = new BaseInfoFilter { EnumId = 100002 },
+                Filter = new BaseInfoFilter { EnumId = (int)BaseInfoStatuses.TicketType },
                 Sorting = "CreationTime DESC"
             };
             // The page size and page number are passed to the service alongside SkipCount and

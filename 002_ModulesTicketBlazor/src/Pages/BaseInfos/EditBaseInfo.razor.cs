@@ -157,14 +157,14 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 					// The toast names the title returned by the service, not the one typed in the
 					// form.
 					ToastService.Show($"اطلاعات پایه {update.Title} ویرایش شد.");
-					await OnClosing.InvokeAsync(1);
+					await OnClosing.InvokeAsync((int)BaseInfoDialogResponseEnum.Save);
 				}
 				else
-					await OnClosing.InvokeAsync(2);
+					await OnClosing.InvokeAsync((int)BaseInfoDialogResponseEnum.Faild);
 			}
 			catch (Exception ex)
 			{
-				await OnClosing.InvokeAsync(2);
+				await OnClosing.InvokeAsync((int)BaseInfoDialogResponseEnum.Faild);
 			}
 
 		}

@@ -126,17 +126,17 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 				{
 					ToastService.Show($"اطلاعات پایه {result.Title} ایجاد شد.");
 					// The toast uses the title returned by the service after the create succeeds.
-					await OnClosing.InvokeAsync(1);
+					await OnClosing.InvokeAsync((int)BaseInfoDialogResponseEnum.Save);
 				}
 				else
 				{
-					await OnClosing.InvokeAsync(2);
+					await OnClosing.InvokeAsync((int)BaseInfoDialogResponseEnum.Faild);
 				}
 
 			}
 			catch (Exception ex)
 			{
-				await OnClosing.InvokeAsync(2);
+				await OnClosing.InvokeAsync((int)BaseInfoDialogResponseEnum.Faild);
 			}
 			finally
 			{

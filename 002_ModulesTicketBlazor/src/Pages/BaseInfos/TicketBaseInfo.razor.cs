@@ -85,13 +85,13 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
             // value means it was closed without saving. The dialog is hidden in every case.
             switch (mode)
             {
-                case 1:
+                case (int)BaseInfoDialogResponseEnum.Save:
                     NewBaseInfoDialogVisibility = false;
                     Refreshing = true;
                     await RefreshGrid();
                     Refreshing = false;
                     break;
-                case 2:
+                case (int)BaseInfoDialogResponseEnum.Faild:
                     ToastService.Show("با خطا مواجه شد");
                     break;
                 default:
@@ -108,10 +108,10 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 
             switch (mode)
             {
-                case 1:
+                case (int)BaseInfoDialogResponseEnum.Save:
                     EditBaseInfoDialogVisibility = false;
                     break;
-                case 2:
+                case (int)BaseInfoDialogResponseEnum.Faild:
                     ToastService.Show("با خطا مواجه شد");
                     break;
                 default:

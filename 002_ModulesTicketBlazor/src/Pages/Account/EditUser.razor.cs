@@ -319,7 +319,7 @@ public class EditUser : ComponentBase
     /// </summary>
     public async Task<UpdateUserResponse> UpdateUser()
     {
-        var user = new UpdateUserRequest
+        var request = new UpdateUserRequest
         {
             Id = Model.Id,
             FirstName = Model.FirstName,
@@ -333,9 +333,9 @@ public class EditUser : ComponentBase
         };
         // The roles sent are exactly the chip Ids, in chip order. That means the roles loaded in
         // OnInitializedAsync and any added from the dropdown.
-        user.UserRoles = RoleChips.Select(item => item.Id).ToArray();
+        request.UserRoles = RoleChips.Select(item => item.Id).ToArray();
         
-        var result = await _userService.UpdateAsync(user);
+        var result = await _userService.UpdateAsync(request);
 
 
         return result;
@@ -366,10 +366,10 @@ public class EditUser : ComponentBase
     /// </summary>
     protected override async Task OnInitializedAsync()
     {
-        var input = new GetRolePaginatedRequest();
-        input.Sorting = "Id";
+        var rolesRequest = new GetRolePaginatedRequest();
+        rolesRequest.Sorting = "Id";
         // The first query has no filter and returns the roles the dropdown offers.
-        Roles = await _roleService.GetPaginatedAsync(input);
+        Roles = await _roleService.GetPaginatedAsync(rolesRequest);
         foreach (var item in Roles.Items)
         {
             // A role with this exact title is kept out of the dropdown, so it cannot be added from
@@ -380,14 +380,14 @@ public class EditUser : ComponentBase
 
         // The second query is filtered by UserId and returns the roles the user already has, which
         // become the starting chips.
-        var input2 = new GetRolePaginatedRequest();
-        input2.Filter = new RoleFilter
+        var userRolesRequest = new GetRolePaginatedRequest();
+        userRolesRequest.Filter = new RoleFilter
         {
             UserId = Model.Id
         };
-        input2.Sorting = "Id";
-        var UroleResult = await _roleService.GetPaginatedAsync(input2);
-        foreach (var role in UroleResult.Items)
+        userRolesRequest.Sorting = "Id";
+        var userRoles = await _roleService.GetPaginatedAsync(userRolesRequest);
+        foreach (var role in userRoles.Items)
         {
             // Each role is copied into a new RoleResponse, so the chip list does not share
             // instances with the query result.

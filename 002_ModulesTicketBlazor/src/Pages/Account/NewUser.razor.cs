@@ -355,14 +355,14 @@ namespace Modules.Ticket.Blazor.Pages.Account
 				RoleChips.Add(selectedRole);
 
 			}
-			var UserRoles = new List<Guid>();
+			var roleIds = new List<Guid>();
 			foreach (var selectedRoleChip in RoleChips)
 			{
-				UserRoles.Add(selectedRoleChip.Id);
+				roleIds.Add(selectedRoleChip.Id);
 			}
 			// Model.UserRoles is rebuilt from all chips on every pick so it always mirrors
 			// RoleChips. CreateBaseInfo rebuilds it again just before saving.
-			Model.UserRoles = UserRoles.ToArray();
+			Model.UserRoles = roleIds.ToArray();
 		}
 
 

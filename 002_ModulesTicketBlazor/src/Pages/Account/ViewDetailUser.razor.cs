@@ -226,21 +226,21 @@ public class ViewDetailUser : ComponentBase
 
 		// This second query is filtered by Model.Id, so Model must already be set when
 		// initialization runs.
-		var components = await _roleService.GetPaginatedAsync(new GetRolePaginatedRequest { Sorting = "Id", Filter = new RoleFilter { UserId = Model.Id } });
+		var userRoles = await _roleService.GetPaginatedAsync(new GetRolePaginatedRequest { Sorting = "Id", Filter = new RoleFilter { UserId = Model.Id } });
 
 		// Each entry is copied into a new RoleResponse, so later changes to the chips do not touch
 		// the items held in the query response.
-		foreach (var component in components.Items)
+		foreach (var role in userRoles.Items)
 		{
 			RoleChips.Add(new RoleResponse
 			{
-				Id = component.Id,
-				Title = component.Title,
-				IsActive = component.IsActive,
-				Description = component.Description,
-				UsersCount = component.UsersCount,
-				Users = component.Users,
-				Resources = component.Resources
+				Id = role.Id,
+				Title = role.Title,
+				IsActive = role.IsActive,
+				Description = role.Description,
+				UsersCount = role.UsersCount,
+				Users = role.Users,
+				Resources = role.Resources
 			});
 		}
 	}

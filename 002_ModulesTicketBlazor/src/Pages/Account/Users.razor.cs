@@ -90,7 +90,7 @@ public partial class Users : ComponentBase
     private async Task GetUsersAsync()
     {
         // Sorting is fixed here, so the Sorting parameter does not affect the request.
-        var filter = new GetUserPaginatedRequest()
+        var request = new GetUserPaginatedRequest()
         {
             SkipCount = SkipCount,
             MaxResultCount = BucketSize,
@@ -98,7 +98,7 @@ public partial class Users : ComponentBase
             Sorting = "CreationTime DESC",
         };
         // The skip count and the page number both go to the service, so the two must agree.
-        LoadModel = await _userService.GetPaginatedAsync(filter, BucketSize, CurrentPage);
+        LoadModel = await _userService.GetPaginatedAsync(request, BucketSize, CurrentPage);
         Model = LoadModel.Items.ToList();
     }
 

@@ -178,13 +178,13 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 		{
 			// int.Parse throws when SelectedBaseInfo or its Id is null or not numeric. Update
 			// catches that and reports 2.
-			var _updResult = new UpdateBaseInfoRequest()
+			var request = new UpdateBaseInfoRequest()
 			{
 				Id = Model.Id,
 				Title = Model.Title,
 				EnumId = int.Parse(SelectedBaseInfo?.Id),
 			};
-			return await _baseInfoService.UpdateAsync(_updResult);
+			return await _baseInfoService.UpdateAsync(request);
 		}
 	}
 }

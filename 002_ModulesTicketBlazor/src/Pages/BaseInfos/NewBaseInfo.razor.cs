@@ -181,25 +181,25 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 				EnumId = int.Parse(SelectedBaseInfo.Id),
 			});
 
-			var _result = new CreateBaseInfoRequest()
+			var request = new CreateBaseInfoRequest()
 			{
 				BaseInfos = baseInfos
 			};
 
-			return await _baseInfoService.CreateAsync(_result);
+			return await _baseInfoService.CreateAsync(request);
 		}
 		public async Task<BaseInfoResponse?> UpdateBaseInfo()
 		{
 			// Uses Model.Id. For a newly constructed model that is whatever default BaseInfo gives
 			// it.
-			var _updResult = new UpdateBaseInfoRequest()
+			var request = new UpdateBaseInfoRequest()
 			{
 				Id = Model.Id,
 				Title = Model.Title,
 				EnumId = int.Parse(SelectedBaseInfo.Id),
 			};
 
-			return await _baseInfoService.UpdateAsync(_updResult);
+			return await _baseInfoService.UpdateAsync(request);
 		}
 	}
 }

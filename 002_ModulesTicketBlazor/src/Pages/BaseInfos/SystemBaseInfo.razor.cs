@@ -432,10 +432,10 @@ public class SystemBaseInfo : ComponentBase
     {
         try
         {
-            var del = await  _baseInfoService.DeleteAsync(new DeleteBaseInfoRequest(item.Id));
+            var response = await  _baseInfoService.DeleteAsync(new DeleteBaseInfoRequest(item.Id));
             // The grid is refreshed only when the service returns a result. A thrown error leaves
             // the list unchanged and shows the message box instead.
-            if (del != null)
+            if (response != null)
             {
                 await RefreshGrid();
                 ToastService.Show("با موفقیت حذف شد.");

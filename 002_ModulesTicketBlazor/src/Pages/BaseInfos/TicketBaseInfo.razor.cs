@@ -134,7 +134,7 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 
         private async Task GetBaseInfoListAsync()
         {
-            var input = new GetBaseInfoPaginatedRequest
+            var request = new GetBaseInfoPaginatedRequest
             {
                 SkipCount = SkipCount,
                 MaxResultCount = BucketSize,
@@ -143,7 +143,7 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
             };
             // The page size and page number are passed to the service alongside SkipCount and
             // MaxResultCount, so all of them have to describe the same page.
-            this.LoadModel = await _baseInfoService.GetPaginatedAsync(input, BucketSize, CurrentPage);
+            this.LoadModel = await _baseInfoService.GetPaginatedAsync(request, BucketSize, CurrentPage);
             // Model is a copy of the loaded items; filter narrows Model and leaves LoadModel.Items
             // whole, so clearing the search brings back the full page.
             Model = LoadModel.Items.ToList();
@@ -191,10 +191,10 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 
             // This lookup depends on every row's EnumId matching an entry in BaseInfoStatuses,
             // because the result is dereferenced right away.
-            var res = typeof(BaseInfoStatuses).GetEnumsAsList().
+            var entry = typeof(BaseInfoStatuses).GetEnumsAsList().
                 FirstOrDefault(c => c.Id == item.EnumId);
 
-            return res.Description;
+            return entry.Description;
         }
 
         private async Task RefreshGrid()
@@ -209,12 +209,12 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
         {
             try
             {
-                var res = await _baseInfoService.DeleteAsync(
+                var response = await _baseInfoService.DeleteAsync(
                      new DeleteBaseInfoRequest(item.Id));
 
                 // A null result is treated as not deleted, so the grid is left as it is and no
                 // message is shown.
-                if (res != null)
+                if (response != null)
                 {
                     await RefreshGrid();
                     ToastService.Show("با موفقیت حذف شد.");

@@ -54,10 +54,10 @@ namespace Modules.Ticket.Blazor.Pages.Account.Profile
         {
             try
             {
-                var res = await UpdateCustomer();
+                var response = await UpdateCustomer();
                 // A null response counts as a failure, just like an exception, and closes with
                 // code 2.
-                if (res != null)
+                if (response != null)
                 {
                     ToastService.Show("اطلاعات مربوط به ارسال پیامک ویرایش شد");
                     await OnClosing.InvokeAsync(1);
@@ -79,14 +79,14 @@ namespace Modules.Ticket.Blazor.Pages.Account.Profile
         public async Task<UpdateCustomerByUserIdResponse> UpdateCustomer()
         {
             // Only the phone number and SMS flag are sent, both taken from the bound form fields.
-            var res = new UpdateCustomerByUserIdRequest()
+            var request = new UpdateCustomerByUserIdRequest()
             {
                 PhoneNumber = CustomerModel.PhoneNumber,
                 SmsEnable = CustomerModel.SmsEnable,
 
             };
 
-            return await _CustomerService.UpdateByUserIdAsync(res);
+            return await _CustomerService.UpdateByUserIdAsync(request);
 
         }
     }

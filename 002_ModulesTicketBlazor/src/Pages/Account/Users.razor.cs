@@ -108,12 +108,12 @@ public partial class Users : ComponentBase
         NewUserDialogVisibility = true;
     }
 
-    private async Task FetchPageData(int pagesize, int currnetpage)
+    private async Task FetchPageData(int pageSize, int currentPage)
     {
         // The page is set before the size, so the BucketSize setter runs last and recomputes the
         // skip count from the new page and the new size.
-        CurrentPage = currnetpage;
-        BucketSize = pagesize;
+        CurrentPage = currentPage;
+        BucketSize = pageSize;
         Fetching = true;
         await RefreshGrid();
         Fetching = false;

@@ -130,10 +130,10 @@ public partial class DepartmentBaseInfo
             StateHasChanged();
         }
     }
-    private async Task FetchPageData(int pagesize , int currnetpage)
+    private async Task FetchPageData(int pageSize , int currentPage)
     {
-        CurrentPage = currnetpage;
-        BucketSize = pagesize;
+        CurrentPage = currentPage;
+        BucketSize = pageSize;
         Fetching = true;
         await RefreshGrid();
         Fetching = false;

@@ -377,10 +377,10 @@ public class SystemBaseInfo : ComponentBase
     /// CurrentPage is set before BucketSize. The last setter run computes SkipCount from the new
     /// page and the new size together.
     /// </summary>
-    private async Task FetchPageData(int pagesize, int currnetpage)
+    private async Task FetchPageData(int pageSize, int currentPage)
     {
-        CurrentPage = currnetpage;
-        BucketSize = pagesize;
+        CurrentPage = currentPage;
+        BucketSize = pageSize;
         Fetching = true;
         await RefreshGrid();
         Fetching = false;

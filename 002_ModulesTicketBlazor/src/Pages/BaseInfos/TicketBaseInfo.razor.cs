@@ -163,10 +163,10 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
         /// recompute that reads the other property, so both queued updates see the new page and
         /// size. Example: page 3 with size 30 gives SkipCount 60.
         /// </summary>
-        private async Task FetchPageData(int pagesize, int currnetpage)
+        private async Task FetchPageData(int pageSize, int currentPage)
         {
-            this.CurrentPage = currnetpage;
-            this.BucketSize = pagesize;
+            this.CurrentPage = currentPage;
+            this.BucketSize = pageSize;
             Fetching = true;
             await RefreshGrid();
             Fetching = false;

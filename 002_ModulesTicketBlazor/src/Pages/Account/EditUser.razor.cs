@@ -335,10 +335,7 @@ public class EditUser : ComponentBase
         // OnInitializedAsync and any added from the dropdown.
         request.UserRoles = RoleChips.Select(item => item.Id).ToArray();
         
-        var result = await _userService.UpdateAsync(request);
-
-
-        return result;
+        return await _userService.UpdateAsync(request);
     }
 
     /// <summary>

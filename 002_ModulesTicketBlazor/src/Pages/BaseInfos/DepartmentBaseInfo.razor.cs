@@ -154,7 +154,6 @@ public partial class DepartmentBaseInfo
     }
     private string GetBaseInfoDescription(BaseInfoResponse item)
     {
-        var EnumId = item.EnumId;
         // FirstOrDefault returns null when no BaseInfoStatuses entry matches item.EnumId, and
         // reading Description then throws while the row renders.
         return (typeof(BaseInfoStatuses).GetEnumsAsList().FirstOrDefault(c => c.Id == item.EnumId)).Description;

@@ -442,8 +442,7 @@ public class TicketDetail : ComponentBase, IDisposable
 
             if ((responses != null))
             {
-                var ticket = responses;
-                Ticket = ticket;
+                Ticket = responses;
                 // The statuses are cached here because the action buttons compare Ticketstatus on
                 // every render.
                 Casestatus = GetCasestatus();

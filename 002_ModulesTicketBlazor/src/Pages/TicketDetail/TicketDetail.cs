@@ -438,18 +438,18 @@ public class TicketDetail : ComponentBase, IDisposable
 
             getTicketByIdRequest.Id = Guid.Parse(TicketId);
 
-            var responses = await _ticketService.GetAsync(getTicketByIdRequest);
+            var ticket = await _ticketService.GetAsync(getTicketByIdRequest);
 
-            if ((responses != null))
+            if ((ticket != null))
             {
-                Ticket = responses;
+                Ticket = ticket;
                 // The statuses are cached here because the action buttons compare Ticketstatus on
                 // every render.
                 Casestatus = GetCasestatus();
                 Ticketstatus = GetTicketstatus();
             }
 
-            if (responses == null)
+            if (ticket == null)
             {
                 Ticket = new TicketResponse();
             }
@@ -470,9 +470,9 @@ public class TicketDetail : ComponentBase, IDisposable
     /// A null CaseResponse means the dialog closed without a new message; in that case it only
     /// hides.
     /// </summary>
-    private async Task OnNewMessageDialogClose(CaseResponse? mode)
+    private async Task OnNewMessageDialogClose(CaseResponse? newCase)
     {
-        if (mode != null)
+        if (newCase != null)
         {
             Refreshing = true;
             // The ticket is reloaded before RefreshId changes. That way the status-dependent
@@ -523,9 +523,9 @@ public class TicketDetail : ComponentBase, IDisposable
     /// </summary>
     public void Dispose()
     {
-        foreach (var subject in Subscriptions)
+        foreach (var subscription in Subscriptions)
         {
-            subject.Dispose();
+            subscription.Dispose();
         }
     }
 

@@ -337,7 +337,7 @@ namespace Modules.Ticket.Blazor.Pages.Account
 		{
 			// StateHasChanged runs after the save so toast-driven or parent-driven changes are
 			// reflected even if the parent has not re-rendered this component.
-			await CreateBaseInfo();
+			await CreateUser();
 			StateHasChanged();
 		}
 
@@ -361,7 +361,7 @@ namespace Modules.Ticket.Blazor.Pages.Account
 				roleIds.Add(selectedRoleChip.Id);
 			}
 			// Model.UserRoles is rebuilt from all chips on every pick so it always mirrors
-			// RoleChips. CreateBaseInfo rebuilds it again just before saving.
+			// RoleChips. CreateUser rebuilds it again just before saving.
 			Model.UserRoles = roleIds.ToArray();
 		}
 
@@ -399,7 +399,7 @@ namespace Modules.Ticket.Blazor.Pages.Account
 		/// Validation runs first and nothing is sent if it fails; the form stays open and a toast
 		/// names the problem. Any exception from the service is caught and reported as outcome 2.
 		/// </summary>
-		public async Task CreateBaseInfo()
+		public async Task CreateUser()
 		{
 			Console.WriteLine("Create User " + Model.LastName + " ");
 			try

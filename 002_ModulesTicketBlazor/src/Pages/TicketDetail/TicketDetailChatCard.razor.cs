@@ -71,14 +71,14 @@ namespace Modules.Ticket.Blazor.Pages.TicketDetail
         protected override async Task OnInitializedAsync()
         {
             UserId = await authService.GetUserIdFromStorage();
-            await GetTypeOfUser(CaseItem);
+            await LoadTicket(CaseItem);
         }
 
         /// <summary>
         /// The ticket only supplies the license title shown as the sender caption; if loading
         /// fails, Ticket stays null and that caption renders empty.
         /// </summary>
-        private async Task GetTypeOfUser(CaseResponse item)
+        private async Task LoadTicket(CaseResponse item)
         {
             try
             {

@@ -125,7 +125,7 @@ public class SystemBaseInfo : ComponentBase
         builder.AddMarkupContent(11, "\r\n\r\n    ");
 
         builder.OpenComponent<DataGrid<BaseInfoResponse>>(12);
-        builder.AddComponentParameter(13, "DataSource", (IEnumerable<BaseInfoResponse>)Model);
+        builder.AddComponentParameter(13, "DataSource", Model);
         builder.AddComponentParameter(14, "En", false);
         builder.AddComponentParameter(15, "EnablePagination", false);
         // Convert.ToInt32 turns a missing (null) TotalCount into 0, so the grid shows no records

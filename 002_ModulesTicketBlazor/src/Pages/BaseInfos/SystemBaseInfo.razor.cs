@@ -63,7 +63,7 @@ public class SystemBaseInfo : ComponentBase
             // little after this setter returns.
             InvokeAsync(async () =>
             {
-                @SkipCount = (CurrentPage - 1) * value;
+                SkipCount = (CurrentPage - 1) * value;
             });
         }
     }

@@ -440,7 +440,7 @@ public class TicketDetail : ComponentBase, IDisposable
 
             var ticket = await _ticketService.GetAsync(getTicketByIdRequest);
 
-            if ((ticket != null))
+            if (ticket != null)
             {
                 Ticket = ticket;
                 // The statuses are cached here because the action buttons compare Ticketstatus on

@@ -89,8 +89,8 @@ namespace Modules.Ticket.Blazor.Pages.TicketDetail
                 if (roleTitle != value)
                 {
                     roleTitle = value;
-                    IsCustomer = roleTitle == "مشتری" ? true : false;
-                    IsSupport = roleTitle == "پشتیبان" ? true : false;
+                    IsCustomer = roleTitle == "مشتری";
+                    IsSupport = roleTitle == "پشتیبان";
                 }
             }
         }

@@ -90,7 +90,7 @@ public partial class Users : ComponentBase
     private async Task GetUsersAsync()
     {
         // Sorting is fixed here, so the Sorting parameter does not affect the request.
-        var filter = new GetUserPaginatedRequest()
+        var request = new GetUserPaginatedRequest()
         {
             SkipCount = SkipCount,
             MaxResultCount = BucketSize,
@@ -98,7 +98,7 @@ public partial class Users : ComponentBase
             Sorting = "CreationTime DESC",
         };
         // The skip count and the page number both go to the service, so the two must agree.
-        LoadModel = await _userService.GetPaginatedAsync(filter, BucketSize, CurrentPage);
+        LoadModel = await _userService.GetPaginatedAsync(request, BucketSize, CurrentPage);
         Model = LoadModel.Items.ToList();
     }
 
@@ -108,12 +108,12 @@ public partial class Users : ComponentBase
         NewUserDialogVisibility = true;
     }
 
-    private async Task FetchPageData(int pagesize, int currnetpage)
+    private async Task FetchPageData(int pageSize, int currentPage)
     {
         // The page is set before the size, so the BucketSize setter runs last and recomputes the
         // skip count from the new page and the new size.
-        CurrentPage = currnetpage;
-        BucketSize = pagesize;
+        CurrentPage = currentPage;
+        BucketSize = pageSize;
         Fetching = true;
         await RefreshGrid();
         Fetching = false;

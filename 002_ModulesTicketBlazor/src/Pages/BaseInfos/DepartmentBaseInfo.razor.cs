@@ -108,7 +108,7 @@ public partial class DepartmentBaseInfo
             MaxResultCount = BucketSize,
             Filter = new BaseInfoFilter()
             {
-                EnumId = 100003,
+                EnumId = (int)BaseInfoStatuses.Department,
             },
             Sorting = "CreationTime DESC",
         };
@@ -130,10 +130,10 @@ public partial class DepartmentBaseInfo
             StateHasChanged();
         }
     }
-    private async Task FetchPageData(int pagesize , int currnetpage)
+    private async Task FetchPageData(int pageSize , int currentPage)
     {
-        CurrentPage = currnetpage;
-        BucketSize = pagesize;
+        CurrentPage = currentPage;
+        BucketSize = pageSize;
         Fetching = true;
         await RefreshGrid();
         Fetching = false;
@@ -154,7 +154,6 @@ public partial class DepartmentBaseInfo
     }
     private string GetBaseInfoDescription(BaseInfoResponse item)
     {
-        var EnumId = item.EnumId;
         // FirstOrDefault returns null when no BaseInfoStatuses entry matches item.EnumId, and
         // reading Description then throws while the row renders.
         return (typeof(BaseInfoStatuses).GetEnumsAsList().FirstOrDefault(c => c.Id == item.EnumId)).Description;

@@ -157,14 +157,14 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 					// The toast names the title returned by the service, not the one typed in the
 					// form.
 					ToastService.Show($"اطلاعات پایه {update.Title} ویرایش شد.");
-					await OnClosing.InvokeAsync(1);
+					await OnClosing.InvokeAsync((int)BaseInfoDialogResponseEnum.Save);
 				}
 				else
-					await OnClosing.InvokeAsync(2);
+					await OnClosing.InvokeAsync((int)BaseInfoDialogResponseEnum.Faild);
 			}
 			catch (Exception ex)
 			{
-				await OnClosing.InvokeAsync(2);
+				await OnClosing.InvokeAsync((int)BaseInfoDialogResponseEnum.Faild);
 			}
 
 		}
@@ -178,13 +178,13 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 		{
 			// int.Parse throws when SelectedBaseInfo or its Id is null or not numeric. Update
 			// catches that and reports 2.
-			var _updResult = new UpdateBaseInfoRequest()
+			var request = new UpdateBaseInfoRequest()
 			{
 				Id = Model.Id,
 				Title = Model.Title,
 				EnumId = int.Parse(SelectedBaseInfo?.Id),
 			};
-			return await _baseInfoService.UpdateAsync(_updResult);
+			return await _baseInfoService.UpdateAsync(request);
 		}
 	}
 }

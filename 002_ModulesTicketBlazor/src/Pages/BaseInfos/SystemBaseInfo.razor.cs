@@ -63,7 +63,7 @@ public class SystemBaseInfo : ComponentBase
             // little after this setter returns.
             InvokeAsync(async () =>
             {
-                @SkipCount = (CurrentPage - 1) * value;
+                SkipCount = (CurrentPage - 1) * value;
             });
         }
     }
@@ -125,7 +125,7 @@ public class SystemBaseInfo : ComponentBase
         builder.AddMarkupContent(11, "\r\n\r\n    ");
 
         builder.OpenComponent<DataGrid<BaseInfoResponse>>(12);
-        builder.AddComponentParameter(13, "DataSource", (IEnumerable<BaseInfoResponse>)Model);
+        builder.AddComponentParameter(13, "DataSource", Model);
         builder.AddComponentParameter(14, "En", false);
         builder.AddComponentParameter(15, "EnablePagination", false);
         // Convert.ToInt32 turns a missing (null) TotalCount into 0, so the grid shows no records
@@ -254,7 +254,7 @@ public class SystemBaseInfo : ComponentBase
             content.AddComponentParameter(86, "OnClosing", EventCallback.Factory.Create<int?>(this, NewDialogClose));
             // The same EnumId is used by the list request and both dialogs, so new and edited
             // entries stay in the listed category.
-            content.AddComponentParameter(87, "EnumId", 100001);
+            content.AddComponentParameter(87, "EnumId", (int)BaseInfoStatuses.SystemType);
             content.CloseComponent();
         }));
         builder.CloseComponent();
@@ -273,7 +273,7 @@ public class SystemBaseInfo : ComponentBase
             content.OpenComponent<EditBaseInfo>(97);
             content.AddComponentParameter(98, "Model", EditModel);
             content.AddComponentParameter(99, "OnClosing", EventCallback.Factory.Create<int?>(this, EditDialogClose));
-            content.AddComponentParameter(100, "EnumId", 100001);
+            content.AddComponentParameter(100, "EnumId", (int)BaseInfoStatuses.SystemType);
             content.CloseComponent();
         }));
         builder.CloseComponent();
@@ -349,7 +349,7 @@ public class SystemBaseInfo : ComponentBase
             Filter = 
                 new BaseInfoFilter()
                 {
-                    EnumId = 100001
+                    EnumId = (int)BaseInfoStatuses.SystemType
                 },
             Sorting = "CreationTime DESC"
         };
@@ -377,10 +377,10 @@ public class SystemBaseInfo : ComponentBase
     /// CurrentPage is set before BucketSize. The last setter run computes SkipCount from the new
     /// page and the new size together.
     /// </summary>
-    private async Task FetchPageData(int pagesize, int currnetpage)
+    private async Task FetchPageData(int pageSize, int currentPage)
     {
-        CurrentPage = currnetpage;
-        BucketSize = pagesize;
+        CurrentPage = currentPage;
+        BucketSize = pageSize;
         Fetching = true;
         await RefreshGrid();
         Fetching = false;
@@ -432,10 +432,10 @@ public class SystemBaseInfo : ComponentBase
     {
         try
         {
-            var del = await  _baseInfoService.DeleteAsync(new DeleteBaseInfoRequest(item.Id));
+            var response = await  _baseInfoService.DeleteAsync(new DeleteBaseInfoRequest(item.Id));
             // The grid is refreshed only when the service returns a result. A thrown error leaves
             // the list unchanged and shows the message box instead.
-            if (del != null)
+            if (response != null)
             {
                 await RefreshGrid();
                 ToastService.Show("با موفقیت حذف شد.");

@@ -85,13 +85,13 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
             // value means it was closed without saving. The dialog is hidden in every case.
             switch (mode)
             {
-                case 1:
+                case (int)BaseInfoDialogResponseEnum.Save:
                     NewBaseInfoDialogVisibility = false;
                     Refreshing = true;
                     await RefreshGrid();
                     Refreshing = false;
                     break;
-                case 2:
+                case (int)BaseInfoDialogResponseEnum.Faild:
                     ToastService.Show("با خطا مواجه شد");
                     break;
                 default:
@@ -108,10 +108,10 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 
             switch (mode)
             {
-                case 1:
+                case (int)BaseInfoDialogResponseEnum.Save:
                     EditBaseInfoDialogVisibility = false;
                     break;
-                case 2:
+                case (int)BaseInfoDialogResponseEnum.Faild:
                     ToastService.Show("با خطا مواجه شد");
                     break;
                 default:
@@ -134,16 +134,16 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 
         private async Task GetBaseInfoListAsync()
         {
-            var input = new GetBaseInfoPaginatedRequest
+            var request = new GetBaseInfoPaginatedRequest
             {
                 SkipCount = SkipCount,
                 MaxResultCount = BucketSize,
-                Filter = new BaseInfoFilter { EnumId = 100002 },
+                Filter = new BaseInfoFilter { EnumId = (int)BaseInfoStatuses.TicketType },
                 Sorting = "CreationTime DESC"
             };
             // The page size and page number are passed to the service alongside SkipCount and
             // MaxResultCount, so all of them have to describe the same page.
-            this.LoadModel = await _baseInfoService.GetPaginatedAsync(input, BucketSize, CurrentPage);
+            this.LoadModel = await _baseInfoService.GetPaginatedAsync(request, BucketSize, CurrentPage);
             // Model is a copy of the loaded items; filter narrows Model and leaves LoadModel.Items
             // whole, so clearing the search brings back the full page.
             Model = LoadModel.Items.ToList();
@@ -163,10 +163,10 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
         /// recompute that reads the other property, so both queued updates see the new page and
         /// size. Example: page 3 with size 30 gives SkipCount 60.
         /// </summary>
-        private async Task FetchPageData(int pagesize, int currnetpage)
+        private async Task FetchPageData(int pageSize, int currentPage)
         {
-            this.CurrentPage = currnetpage;
-            this.BucketSize = pagesize;
+            this.CurrentPage = currentPage;
+            this.BucketSize = pageSize;
             Fetching = true;
             await RefreshGrid();
             Fetching = false;
@@ -191,10 +191,10 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
 
             // This lookup depends on every row's EnumId matching an entry in BaseInfoStatuses,
             // because the result is dereferenced right away.
-            var res = typeof(BaseInfoStatuses).GetEnumsAsList().
+            var entry = typeof(BaseInfoStatuses).GetEnumsAsList().
                 FirstOrDefault(c => c.Id == item.EnumId);
 
-            return res.Description;
+            return entry.Description;
         }
 
         private async Task RefreshGrid()
@@ -209,12 +209,12 @@ namespace Modules.Ticket.Blazor.Pages.BaseInfos
         {
             try
             {
-                var res = await _baseInfoService.DeleteAsync(
+                var response = await _baseInfoService.DeleteAsync(
                      new DeleteBaseInfoRequest(item.Id));
 
                 // A null result is treated as not deleted, so the grid is left as it is and no
                 // message is shown.
-                if (res != null)
+                if (response != null)
                 {
                     await RefreshGrid();
                     ToastService.Show("با موفقیت حذف شد.");

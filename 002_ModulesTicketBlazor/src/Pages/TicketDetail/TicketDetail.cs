@@ -182,11 +182,11 @@ public class TicketDetail : ComponentBase, IDisposable
                             // the customer branch reads the case status live through
                             // GetCasestatus. Both are null before the first load, so every
                             // inequality holds and the buttons show.
-                            if (Ticketstatus != 130005)
+                            if (Ticketstatus != (int)TicketStatuses.Deactivated)
                             {
                                 // A customer gets the new-message button. Support staff get the
                                 // reply button, subject to their own status check.
-                                if (IsCustomer && GetCasestatus() != 110006)
+                                if (IsCustomer && GetCasestatus() != (int)CaseStatuses.DoneCustomer)
                                 {
                                     actions.OpenComponent<Button>(68);
                                     actions.AddComponentParameter(69, "StyleClass", "h-2rem");
@@ -195,7 +195,7 @@ public class TicketDetail : ComponentBase, IDisposable
                                     actions.AddComponentParameter(72, "Value", "پیام جدید");
                                     actions.CloseComponent();
                                 }
-                                else if (!IsCustomer && Ticketstatus != 130003)
+                                else if (!IsCustomer && Ticketstatus != (int)TicketStatuses.Close)
                                 {
                                     actions.OpenComponent<Button>(73);
                                     actions.AddComponentParameter(74, "StyleClass", "h-2rem");
@@ -208,7 +208,7 @@ public class TicketDetail : ComponentBase, IDisposable
 
                             // Referral is offered only to support staff, under the same two
                             // ticket-status exclusions as the support reply button.
-                            if (!IsCustomer && Ticketstatus != 130003 && Ticketstatus != 130005)
+                            if (!IsCustomer && Ticketstatus != (int)TicketStatuses.Close && Ticketstatus != (int)TicketStatuses.Deactivated)
                             {
                                 actions.OpenComponent<Button>(78);
                                 actions.AddComponentParameter(79, "StyleClass", "h-2rem");
@@ -438,11 +438,10 @@ public class TicketDetail : ComponentBase, IDisposable
 
             getTicketByIdRequest.Id = Guid.Parse(TicketId);
 
-            var responses = await _ticketService.GetAsync(getTicketByIdRequest);
+            var ticket = await _ticketService.GetAsync(getTicketByIdRequest);
 
-            if ((responses != null))
+            if (ticket != null)
             {
-                var ticket = responses;
                 Ticket = ticket;
                 // The statuses are cached here because the action buttons compare Ticketstatus on
                 // every render.
@@ -450,7 +449,7 @@ public class TicketDetail : ComponentBase, IDisposable
                 Ticketstatus = GetTicketstatus();
             }
 
-            if (responses == null)
+            if (ticket == null)
             {
                 Ticket = new TicketResponse();
             }
@@ -471,9 +470,9 @@ public class TicketDetail : ComponentBase, IDisposable
     /// A null CaseResponse means the dialog closed without a new message; in that case it only
     /// hides.
     /// </summary>
-    private async Task OnNewMessageDialogClose(CaseResponse? mode)
+    private async Task OnNewMessageDialogClose(CaseResponse? newCase)
     {
-        if (mode != null)
+        if (newCase != null)
         {
             Refreshing = true;
             // The ticket is reloaded before RefreshId changes. That way the status-dependent
@@ -524,9 +523,9 @@ public class TicketDetail : ComponentBase, IDisposable
     /// </summary>
     public void Dispose()
     {
-        foreach (var subject in Subscriptions)
+        foreach (var subscription in Subscriptions)
         {
-            subject.Dispose();
+            subscription.Dispose();
         }
     }
 

@@ -500,11 +500,11 @@ public class Accordion<TableItemType> : ComponentBase
     /// ChangeEventArgs.Value from a checkbox input is a bool. A null value skips both the update
     /// and the callback.
     /// </summary>
-    private async Task ItemChecked(ChangeEventArgs IsChecked, TableItemType item)
+    private async Task ItemChecked(ChangeEventArgs eventArgs, TableItemType item)
     {
-        if (IsChecked.Value is not null)
+        if (eventArgs.Value is not null)
         {
-            if ((bool)IsChecked.Value)
+            if ((bool)eventArgs.Value)
             {
                 if (SelectedItems is null)
                     SelectedItems = new List<TableItemType>();
@@ -530,11 +530,11 @@ public class Accordion<TableItemType> : ComponentBase
     /// The list is replaced on every call, so a reference that a listener kept from an earlier
     /// callback no longer reflects later changes.
     /// </summary>
-    private async Task CheckAll(ChangeEventArgs IsChecked)
+    private async Task CheckAll(ChangeEventArgs eventArgs)
     {
-        if (IsChecked.Value is not null)
+        if (eventArgs.Value is not null)
         {
-            var isChecked = (bool)IsChecked.Value;
+            var isChecked = (bool)eventArgs.Value;
             SelectedItems = new List<TableItemType>();
             if (isChecked)
 

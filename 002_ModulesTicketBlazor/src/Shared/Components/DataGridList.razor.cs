@@ -156,11 +156,11 @@ public partial class DataGridList<TableItemType> : ComponentBase
     /// ChangeEventArgs.Value carries the checkbox state as a bool; a null value is ignored and
     /// raises no event.
     /// </summary>
-    private async Task ItemChecked(ChangeEventArgs IsChecked, TableItemType item)
+    private async Task ItemChecked(ChangeEventArgs eventArgs, TableItemType item)
     {
-        if (IsChecked.Value != null)
+        if (eventArgs.Value != null)
         {
-            if ((bool)IsChecked.Value)
+            if ((bool)eventArgs.Value)
             {
                 if (SelectedItems == null)
                     SelectedItems = new List<TableItemType>();
@@ -180,11 +180,11 @@ public partial class DataGridList<TableItemType> : ComponentBase
     /// Replaces the selection with a new list, so the list handed out by earlier callbacks is not
     /// changed.
     /// </summary>
-    private async Task CheckAll(ChangeEventArgs IsChecked)
+    private async Task CheckAll(ChangeEventArgs eventArgs)
     {
-        if (IsChecked.Value != null)
+        if (eventArgs.Value != null)
         {
-            bool isChecked = (bool)IsChecked.Value;
+            bool isChecked = (bool)eventArgs.Value;
             SelectedItems = new List<TableItemType>();
             if (isChecked)
             {

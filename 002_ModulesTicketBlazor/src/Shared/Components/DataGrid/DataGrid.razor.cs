@@ -1053,13 +1053,13 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 			}
 		}
 
-		private async Task ItemChecked(ChangeEventArgs IsChecked, TableItemType item)
+		private async Task ItemChecked(ChangeEventArgs eventArgs, TableItemType item)
 		{
-			if (IsChecked.Value != null)
+			if (eventArgs.Value != null)
 			{
 				// The change value is cast straight to bool, which assumes the checkbox sends true
 				// or false.
-				if ((bool)IsChecked.Value) //Checked
+				if ((bool)eventArgs.Value) //Checked
 				{
 					if (this.SelectedItems == null)
 						this.SelectedItems = new List<TableItemType>();
@@ -1077,15 +1077,15 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 				await this.OnRowSelectionChange.InvokeAsync(this.SelectedItems);
 			}
 		}
-		private async Task CheckAll(ChangeEventArgs IsChecked)
+		private async Task CheckAll(ChangeEventArgs eventArgs)
 		{
-			if (IsChecked.Value != null)
+			if (eventArgs.Value != null)
 			{
-				bool CheckedState = (bool)IsChecked.Value;
+				bool isChecked = (bool)eventArgs.Value;
 				// A new list is made each time, so a list passed out earlier is not changed by
 				// select-all.
 				this.SelectedItems = new List<TableItemType>();
-				if (CheckedState)
+				if (isChecked)
 				{
 					// Select-all takes every item in DataSource, not just the visible page.
 					if (this.DataSource != null)

@@ -40,13 +40,13 @@ public partial class DataGridColumn
 		await OnClick.InvokeAsync();
 	}
 
-	private async Task SeachTextChanged(ChangeEventArgs text)
+	private async Task SeachTextChanged(ChangeEventArgs eventArgs)
 	{
 		// Every keystroke is written to the console before the search callback is invoked.
-		Console.WriteLine(text.Value?.ToString() ?? "");
+		Console.WriteLine(eventArgs.Value?.ToString() ?? "");
 
 		// Fires on each input event, not on change, so the parent sees every keystroke.
-		await OnColumnSearched.InvokeAsync(text.Value?.ToString()); 
+		await OnColumnSearched.InvokeAsync(eventArgs.Value?.ToString()); 
 	}
 
 	#endregion

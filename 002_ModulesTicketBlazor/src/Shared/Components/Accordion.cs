@@ -79,10 +79,10 @@ public class Accordion<TableItemType> : ComponentBase
                 __builder.AddMarkupContent(65, "<th scope=\u0022col\u0022></th>");
             }
 
-            foreach (string c in _DataSourceColumn)
+            foreach (string columnTitle in _DataSourceColumn)
             {
                 __builder.OpenElement(15, "th");
-                __builder.AddContent(16, c);
+                __builder.AddContent(16, columnTitle);
                 __builder.CloseElement();
             }
         }
@@ -233,10 +233,10 @@ public class Accordion<TableItemType> : ComponentBase
                             __builder.CloseElement();
                         }
 
-                        foreach (string str in gridRow.cellContent)
+                        foreach (string cell in gridRow.cellContent)
                         {
                             __builder.OpenElement(51, "td");
-                            __builder.AddContent(52, str);
+                            __builder.AddContent(52, cell);
                             __builder.CloseElement();
                         }
                     }
@@ -393,11 +393,11 @@ public class Accordion<TableItemType> : ComponentBase
 
             foreach (var item in DataSource)
             {
-                GridRow myRow = new GridRow();
+                GridRow row = new GridRow();
                 bool isFirstCellContent = true;
 
 
-                myRow.cellContent = new List<string>();
+                row.cellContent = new List<string>();
 
                 rowCounter++;
 
@@ -415,16 +415,16 @@ public class Accordion<TableItemType> : ComponentBase
                         {
                             isFirstCellContent = false;
 
-                            myRow.cellContent.Add(rowCounter.ToString());
+                            row.cellContent.Add(rowCounter.ToString());
                         }
-                        myRow.cellContent.Add(value);
+                        row.cellContent.Add(value);
                     }
 
 
 
                 }
 
-                _DataSourceRows.Add(myRow);
+                _DataSourceRows.Add(row);
 
             }
 

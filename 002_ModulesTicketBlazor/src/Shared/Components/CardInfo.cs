@@ -54,12 +54,12 @@ public class CardInfo : ComponentBase
                 // A DisplayNameFa attribute supplies the displayed label. Properties without it
                 // show their raw property name.
                 DisplayNameFaAttribute customAttribute = topProperty.GetCustomAttribute<DisplayNameFaAttribute>();
-                string str = customAttribute != null ? customAttribute.Name : topProperty.Name;
+                string label = customAttribute != null ? customAttribute.Name : topProperty.Name;
                 __builder.OpenElement(20, "div");
                 __builder.AddAttribute(21, "class", "property-box");
                 __builder.OpenElement(22, "div");
                 __builder.AddAttribute(23, "class", "property-col");
-                __builder.AddContent(24, str);
+                __builder.AddContent(24, label);
                 __builder.CloseElement();
                 __builder.AddMarkupContent(25, "\r\n                    ");
                 __builder.OpenElement(26, "div");
@@ -82,12 +82,12 @@ public class CardInfo : ComponentBase
             foreach (PropertyInfo remainingProperty in this.remainingProperties)
             {
                 DisplayNameFaAttribute customAttribute = remainingProperty.GetCustomAttribute<DisplayNameFaAttribute>();
-                string str = customAttribute != null ? customAttribute.Name : remainingProperty.Name;
+                string label = customAttribute != null ? customAttribute.Name : remainingProperty.Name;
                 __builder.OpenElement(33, "div");
                 __builder.AddAttribute(34, "class", "property-box");
                 __builder.OpenElement(35, "div");
                 __builder.AddAttribute(36, "class", "property-col");
-                __builder.AddContent(37, str);
+                __builder.AddContent(37, label);
                 __builder.CloseElement();
                 __builder.AddMarkupContent(38, "\r\n                    ");
                 __builder.OpenElement(39, "div");

@@ -96,12 +96,12 @@ public partial class DataGridList<TableItemType> : ComponentBase
                 _DataSourceColumn.Add("#");
             foreach (var prop in typeof(TableItemType).GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
-                string v = prop.Name;
-                var dp = prop.GetCustomAttributes(typeof(DisplayNameAttribute), true);
-                if (dp.Length > 0)
-                    _DataSourceColumn.Add((dp[0] as DisplayNameAttribute).DisplayName);
+                string propertyName = prop.Name;
+                var displayNameAttributes = prop.GetCustomAttributes(typeof(DisplayNameAttribute), true);
+                if (displayNameAttributes.Length > 0)
+                    _DataSourceColumn.Add((displayNameAttributes[0] as DisplayNameAttribute).DisplayName);
                 else
-                    _DataSourceColumn.Add(v);
+                    _DataSourceColumn.Add(propertyName);
             }
             _numberOfColumns = _DataSourceColumn.Count();
         }

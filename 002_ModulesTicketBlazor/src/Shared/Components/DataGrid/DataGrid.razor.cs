@@ -981,7 +981,7 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 		private int _colNumebrs;
 		private int DetectColumnCount()
 		{
-			int TemplateColCount = 0;
+			int columnCount = 0;
 			if (GridColumns != null)
 			{
 				// A throwaway builder runs the column fragment outside any render, so its frames
@@ -999,7 +999,7 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 					if (frame.FrameType == RenderTreeFrameType.Component)
 						if (frame.ComponentType == typeof(DataGridColumn))
 						{
-							TemplateColCount++;
+							columnCount++;
 						}
 				}
 			}
@@ -1007,15 +1007,15 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 			// one column. For example, 4 DataGridColumn entries with both options on gives 6.
 			if (EnableRowSelection)
 			{
-				TemplateColCount++;
+				columnCount++;
 			}
 			if (ShowRowNumber)
 			{
-				TemplateColCount++;
+				columnCount++;
 			}
 			// This total sets the colspan of the empty-message row and the detail row, and the
 			// number of placeholder cells per loading row.
-			return TemplateColCount;
+			return columnCount;
 		}
 		private async Task AutoDetectColumns()
 		{
@@ -1180,23 +1180,23 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 				// Rows are rebuilt from scratch on each init, so stale rows from an earlier
 				// DataSource never remain.
 				this._DataSourceRows = new List<GridRow>();
-				foreach (var row in this.DataSource!)
+				foreach (var item in this.DataSource!)
 				{
-					GridRow tempRow = new GridRow();
-					tempRow.cellContent = new List<string>();
+					GridRow row = new GridRow();
+					row.cellContent = new List<string>();
 					foreach (var prop in typeof(TableItemType).GetProperties(BindingFlags.Public | BindingFlags.Instance))
 					{
 						// A property whose value or ToString result is null gives an empty cell, so
 						// each row has one cell per property header. The row number is not part of
 						// the row; the render adds it under ShowRowNumber.
-						var item = prop?.GetValue(row)?.ToString() ?? string.Empty;
-						if (item != null)
+						var cellValue = prop?.GetValue(item)?.ToString() ?? string.Empty;
+						if (cellValue != null)
 						{
-							tempRow.cellContent.Add(item);
+							row.cellContent.Add(cellValue);
 						}
 					}
 
-					this._DataSourceRows.Add(tempRow!);
+					this._DataSourceRows.Add(row!);
 				}
 			}
 			catch (Exception e)

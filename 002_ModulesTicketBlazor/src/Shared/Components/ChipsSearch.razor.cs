@@ -144,8 +144,8 @@ namespace Modules.Ticket.Blazor.Shared.Components
 			{
 				// Matches when any public property's text holds the search text, so Id and
 				// IsSelected can match as well as Name; the match is case-sensitive.
-				Items = Items.Where(obj =>
-				   obj.GetType().GetProperties().Any(prop => prop.GetValue(obj)?.ToString().Contains(searchText) ?? false)
+				Items = Items.Where(item =>
+				   item.GetType().GetProperties().Any(prop => prop.GetValue(item)?.ToString().Contains(searchText) ?? false)
 			   ).ToList();
 			}
 		}

@@ -139,7 +139,7 @@ public class DropDown : ComponentBase
             // Matches an item if any public property's ToString contains the text,
             // case-sensitively; an empty string matches every item with at least one non-null
             // property.
-            Items= Items.Where(obj => obj.GetType().GetProperties().Any(prop => prop.GetValue(obj)?.ToString().Contains(searchText) == true)).ToList();
+            Items= Items.Where(item => item.GetType().GetProperties().Any(prop => prop.GetValue(item)?.ToString().Contains(searchText) == true)).ToList();
 
         }
 

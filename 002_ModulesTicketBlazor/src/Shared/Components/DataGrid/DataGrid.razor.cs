@@ -318,7 +318,7 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
     __builder.OpenElement(56, "input");
     __builder.AddAttribute(57, "class", "form-check-input");
     __builder.AddAttribute(58, "type", "checkbox");
-    __builder.AddAttribute(59, (string)("checked"));
+    __builder.AddAttribute(59, "checked");
     __builder.AddAttribute<Microsoft.AspNetCore.Components.ChangeEventArgs>(60, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>(this, 
 #nullable restore
 #line 56 "DataGrid.razor"
@@ -517,7 +517,7 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
     __builder.OpenElement(86, "input");
     __builder.AddAttribute(87, "class", "form-check-input");
     __builder.AddAttribute(88, "type", "checkbox");
-    __builder.AddAttribute(89, (string)("checked"));
+    __builder.AddAttribute(89, "checked");
     __builder.AddAttribute<Microsoft.AspNetCore.Components.ChangeEventArgs>(90, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>(this, 
 #nullable restore
 #line 83 "DataGrid.razor"

@@ -2,7 +2,7 @@ namespace Modules.Ticket.Blazor.Utilities
 {
     public static class SubStringLimiter
     {
-        public static string Limit2(this string value, int len)
+        public static string Limit(this string value, int len)
         {
             // A string shorter than len comes back unchanged, and null passes through as null.
             if (value?.Length < len)

@@ -15,7 +15,7 @@ namespace Modules.Ticket.Blazor.Utilities.StringLimiter
         public string? StyleClass { get; set; }
 
         /// <summary>
-        /// Renders one paragraph; Value is shortened by Limit2 with the given length, so "..." is
+        /// Renders one paragraph; Value is shortened by Limit with the given length, so "..." is
         /// added once Value reaches that length.
         /// </summary>
         protected override void BuildRenderTree(RenderTreeBuilder builder)
@@ -24,7 +24,7 @@ namespace Modules.Ticket.Blazor.Utilities.StringLimiter
             builder.AddAttribute(1, "style", Style);
             builder.AddAttribute(2, "class", StyleClass);
             // Value must not be null here, because the extension method is called on it directly.
-            builder.AddContent(3, Value.Limit2(length));
+            builder.AddContent(3, Value.Limit(length));
             builder.CloseElement();
         }
     }

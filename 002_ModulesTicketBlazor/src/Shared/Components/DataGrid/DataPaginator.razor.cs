@@ -166,9 +166,9 @@ public partial class DataPaginator
 
 
     }
-    private async Task BucketChanged1(int e)
+    private async Task ChangeBucketSize(int size)
     {
-        this.BucketSize = e;
+        this.BucketSize = size;
         await this.BucketSizeChanged.InvokeAsync(BucketSize);
     }
 

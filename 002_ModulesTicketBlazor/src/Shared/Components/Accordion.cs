@@ -79,10 +79,10 @@ public class Accordion<TableItemType> : ComponentBase
                 __builder.AddMarkupContent(65, "<th scope=\u0022col\u0022></th>");
             }
 
-            foreach (string c in _DataSourceColumn)
+            foreach (string columnTitle in _DataSourceColumn)
             {
                 __builder.OpenElement(15, "th");
-                __builder.AddContent(16, c);
+                __builder.AddContent(16, columnTitle);
                 __builder.CloseElement();
             }
         }
@@ -233,10 +233,10 @@ public class Accordion<TableItemType> : ComponentBase
                             __builder.CloseElement();
                         }
 
-                        foreach (string str in gridRow.cellContent)
+                        foreach (string cell in gridRow.cellContent)
                         {
                             __builder.OpenElement(51, "td");
-                            __builder.AddContent(52, str);
+                            __builder.AddContent(52, cell);
                             __builder.CloseElement();
                         }
                     }
@@ -393,11 +393,11 @@ public class Accordion<TableItemType> : ComponentBase
 
             foreach (var item in DataSource)
             {
-                GridRow myRow = new GridRow();
+                GridRow row = new GridRow();
                 bool isFirstCellContent = true;
 
 
-                myRow.cellContent = new List<string>();
+                row.cellContent = new List<string>();
 
                 rowCounter++;
 
@@ -415,16 +415,16 @@ public class Accordion<TableItemType> : ComponentBase
                         {
                             isFirstCellContent = false;
 
-                            myRow.cellContent.Add(rowCounter.ToString());
+                            row.cellContent.Add(rowCounter.ToString());
                         }
-                        myRow.cellContent.Add(value);
+                        row.cellContent.Add(value);
                     }
 
 
 
                 }
 
-                _DataSourceRows.Add(myRow);
+                _DataSourceRows.Add(row);
 
             }
 
@@ -500,11 +500,11 @@ public class Accordion<TableItemType> : ComponentBase
     /// ChangeEventArgs.Value from a checkbox input is a bool. A null value skips both the update
     /// and the callback.
     /// </summary>
-    private async Task ItemChecked(ChangeEventArgs IsChecked, TableItemType item)
+    private async Task ItemChecked(ChangeEventArgs eventArgs, TableItemType item)
     {
-        if (IsChecked.Value is not null)
+        if (eventArgs.Value is not null)
         {
-            if ((bool)IsChecked.Value)
+            if ((bool)eventArgs.Value)
             {
                 if (SelectedItems is null)
                     SelectedItems = new List<TableItemType>();
@@ -530,11 +530,11 @@ public class Accordion<TableItemType> : ComponentBase
     /// The list is replaced on every call, so a reference that a listener kept from an earlier
     /// callback no longer reflects later changes.
     /// </summary>
-    private async Task CheckAll(ChangeEventArgs IsChecked)
+    private async Task CheckAll(ChangeEventArgs eventArgs)
     {
-        if (IsChecked.Value is not null)
+        if (eventArgs.Value is not null)
         {
-            var isChecked = (bool)IsChecked.Value;
+            var isChecked = (bool)eventArgs.Value;
             SelectedItems = new List<TableItemType>();
             if (isChecked)
 

@@ -96,12 +96,12 @@ public partial class DataGridList<TableItemType> : ComponentBase
                 _DataSourceColumn.Add("#");
             foreach (var prop in typeof(TableItemType).GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
-                string v = prop.Name;
-                var dp = prop.GetCustomAttributes(typeof(DisplayNameAttribute), true);
-                if (dp.Length > 0)
-                    _DataSourceColumn.Add((dp[0] as DisplayNameAttribute).DisplayName);
+                string propertyName = prop.Name;
+                var displayNameAttributes = prop.GetCustomAttributes(typeof(DisplayNameAttribute), true);
+                if (displayNameAttributes.Length > 0)
+                    _DataSourceColumn.Add((displayNameAttributes[0] as DisplayNameAttribute).DisplayName);
                 else
-                    _DataSourceColumn.Add(v);
+                    _DataSourceColumn.Add(propertyName);
             }
             _numberOfColumns = _DataSourceColumn.Count();
         }
@@ -156,11 +156,11 @@ public partial class DataGridList<TableItemType> : ComponentBase
     /// ChangeEventArgs.Value carries the checkbox state as a bool; a null value is ignored and
     /// raises no event.
     /// </summary>
-    private async Task ItemChecked(ChangeEventArgs IsChecked, TableItemType item)
+    private async Task ItemChecked(ChangeEventArgs eventArgs, TableItemType item)
     {
-        if (IsChecked.Value != null)
+        if (eventArgs.Value != null)
         {
-            if ((bool)IsChecked.Value)
+            if ((bool)eventArgs.Value)
             {
                 if (SelectedItems == null)
                     SelectedItems = new List<TableItemType>();
@@ -180,11 +180,11 @@ public partial class DataGridList<TableItemType> : ComponentBase
     /// Replaces the selection with a new list, so the list handed out by earlier callbacks is not
     /// changed.
     /// </summary>
-    private async Task CheckAll(ChangeEventArgs IsChecked)
+    private async Task CheckAll(ChangeEventArgs eventArgs)
     {
-        if (IsChecked.Value != null)
+        if (eventArgs.Value != null)
         {
-            bool isChecked = (bool)IsChecked.Value;
+            bool isChecked = (bool)eventArgs.Value;
             SelectedItems = new List<TableItemType>();
             if (isChecked)
             {

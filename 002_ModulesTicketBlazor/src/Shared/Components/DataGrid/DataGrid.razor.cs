@@ -318,7 +318,7 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
     __builder.OpenElement(56, "input");
     __builder.AddAttribute(57, "class", "form-check-input");
     __builder.AddAttribute(58, "type", "checkbox");
-    __builder.AddAttribute(59, (string)("checked"));
+    __builder.AddAttribute(59, "checked");
     __builder.AddAttribute<Microsoft.AspNetCore.Components.ChangeEventArgs>(60, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>(this, 
 #nullable restore
 #line 56 "DataGrid.razor"
@@ -517,7 +517,7 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
     __builder.OpenElement(86, "input");
     __builder.AddAttribute(87, "class", "form-check-input");
     __builder.AddAttribute(88, "type", "checkbox");
-    __builder.AddAttribute(89, (string)("checked"));
+    __builder.AddAttribute(89, "checked");
     __builder.AddAttribute<Microsoft.AspNetCore.Components.ChangeEventArgs>(90, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>(this, 
 #nullable restore
 #line 83 "DataGrid.razor"
@@ -981,7 +981,7 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 		private int _colNumebrs;
 		private int DetectColumnCount()
 		{
-			int TemplateColCount = 0;
+			int columnCount = 0;
 			if (GridColumns != null)
 			{
 				// A throwaway builder runs the column fragment outside any render, so its frames
@@ -999,7 +999,7 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 					if (frame.FrameType == RenderTreeFrameType.Component)
 						if (frame.ComponentType == typeof(DataGridColumn))
 						{
-							TemplateColCount++;
+							columnCount++;
 						}
 				}
 			}
@@ -1007,15 +1007,15 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 			// one column. For example, 4 DataGridColumn entries with both options on gives 6.
 			if (EnableRowSelection)
 			{
-				TemplateColCount++;
+				columnCount++;
 			}
 			if (ShowRowNumber)
 			{
-				TemplateColCount++;
+				columnCount++;
 			}
 			// This total sets the colspan of the empty-message row and the detail row, and the
 			// number of placeholder cells per loading row.
-			return TemplateColCount;
+			return columnCount;
 		}
 		private async Task AutoDetectColumns()
 		{
@@ -1053,13 +1053,13 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 			}
 		}
 
-		private async Task ItemChecked(ChangeEventArgs IsChecked, TableItemType item)
+		private async Task ItemChecked(ChangeEventArgs eventArgs, TableItemType item)
 		{
-			if (IsChecked.Value != null)
+			if (eventArgs.Value != null)
 			{
 				// The change value is cast straight to bool, which assumes the checkbox sends true
 				// or false.
-				if ((bool)IsChecked.Value) //Checked
+				if ((bool)eventArgs.Value) //Checked
 				{
 					if (this.SelectedItems == null)
 						this.SelectedItems = new List<TableItemType>();
@@ -1077,15 +1077,15 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 				await this.OnRowSelectionChange.InvokeAsync(this.SelectedItems);
 			}
 		}
-		private async Task CheckAll(ChangeEventArgs IsChecked)
+		private async Task CheckAll(ChangeEventArgs eventArgs)
 		{
-			if (IsChecked.Value != null)
+			if (eventArgs.Value != null)
 			{
-				bool CheckedState = (bool)IsChecked.Value;
+				bool isChecked = (bool)eventArgs.Value;
 				// A new list is made each time, so a list passed out earlier is not changed by
 				// select-all.
 				this.SelectedItems = new List<TableItemType>();
-				if (CheckedState)
+				if (isChecked)
 				{
 					// Select-all takes every item in DataSource, not just the visible page.
 					if (this.DataSource != null)
@@ -1180,23 +1180,23 @@ namespace Modules.Ticket.Blazor.Shared.Components.DataGrid
 				// Rows are rebuilt from scratch on each init, so stale rows from an earlier
 				// DataSource never remain.
 				this._DataSourceRows = new List<GridRow>();
-				foreach (var row in this.DataSource!)
+				foreach (var item in this.DataSource!)
 				{
-					GridRow tempRow = new GridRow();
-					tempRow.cellContent = new List<string>();
+					GridRow row = new GridRow();
+					row.cellContent = new List<string>();
 					foreach (var prop in typeof(TableItemType).GetProperties(BindingFlags.Public | BindingFlags.Instance))
 					{
 						// A property whose value or ToString result is null gives an empty cell, so
 						// each row has one cell per property header. The row number is not part of
 						// the row; the render adds it under ShowRowNumber.
-						var item = prop?.GetValue(row)?.ToString() ?? string.Empty;
-						if (item != null)
+						var cellValue = prop?.GetValue(item)?.ToString() ?? string.Empty;
+						if (cellValue != null)
 						{
-							tempRow.cellContent.Add(item);
+							row.cellContent.Add(cellValue);
 						}
 					}
 
-					this._DataSourceRows.Add(tempRow!);
+					this._DataSourceRows.Add(row!);
 				}
 			}
 			catch (Exception e)

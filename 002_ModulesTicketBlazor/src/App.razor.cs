@@ -86,7 +86,7 @@ namespace Modules.Ticket.Blazor
             builder.CloseComponent();
         }
 
-        private async Task OnRouterNavigationAsync(NavigationContext content)
+        private async Task OnRouterNavigationAsync(NavigationContext context)
         {
             // The role is requested only when a token exists. Anonymous navigation leaves
             // RoleTitle unchanged.
@@ -110,10 +110,10 @@ namespace Modules.Ticket.Blazor
                     SkipCount = 0,
                     Sorting = "Id",
                 };
-                GetRolePaginatedResponse currentRole = await _roleService.GetUserRolesAsync(request);
+                GetRolePaginatedResponse userRoles = await _roleService.GetUserRolesAsync(request);
                 // If the user has no roles, FirstOrDefault returns null and reading Title throws.
                 // The catch below turns that into an error message.
-                RoleTitle = currentRole.Items.FirstOrDefault().Title;
+                RoleTitle = userRoles.Items.FirstOrDefault().Title;
             }
             catch (Exception ex)
             {

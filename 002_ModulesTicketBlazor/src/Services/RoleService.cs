@@ -42,16 +42,14 @@ public class RoleService : IRoleService
     /// </summary>
     public async Task<GetRolePaginatedResponse> GetPaginatedAsync(GetRolePaginatedRequest request)
     {
-        var result = await _httpClientService.SendAsync<GetRolePaginatedResponse>(request);
-        return result;
+        return await _httpClientService.SendAsync<GetRolePaginatedResponse>(request);
     }
     /// <summary>
     /// Roles of the current user only. It uses the same response type as the full listing.
     /// </summary>
     public async Task<GetRolePaginatedResponse> GetUserRolesAsync(GetCurrentUserRolesPaginatedRequest request)
     {
-        var result = await _httpClientService.SendAsync<GetRolePaginatedResponse>(request);
-        return result;
+        return await _httpClientService.SendAsync<GetRolePaginatedResponse>(request);
     }
 
     public async Task<RoleResponse> UpdateAsync(UpdateRoleRequest request)

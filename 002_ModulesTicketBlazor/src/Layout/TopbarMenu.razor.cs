@@ -176,9 +176,9 @@ public partial class TopbarMenu : ComponentBase
                 __builder3.AddAttribute(43, "class", "flex align-items-start flex-column  ");
                 __builder3.OpenElement(44, "div");
                 __builder3.AddAttribute(45, "class", "header__profile__user font-bold ");
-                // The profile is cast to ProfileEto to read FullName, and the null-conditional
-                // covers a null User before the profile loads or after a failed load.
-                __builder3.AddContent(46, ((ProfileEto)User)?.FullName);
+                // The null-conditional covers a null User before the profile loads or after a
+                // failed load.
+                __builder3.AddContent(46, User?.FullName);
                 __builder3.CloseElement();
                 __builder3.AddMarkupContent(47, "\r\n                        ");
                 __builder3.OpenElement(48, "div");

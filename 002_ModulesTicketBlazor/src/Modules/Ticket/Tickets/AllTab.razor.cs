@@ -190,16 +190,16 @@ namespace Modules.Ticket.Tickets
         /// The page and size are stored in StateContainer so a later visit to the tab reopens the
         /// same page, and they are written to the address after the grid has refreshed.
         /// </summary>
-        private async Task PaginatedChanged(int pagesize, int currnetpage)
+        private async Task PaginatedChanged(int pageSize, int currentPage)
         {
             // CurrentPage is set before BucketSize, so the final SkipCount is computed from the
             // new page and the new size.
-            CurrentPage = currnetpage;
-            BucketSize = pagesize;
+            CurrentPage = currentPage;
+            BucketSize = pageSize;
             StateContainer.Set("TicketCurrentPage", CurrentPage);
             StateContainer.Set("TicketBucketSize", BucketSize);
             await RefreshGrid();
-            UpdateQueryParameters(currnetpage, pagesize);
+            UpdateQueryParameters(currentPage, pageSize);
         }
         private  void OpenNewTicketModal()
         {

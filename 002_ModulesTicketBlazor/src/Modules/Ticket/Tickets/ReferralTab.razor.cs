@@ -275,10 +275,10 @@ namespace Modules.Ticket.Tickets
         /// The callback tuple is (page size, page), in that order. The grid is fetched before the
         /// address bar changes.
         /// </summary>
-        private async Task PaginatedChanged(int pagesize, int currnetpage)
+        private async Task PaginatedChanged(int pageSize, int currentPage)
         {
-            CurrentPage = currnetpage;
-            BucketSize = pagesize;
+            CurrentPage = currentPage;
+            BucketSize = pageSize;
             await RefreshGrid();
             // Writing the address afterwards, without forcing a load, keeps the URL in step with
             // what is shown.

@@ -257,10 +257,10 @@ public partial class Tickets:ComponentBase, IDisposable
     /// <summary>
     /// Setting page then size triggers both SkipCount updates before the grid reloads.
     /// </summary>
-    private async Task PaginatedChanged(int pagesize, int currnetpage)
+    private async Task PaginatedChanged(int pageSize, int currentPage)
     {
-        CurrentPage = currnetpage;
-        BucketSize = pagesize;
+        CurrentPage = currentPage;
+        BucketSize = pageSize;
         await RefreshGrid();
     }
 

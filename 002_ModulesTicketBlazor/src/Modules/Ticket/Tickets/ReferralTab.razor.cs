@@ -228,17 +228,17 @@ namespace Modules.Ticket.Tickets
         protected override async Task OnInitializedAsync()
         {              
             var uri = _navigation.ToAbsoluteUri(_navigation.Uri);
-            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("CurrentPage", out var referrValue))
+            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("CurrentPage", out var currentPageValue))
             {
-                CurrentPage = int.Parse(referrValue);
+                CurrentPage = int.Parse(currentPageValue);
             }
-            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("BucketSize", out var refferSearchValue))
+            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("BucketSize", out var bucketSizeValue))
             {
-                BucketSize = int.Parse(refferSearchValue);
+                BucketSize = int.Parse(bucketSizeValue);
             }
-            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("Tab", out var tabsearch))
+            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("Tab", out var tabValue))
             {
-                Tab = tabsearch;
+                Tab = tabValue;
             }            
             // The first fetch happens only after page and size are taken from the address.
             // Otherwise page 1 would load first.
@@ -356,9 +356,9 @@ namespace Modules.Ticket.Tickets
                     { "CurrentPage", CurrentPage.ToString() },
                    { "BucketSize", BucketSize.ToString() }
                 };
-            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("Tab", out var tabsearch))
+            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("Tab", out var tabValue))
             {
-                queryParams.Add("Tab", tabsearch);
+                queryParams.Add("Tab", tabValue);
             }          
             var url = _navigation.GetUriWithQueryParameters(queryParams);
             // forceLoad false keeps it a client-side navigation. replace false adds a history

@@ -270,7 +270,7 @@ namespace Modules.Ticket.Tickets
                 subscription.Dispose();
             }
         }
-        private async Task OnReresh()
+        private async Task OnRefresh()
         {
             // The refresh is not awaited, so this handler returns before the list has reloaded.
             RefreshGrid();

@@ -140,7 +140,7 @@ namespace Modules.Ticket.Tickets
                 itemBuilder.OpenComponent<TicketCard>(14);
                 itemBuilder.AddComponentParameter(15, "IsCustomer", IsCustomer);
                 itemBuilder.AddComponentParameter(16, "Ticket", item);
-                itemBuilder.AddComponentParameter(17, "OnRefresh", EventCallback.Factory.Create(this, OnReresh));
+                itemBuilder.AddComponentParameter(17, "OnRefresh", EventCallback.Factory.Create(this, OnRefresh));
                 itemBuilder.AddComponentParameter(18, "OnAttachmentsClicked", EventCallback.Factory.Create<TicketResponse>(this, GetAllAttachments));
                 itemBuilder.AddComponentParameter(19, "OnClosing", EventCallback.Factory.Create(this, () => { Refreshing = false; }));
                 itemBuilder.CloseComponent();
@@ -339,7 +339,7 @@ namespace Modules.Ticket.Tickets
                 subscription.Dispose();
             }
         }
-        private async Task OnReresh()
+        private async Task OnRefresh()
         {
             await RefreshGrid();
         }

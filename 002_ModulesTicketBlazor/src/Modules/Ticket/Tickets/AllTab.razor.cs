@@ -151,14 +151,14 @@ namespace Modules.Ticket.Tickets
         {
             // The subscription is kept in Subscriptions so Dispose can end it along with the
             // component.
-            var S = StateService.RoleChange().Subscribe(Title =>
+            var subscription = StateService.RoleChange().Subscribe(title =>
             {
-                IsCustomer = (Title == "مشتری");
-                IsSupportManager = (Title == "مدیر پشتیبانی");
-                IsSupport = (Title == "پشتیبان");
+                IsCustomer = (title == "مشتری");
+                IsSupportManager = (title == "مدیر پشتیبانی");
+                IsSupport = (title == "پشتیبان");
                 StateHasChanged();
             });
-            Subscriptions.Add(S);
+            Subscriptions.Add(subscription);
         }
         public async Task GetTicketsList(int? bucketSize, int? skipCount)
         {

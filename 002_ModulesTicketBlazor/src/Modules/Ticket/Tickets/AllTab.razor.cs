@@ -7,6 +7,7 @@ using System.Linq;
 using Microsoft.AspNetCore.WebUtilities;
 using System.Reactive.Linq;
 using System.Reactive.Concurrency;
+using Melvelin.Ticketing.Core.Domain.Shared;
 namespace Modules.Ticket.Tickets
 {
     public partial class AllTab : IDisposable
@@ -220,14 +221,14 @@ namespace Modules.Ticket.Tickets
             {
                 // Mode 1 closes the dialog and reloads the list, mode 2 shows an error toast, and
                 // any other value, null included, just closes the dialog.
-                case 1:
+                case (int)DialogResult.Ok:
                     NewTicketDialogVisibility = false;
                     Refreshing = true;
                     await GetTicketsList(default, default);
                     Refreshing = false;
                     break;
                    
-                case 2:
+                case (int)DialogResult.Error:
                     ToastService.Show("با خطا مواجه شد");
                     break;
                    default:

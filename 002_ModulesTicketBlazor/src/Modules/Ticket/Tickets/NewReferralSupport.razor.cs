@@ -9,6 +9,7 @@ using Modules.Ticket.Blazor.Shared;
 using Modules.Ticket.Cases;
 using Melvelin.Shared.FileStoring.AbpBlobs;
 using Modules.Ticket.Blazor.Shared.Components;
+using Melvelin.Ticketing.Core.Domain.Shared;
 
 namespace Modules.Ticket.Tickets;
 
@@ -126,7 +127,7 @@ public partial class NewReferralSupport
 
                     var id = result.Id;
                     ToastService.Show("با موفقیت ارجاع شد.");
-                    await OnClosing.InvokeAsync(1);
+                    await OnClosing.InvokeAsync((int)DialogResult.Ok);
                 }
                 else
                 {
@@ -148,7 +149,7 @@ public partial class NewReferralSupport
             MessageBox.Error("خطایی در سرور رخ داده است");
             // Any failure closes the dialog with code 2, while success closes it with code 1, so
             // the parent can tell the two outcomes apart.
-            await OnClosing.InvokeAsync(2);
+            await OnClosing.InvokeAsync((int)DialogResult.Error);
         }
     }
 }

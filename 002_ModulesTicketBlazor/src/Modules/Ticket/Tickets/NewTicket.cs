@@ -9,6 +9,7 @@ using Modules.Ticket.Blazor.Models.Ticket;
 using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Shared;
 using Melvelin.Shared.FileStoring.AbpBlobs;
+using Melvelin.Ticketing.Core.Domain.Shared;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -274,7 +275,7 @@ namespace Modules.Ticket.Tickets
                     if (await _ticketInfoRequest.CreateAsync(Ticket) != null)
                     {
                         ToastService.Show("تیکت شما با موافقیت ارسال گردید");
-                        await OnClosing.InvokeAsync(1);
+                        await OnClosing.InvokeAsync((int)DialogResult.Ok);
                     }
                     else
                     {

@@ -10,6 +10,7 @@ using Modules.Ticket.Blazor.Shared.Components.DataGrid;
 using Melvelin.Shared.Auth.Roles;
 using Melvelin.Shared.FileStoring;
 using System.Reactive;
+using Melvelin.Ticketing.Core.Domain.Shared;
 
 namespace Modules.Ticket.Tickets
 {
@@ -310,14 +311,14 @@ namespace Modules.Ticket.Tickets
             switch (mode)
             {
                 // Sucess
-                case 1:
+                case (int)DialogResult.Ok:
                     NewTicketDialogVisibility = false;
                     Refreshing = true;
                     await GetTicketsList(null,null);
                     Refreshing = false;
                     break;
                 // Error
-                case 2:
+                case (int)DialogResult.Error:
                     MessageBox.Error("با خطا مواجه شد");
                     break;
             }

@@ -10,6 +10,7 @@ using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Shared;
 using Melvelin.Shared.FileStoring.AbpBlobs;
 using Melvelin.Ticketing.Core.Domain.Shared;
+using Modules.Ticket.BaseInfos;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -372,7 +373,7 @@ namespace Modules.Ticket.Tickets
             // A fresh request with an empty Filter is built each time, so the filter set here does
             // not leak into the other lookups.
             GetBaseInfoPaginatedRequest baseInfoPaginatedRequest = new() { Filter = new() };
-            baseInfoPaginatedRequest.Filter.EnumId = 100003;
+            baseInfoPaginatedRequest.Filter.EnumId = (int)BaseInfoStatuses.Department;
             // Asks for page 1 with a size of 100. Entries past the first 100 never appear in the
             // dropdown.
             PaginationResponse<BaseInfoResponse> pagintionResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
@@ -389,7 +390,7 @@ namespace Modules.Ticket.Tickets
         private async Task GetTicketTypeList()
         {
             GetBaseInfoPaginatedRequest baseInfoPaginatedRequest = new() { Filter = new() };
-            baseInfoPaginatedRequest.Filter.EnumId = 100002;
+            baseInfoPaginatedRequest.Filter.EnumId = (int)BaseInfoStatuses.TicketType;
             // Same paging rule as the department lookup: page 1 and at most 100 items.
             PaginationResponse<BaseInfoResponse> pagintionResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
             foreach (BaseInfoResponse item in pagintionResult.Items)
@@ -400,7 +401,7 @@ namespace Modules.Ticket.Tickets
         private async Task GetSystemTypeList()
         {
             GetBaseInfoPaginatedRequest baseInfoPaginatedRequest = new() { Filter = new() };
-            baseInfoPaginatedRequest.Filter.EnumId = 100001;
+            baseInfoPaginatedRequest.Filter.EnumId = (int)BaseInfoStatuses.SystemType;
             // Same paging rule as the department lookup: page 1 and at most 100 items.
             PaginationResponse<BaseInfoResponse> pagintionResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
             foreach (BaseInfoResponse item in pagintionResult.Items)

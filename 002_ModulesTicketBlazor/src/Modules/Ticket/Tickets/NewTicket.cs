@@ -273,7 +273,7 @@ namespace Modules.Ticket.Tickets
                     // On success the parent receives 1 through OnClosing. The close button invokes
                     // OnClosing with no argument, so the parent sees null there and can tell the
                     // two cases apart. A call the server refuses gives null and the error toast.
-                    if (await _ticketInfoRequest.CreateAsync(Ticket) != null)
+                    if (await _ticketService.CreateAsync(Ticket) != null)
                     {
                         ToastService.Show("تیکت شما با موافقیت ارسال گردید");
                         await OnClosing.InvokeAsync((int)DialogResult.Ok);
@@ -376,11 +376,11 @@ namespace Modules.Ticket.Tickets
             baseInfoPaginatedRequest.Filter.EnumId = (int)BaseInfoStatuses.Department;
             // Asks for page 1 with a size of 100. Entries past the first 100 never appear in the
             // dropdown.
-            PaginationResponse<BaseInfoResponse> pagintionResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
+            PaginationResponse<BaseInfoResponse> paginationResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
             // Items are appended without clearing the list first. This is correct only because the
             // method runs once, from OnInitializedAsync; calling it again would duplicate every
             // entry.
-            foreach (BaseInfoResponse item in pagintionResult.Items)
+            foreach (BaseInfoResponse item in paginationResult.Items)
             {
                 // The Guid Id is stored as a string. It is parsed back with Guid.Parse at submit
                 // time, so the round trip keeps the value intact.
@@ -392,8 +392,8 @@ namespace Modules.Ticket.Tickets
             GetBaseInfoPaginatedRequest baseInfoPaginatedRequest = new() { Filter = new() };
             baseInfoPaginatedRequest.Filter.EnumId = (int)BaseInfoStatuses.TicketType;
             // Same paging rule as the department lookup: page 1 and at most 100 items.
-            PaginationResponse<BaseInfoResponse> pagintionResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
-            foreach (BaseInfoResponse item in pagintionResult.Items)
+            PaginationResponse<BaseInfoResponse> paginationResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
+            foreach (BaseInfoResponse item in paginationResult.Items)
             {
                 TicketTypeList.Add(new DropdownItem { Id = item.Id.ToString(), Name = item.Title });
             }
@@ -403,8 +403,8 @@ namespace Modules.Ticket.Tickets
             GetBaseInfoPaginatedRequest baseInfoPaginatedRequest = new() { Filter = new() };
             baseInfoPaginatedRequest.Filter.EnumId = (int)BaseInfoStatuses.SystemType;
             // Same paging rule as the department lookup: page 1 and at most 100 items.
-            PaginationResponse<BaseInfoResponse> pagintionResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
-            foreach (BaseInfoResponse item in pagintionResult.Items)
+            PaginationResponse<BaseInfoResponse> paginationResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
+            foreach (BaseInfoResponse item in paginationResult.Items)
             {
                 SystemTypeList.Add(new DropdownItem { Id = item.Id.ToString(), Name = item.Title });
             }
@@ -423,7 +423,7 @@ namespace Modules.Ticket.Tickets
         }
 
         [Inject] private IBaseInfoService _baseInfoService { get; set; }
-        [Inject] private ITicketService _ticketInfoRequest { get; set; }
+        [Inject] private ITicketService _ticketService { get; set; }
         private void SystemTypeSelected(TicketResponse selectedItem)
         {
             Ticket.SystemTypeBaseInfoId = selectedItem.Id;

@@ -85,13 +85,13 @@ namespace Modules.Ticket.Tickets
         }
 
 
-        private static bool Validate<T>(T obj, out ICollection<ValidationResult> results)
+        private static bool Validate<T>(T instance, out ICollection<ValidationResult> results)
         {
             results = new List<ValidationResult>();
 
             // Passing true checks every data-annotation attribute, not only Required ones; nested
             // objects such as UploadFile are not validated.
-            return Validator.TryValidateObject(obj, new ValidationContext(obj), results, true);
+            return Validator.TryValidateObject(instance, new ValidationContext(instance), results, true);
         }
 
 

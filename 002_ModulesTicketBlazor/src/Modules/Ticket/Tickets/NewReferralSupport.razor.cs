@@ -79,18 +79,18 @@ public partial class NewReferralSupport
     /// <summary>  
     /// This is a generic function that can be used to validate any type object.  
     /// </summary>  
-    /// <param name="obj">object  
+    /// <param name="instance">object  
     /// </param>  
     /// <param name="results"> validation results  
     /// </param>  
     /// <returns> validation status  
     /// </returns>  
-    static bool Validate<T>(T obj, out ICollection<ValidationResult> results)
+    static bool Validate<T>(T instance, out ICollection<ValidationResult> results)
     {
         var isValid = false;
         results = new List<ValidationResult>();
         // Passing validateAllProperties true checks every annotation, not just Required ones.
-        isValid = Validator.TryValidateObject(obj, new ValidationContext(obj), results, validateAllProperties: true);
+        isValid = Validator.TryValidateObject(instance, new ValidationContext(instance), results, validateAllProperties: true);
         return isValid;
     }
     /// <summary>  

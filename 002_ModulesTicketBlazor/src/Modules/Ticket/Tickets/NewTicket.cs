@@ -322,12 +322,12 @@ namespace Modules.Ticket.Tickets
         /// not just Required. Each failure is added to results, and the method returns true only
         /// when none fail.
         /// </summary>
-        private static bool Validate<T>(T obj, out ICollection<ValidationResult> results)
+        private static bool Validate<T>(T instance, out ICollection<ValidationResult> results)
         {
             results = new List<ValidationResult>();
             // The ValidationContext is built on the same object that is being validated, so
             // attributes that read other members see the live request.
-            return Validator.TryValidateObject(obj, new ValidationContext(obj), results, true);
+            return Validator.TryValidateObject(instance, new ValidationContext(instance), results, true);
         }
         [Inject]
         private IWebStorageManager _localStorageManager { get; set; }

@@ -110,7 +110,6 @@ namespace Modules.Ticket.Tickets
 
                     IsPending = false;
 
-                    _ = response.Id;
                     // An empty Guid counts as a failed send; the caller then receives null instead
                     // of the response.
                     if (response.Id != Guid.Empty)
@@ -135,10 +134,9 @@ namespace Modules.Ticket.Tickets
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
-                _ = ex;
                 // Any exception from the service closes the form with null before the error box is
                 // shown.
                 await OnClosing.InvokeAsync(null);

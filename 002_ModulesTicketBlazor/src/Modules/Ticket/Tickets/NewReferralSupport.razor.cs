@@ -87,11 +87,9 @@ public partial class NewReferralSupport
     /// </returns>  
     static bool Validate<T>(T instance, out ICollection<ValidationResult> results)
     {
-        var isValid = false;
         results = new List<ValidationResult>();
         // Passing validateAllProperties true checks every annotation, not just Required ones.
-        isValid = Validator.TryValidateObject(instance, new ValidationContext(instance), results, validateAllProperties: true);
-        return isValid;
+        return Validator.TryValidateObject(instance, new ValidationContext(instance), results, validateAllProperties: true);
     }
     /// <summary>  
     /// This function submits the referral of the ticket.  

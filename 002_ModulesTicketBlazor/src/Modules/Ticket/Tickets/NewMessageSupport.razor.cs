@@ -101,10 +101,10 @@ namespace Modules.Ticket.Tickets
             try
             {
                 IsPending = true;
-                ICollection<ValidationResult>? collection = null;
+                ICollection<ValidationResult>? validationResults = null;
                 // A fresh list on each submit, so messages from an earlier attempt do not pile up.
                 ValidationMessages = new List<string>();
-                if (Validate(CaseInfo, out collection))
+                if (Validate(CaseInfo, out validationResults))
                 {
                     var response = await _caseService.CreateAsync(CaseInfo);
 
@@ -128,9 +128,9 @@ namespace Modules.Ticket.Tickets
                 {
                     IsPending = false;
                     // Each failed rule adds one line to the list box under the form.
-                    foreach (ValidationResult vr in collection)
+                    foreach (ValidationResult validationResult in validationResults)
                     {
-                        ValidationMessages.Add(vr.ErrorMessage);
+                        ValidationMessages.Add(validationResult.ErrorMessage);
                     }
                 }
             }

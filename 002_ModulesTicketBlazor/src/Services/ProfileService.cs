@@ -12,12 +12,12 @@ public class ProfileService : IProfileService
     private readonly IHttpClientService _httpClientService;
     private readonly ConsumerHandler _consumerHandler;
 
-    public ProfileService(IHttpClientService httpClientService, ConsumerHandler _consumerHandler)
+    public ProfileService(IHttpClientService httpClientService, ConsumerHandler consumerHandler)
     {
         _httpClientService = httpClientService;
         // Registers the handler passed in rather than the field, which is never assigned, so the
         // constructor argument is what takes effect.
-        _httpClientService.InitializeConsumerIndicatorHandler(_consumerHandler);
+        _httpClientService.InitializeConsumerIndicatorHandler(consumerHandler);
     }
 
     async public Task<ChangePasswordResponse> ChangePassword(ChangePasswordRequest request)

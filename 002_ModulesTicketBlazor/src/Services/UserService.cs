@@ -12,11 +12,11 @@ public class UserService : IUserService
     private readonly IHttpClientService _httpClientService;
     private readonly ConsumerHandler _consumerHandler;
 
-    public UserService(IHttpClientService httpClientService, ConsumerHandler _consumerHandler)
+    public UserService(IHttpClientService httpClientService, ConsumerHandler consumerHandler)
     {
         _httpClientService = httpClientService;
-        // Uses the constructor parameter, since the private field of the same name is never set.
-        _httpClientService.InitializeConsumerIndicatorHandler(_consumerHandler);
+        // Uses the constructor parameter, since the private _consumerHandler field is never set.
+        _httpClientService.InitializeConsumerIndicatorHandler(consumerHandler);
     }
 
     public async Task<UserResponse> CreateAsync(CreateUserRequest request)

@@ -72,7 +72,7 @@ public partial class Tickets:ComponentBase, IDisposable
     public GetTicketPaginatedReponse TicketList { get; set; } = new();
     public GetTicketPaginatedReponse ReferrTicketList { get; set; } = new();
     public GetTicketPaginatedRequest request { get; set; } = new();
-    public GetReferrTicketPaginatedRequest Referrrequest { get; set; } = new();
+    public GetReferrTicketPaginatedRequest ReferrRequest { get; set; } = new();
     public Guid TicketId { get; set; }
 
     public bool ShowToast { get; set; } = false;
@@ -338,12 +338,12 @@ public partial class Tickets:ComponentBase, IDisposable
     /// Switching tabs marks the filter for reset and returns to page 1 with 30 rows. Any panel
     /// other than the all-tickets title is encoded as tab "0".
     /// </summary>
-    private void TabChanged(TabPanel Tab)
+    private void TabChanged(TabPanel panel)
     {
-        ActivateTab = Tab;
+        ActivateTab = panel;
         FilterStatus = false;
         RefreshFilter = true;
-        if (Tab.Title == AllTabTitle)
+        if (panel.Title == AllTabTitle)
         {
             UpdateQueryParameters(1, 30, "1");
         }

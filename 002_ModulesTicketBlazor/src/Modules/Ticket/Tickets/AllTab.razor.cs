@@ -7,6 +7,7 @@ using System.Linq;
 using Microsoft.AspNetCore.WebUtilities;
 using System.Reactive.Linq;
 using System.Reactive.Concurrency;
+using Melvelin.Ticketing.Core.Domain.Shared;
 namespace Modules.Ticket.Tickets
 {
     public partial class AllTab : IDisposable
@@ -151,14 +152,14 @@ namespace Modules.Ticket.Tickets
         {
             // The subscription is kept in Subscriptions so Dispose can end it along with the
             // component.
-            var S = StateService.RoleChange().Subscribe(Title =>
+            var subscription = StateService.RoleChange().Subscribe(title =>
             {
-                IsCustomer = (Title == "مشتری");
-                IsSupportManager = (Title == "مدیر پشتیبانی");
-                IsSupport = (Title == "پشتیبان");
+                IsCustomer = (title == "مشتری");
+                IsSupportManager = (title == "مدیر پشتیبانی");
+                IsSupport = (title == "پشتیبان");
                 StateHasChanged();
             });
-            Subscriptions.Add(S);
+            Subscriptions.Add(subscription);
         }
         public async Task GetTicketsList(int? bucketSize, int? skipCount)
         {
@@ -190,16 +191,16 @@ namespace Modules.Ticket.Tickets
         /// The page and size are stored in StateContainer so a later visit to the tab reopens the
         /// same page, and they are written to the address after the grid has refreshed.
         /// </summary>
-        private async Task PaginatedChanged(int pagesize, int currnetpage)
+        private async Task PaginatedChanged(int pageSize, int currentPage)
         {
             // CurrentPage is set before BucketSize, so the final SkipCount is computed from the
             // new page and the new size.
-            CurrentPage = currnetpage;
-            BucketSize = pagesize;
+            CurrentPage = currentPage;
+            BucketSize = pageSize;
             StateContainer.Set("TicketCurrentPage", CurrentPage);
             StateContainer.Set("TicketBucketSize", BucketSize);
             await RefreshGrid();
-            UpdateQueryParameters(currnetpage, pagesize);
+            UpdateQueryParameters(currentPage, pageSize);
         }
         private  void OpenNewTicketModal()
         {
@@ -220,14 +221,14 @@ namespace Modules.Ticket.Tickets
             {
                 // Mode 1 closes the dialog and reloads the list, mode 2 shows an error toast, and
                 // any other value, null included, just closes the dialog.
-                case 1:
+                case (int)DialogResult.Ok:
                     NewTicketDialogVisibility = false;
                     Refreshing = true;
                     await GetTicketsList(default, default);
                     Refreshing = false;
                     break;
                    
-                case 2:
+                case (int)DialogResult.Error:
                     ToastService.Show("با خطا مواجه شد");
                     break;
                    default:
@@ -270,7 +271,7 @@ namespace Modules.Ticket.Tickets
                 subscription.Dispose();
             }
         }
-        private async Task OnReresh()
+        private async Task OnRefresh()
         {
             // The refresh is not awaited, so this handler returns before the list has reloaded.
             RefreshGrid();

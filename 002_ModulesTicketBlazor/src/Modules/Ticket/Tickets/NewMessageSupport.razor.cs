@@ -85,13 +85,13 @@ namespace Modules.Ticket.Tickets
         }
 
 
-        private static bool Validate<T>(T obj, out ICollection<ValidationResult> results)
+        private static bool Validate<T>(T instance, out ICollection<ValidationResult> results)
         {
             results = new List<ValidationResult>();
 
             // Passing true checks every data-annotation attribute, not only Required ones; nested
             // objects such as UploadFile are not validated.
-            return Validator.TryValidateObject(obj, new ValidationContext(obj), results, true);
+            return Validator.TryValidateObject(instance, new ValidationContext(instance), results, true);
         }
 
 
@@ -101,16 +101,15 @@ namespace Modules.Ticket.Tickets
             try
             {
                 IsPending = true;
-                ICollection<ValidationResult>? collection = null;
+                ICollection<ValidationResult>? validationResults = null;
                 // A fresh list on each submit, so messages from an earlier attempt do not pile up.
                 ValidationMessages = new List<string>();
-                if (Validate(CaseInfo, out collection))
+                if (Validate(CaseInfo, out validationResults))
                 {
                     var response = await _caseService.CreateAsync(CaseInfo);
 
                     IsPending = false;
 
-                    _ = response.Id;
                     // An empty Guid counts as a failed send; the caller then receives null instead
                     // of the response.
                     if (response.Id != Guid.Empty)
@@ -129,16 +128,15 @@ namespace Modules.Ticket.Tickets
                 {
                     IsPending = false;
                     // Each failed rule adds one line to the list box under the form.
-                    foreach (ValidationResult vr in collection)
+                    foreach (ValidationResult validationResult in validationResults)
                     {
-                        ValidationMessages.Add(vr.ErrorMessage);
+                        ValidationMessages.Add(validationResult.ErrorMessage);
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
-                _ = ex;
                 // Any exception from the service closes the form with null before the error box is
                 // shown.
                 await OnClosing.InvokeAsync(null);

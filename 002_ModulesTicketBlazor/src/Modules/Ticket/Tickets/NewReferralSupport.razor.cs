@@ -9,6 +9,7 @@ using Modules.Ticket.Blazor.Shared;
 using Modules.Ticket.Cases;
 using Melvelin.Shared.FileStoring.AbpBlobs;
 using Modules.Ticket.Blazor.Shared.Components;
+using Melvelin.Ticketing.Core.Domain.Shared;
 
 namespace Modules.Ticket.Tickets;
 
@@ -78,19 +79,17 @@ public partial class NewReferralSupport
     /// <summary>  
     /// This is a generic function that can be used to validate any type object.  
     /// </summary>  
-    /// <param name="obj">object  
+    /// <param name="instance">object  
     /// </param>  
     /// <param name="results"> validation results  
     /// </param>  
     /// <returns> validation status  
     /// </returns>  
-    static bool Validate<T>(T obj, out ICollection<ValidationResult> results)
+    static bool Validate<T>(T instance, out ICollection<ValidationResult> results)
     {
-        var isValid = false;
         results = new List<ValidationResult>();
         // Passing validateAllProperties true checks every annotation, not just Required ones.
-        isValid = Validator.TryValidateObject(obj, new ValidationContext(obj), results, validateAllProperties: true);
-        return isValid;
+        return Validator.TryValidateObject(instance, new ValidationContext(instance), results, validateAllProperties: true);
     }
     /// <summary>  
     /// This function submits the referral of the ticket.  
@@ -126,7 +125,7 @@ public partial class NewReferralSupport
 
                     var id = result.Id;
                     ToastService.Show("با موفقیت ارجاع شد.");
-                    await OnClosing.InvokeAsync(1);
+                    await OnClosing.InvokeAsync((int)DialogResult.Ok);
                 }
                 else
                 {
@@ -148,7 +147,7 @@ public partial class NewReferralSupport
             MessageBox.Error("خطایی در سرور رخ داده است");
             // Any failure closes the dialog with code 2, while success closes it with code 1, so
             // the parent can tell the two outcomes apart.
-            await OnClosing.InvokeAsync(2);
+            await OnClosing.InvokeAsync((int)DialogResult.Error);
         }
     }
 }

@@ -9,6 +9,8 @@ using Modules.Ticket.Blazor.Models.Ticket;
 using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Shared;
 using Melvelin.Shared.FileStoring.AbpBlobs;
+using Melvelin.Ticketing.Core.Domain.Shared;
+using Modules.Ticket.BaseInfos;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -271,10 +273,10 @@ namespace Modules.Ticket.Tickets
                     // On success the parent receives 1 through OnClosing. The close button invokes
                     // OnClosing with no argument, so the parent sees null there and can tell the
                     // two cases apart. A call the server refuses gives null and the error toast.
-                    if (await _ticketInfoRequest.CreateAsync(Ticket) != null)
+                    if (await _ticketService.CreateAsync(Ticket) != null)
                     {
                         ToastService.Show("تیکت شما با موافقیت ارسال گردید");
-                        await OnClosing.InvokeAsync(1);
+                        await OnClosing.InvokeAsync((int)DialogResult.Ok);
                     }
                     else
                     {
@@ -320,12 +322,12 @@ namespace Modules.Ticket.Tickets
         /// not just Required. Each failure is added to results, and the method returns true only
         /// when none fail.
         /// </summary>
-        private static bool Validate<T>(T obj, out ICollection<ValidationResult> results)
+        private static bool Validate<T>(T instance, out ICollection<ValidationResult> results)
         {
             results = new List<ValidationResult>();
             // The ValidationContext is built on the same object that is being validated, so
             // attributes that read other members see the live request.
-            return Validator.TryValidateObject(obj, new ValidationContext(obj), results, true);
+            return Validator.TryValidateObject(instance, new ValidationContext(instance), results, true);
         }
         [Inject]
         private IWebStorageManager _localStorageManager { get; set; }
@@ -371,14 +373,14 @@ namespace Modules.Ticket.Tickets
             // A fresh request with an empty Filter is built each time, so the filter set here does
             // not leak into the other lookups.
             GetBaseInfoPaginatedRequest baseInfoPaginatedRequest = new() { Filter = new() };
-            baseInfoPaginatedRequest.Filter.EnumId = 100003;
+            baseInfoPaginatedRequest.Filter.EnumId = (int)BaseInfoStatuses.Department;
             // Asks for page 1 with a size of 100. Entries past the first 100 never appear in the
             // dropdown.
-            PaginationResponse<BaseInfoResponse> pagintionResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
+            PaginationResponse<BaseInfoResponse> paginationResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
             // Items are appended without clearing the list first. This is correct only because the
             // method runs once, from OnInitializedAsync; calling it again would duplicate every
             // entry.
-            foreach (BaseInfoResponse item in pagintionResult.Items)
+            foreach (BaseInfoResponse item in paginationResult.Items)
             {
                 // The Guid Id is stored as a string. It is parsed back with Guid.Parse at submit
                 // time, so the round trip keeps the value intact.
@@ -388,10 +390,10 @@ namespace Modules.Ticket.Tickets
         private async Task GetTicketTypeList()
         {
             GetBaseInfoPaginatedRequest baseInfoPaginatedRequest = new() { Filter = new() };
-            baseInfoPaginatedRequest.Filter.EnumId = 100002;
+            baseInfoPaginatedRequest.Filter.EnumId = (int)BaseInfoStatuses.TicketType;
             // Same paging rule as the department lookup: page 1 and at most 100 items.
-            PaginationResponse<BaseInfoResponse> pagintionResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
-            foreach (BaseInfoResponse item in pagintionResult.Items)
+            PaginationResponse<BaseInfoResponse> paginationResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
+            foreach (BaseInfoResponse item in paginationResult.Items)
             {
                 TicketTypeList.Add(new DropdownItem { Id = item.Id.ToString(), Name = item.Title });
             }
@@ -399,10 +401,10 @@ namespace Modules.Ticket.Tickets
         private async Task GetSystemTypeList()
         {
             GetBaseInfoPaginatedRequest baseInfoPaginatedRequest = new() { Filter = new() };
-            baseInfoPaginatedRequest.Filter.EnumId = 100001;
+            baseInfoPaginatedRequest.Filter.EnumId = (int)BaseInfoStatuses.SystemType;
             // Same paging rule as the department lookup: page 1 and at most 100 items.
-            PaginationResponse<BaseInfoResponse> pagintionResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
-            foreach (BaseInfoResponse item in pagintionResult.Items)
+            PaginationResponse<BaseInfoResponse> paginationResult = await _baseInfoService.GetPaginatedAsync(baseInfoPaginatedRequest, 100, 1);
+            foreach (BaseInfoResponse item in paginationResult.Items)
             {
                 SystemTypeList.Add(new DropdownItem { Id = item.Id.ToString(), Name = item.Title });
             }
@@ -421,7 +423,7 @@ namespace Modules.Ticket.Tickets
         }
 
         [Inject] private IBaseInfoService _baseInfoService { get; set; }
-        [Inject] private ITicketService _ticketInfoRequest { get; set; }
+        [Inject] private ITicketService _ticketService { get; set; }
         private void SystemTypeSelected(TicketResponse selectedItem)
         {
             Ticket.SystemTypeBaseInfoId = selectedItem.Id;

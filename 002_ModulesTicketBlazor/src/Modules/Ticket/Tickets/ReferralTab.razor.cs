@@ -10,6 +10,7 @@ using Modules.Ticket.Blazor.Shared.Components.DataGrid;
 using Melvelin.Shared.Auth.Roles;
 using Melvelin.Shared.FileStoring;
 using System.Reactive;
+using Melvelin.Ticketing.Core.Domain.Shared;
 
 namespace Modules.Ticket.Tickets
 {
@@ -140,7 +141,7 @@ namespace Modules.Ticket.Tickets
                 itemBuilder.OpenComponent<TicketCard>(14);
                 itemBuilder.AddComponentParameter(15, "IsCustomer", IsCustomer);
                 itemBuilder.AddComponentParameter(16, "Ticket", item);
-                itemBuilder.AddComponentParameter(17, "OnRefresh", EventCallback.Factory.Create(this, OnReresh));
+                itemBuilder.AddComponentParameter(17, "OnRefresh", EventCallback.Factory.Create(this, OnRefresh));
                 itemBuilder.AddComponentParameter(18, "OnAttachmentsClicked", EventCallback.Factory.Create<TicketResponse>(this, GetAllAttachments));
                 itemBuilder.AddComponentParameter(19, "OnClosing", EventCallback.Factory.Create(this, () => { Refreshing = false; }));
                 itemBuilder.CloseComponent();
@@ -228,17 +229,17 @@ namespace Modules.Ticket.Tickets
         protected override async Task OnInitializedAsync()
         {              
             var uri = _navigation.ToAbsoluteUri(_navigation.Uri);
-            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("CurrentPage", out var referrValue))
+            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("CurrentPage", out var currentPageValue))
             {
-                CurrentPage = int.Parse(referrValue);
+                CurrentPage = int.Parse(currentPageValue);
             }
-            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("BucketSize", out var refferSearchValue))
+            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("BucketSize", out var bucketSizeValue))
             {
-                BucketSize = int.Parse(refferSearchValue);
+                BucketSize = int.Parse(bucketSizeValue);
             }
-            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("Tab", out var tabsearch))
+            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("Tab", out var tabValue))
             {
-                Tab = tabsearch;
+                Tab = tabValue;
             }            
             // The first fetch happens only after page and size are taken from the address.
             // Otherwise page 1 would load first.
@@ -275,10 +276,10 @@ namespace Modules.Ticket.Tickets
         /// The callback tuple is (page size, page), in that order. The grid is fetched before the
         /// address bar changes.
         /// </summary>
-        private async Task PaginatedChanged(int pagesize, int currnetpage)
+        private async Task PaginatedChanged(int pageSize, int currentPage)
         {
-            CurrentPage = currnetpage;
-            BucketSize = pagesize;
+            CurrentPage = currentPage;
+            BucketSize = pageSize;
             await RefreshGrid();
             // Writing the address afterwards, without forcing a load, keeps the URL in step with
             // what is shown.
@@ -310,14 +311,14 @@ namespace Modules.Ticket.Tickets
             switch (mode)
             {
                 // Sucess
-                case 1:
+                case (int)DialogResult.Ok:
                     NewTicketDialogVisibility = false;
                     Refreshing = true;
                     await GetTicketsList(null,null);
                     Refreshing = false;
                     break;
                 // Error
-                case 2:
+                case (int)DialogResult.Error:
                     MessageBox.Error("با خطا مواجه شد");
                     break;
             }
@@ -339,7 +340,7 @@ namespace Modules.Ticket.Tickets
                 subscription.Dispose();
             }
         }
-        private async Task OnReresh()
+        private async Task OnRefresh()
         {
             await RefreshGrid();
         }
@@ -356,9 +357,9 @@ namespace Modules.Ticket.Tickets
                     { "CurrentPage", CurrentPage.ToString() },
                    { "BucketSize", BucketSize.ToString() }
                 };
-            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("Tab", out var tabsearch))
+            if (QueryHelpers.ParseQuery(uri.Query).TryGetValue("Tab", out var tabValue))
             {
-                queryParams.Add("Tab", tabsearch);
+                queryParams.Add("Tab", tabValue);
             }          
             var url = _navigation.GetUriWithQueryParameters(queryParams);
             // forceLoad false keeps it a client-side navigation. replace false adds a history

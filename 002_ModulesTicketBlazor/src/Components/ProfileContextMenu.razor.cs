@@ -5,6 +5,7 @@ using Modules.Ticket.Blazor.Layout;
 using Modules.Ticket.Blazor.Pages.Account.Profile;
 using Modules.Ticket.Blazor.Services;
 using Melvelin.Shared.Auth.Users;
+using Melvelin.Ticketing.Core.Domain.Shared;
 
 namespace Modules.Ticket.Blazor.Components;
 
@@ -50,10 +51,10 @@ public class ProfileContextMenu : ComponentBase
     {
         switch (mode)
         {
-            case 1:
+            case (int)DialogResult.Ok:
                 VisibilityProfile = false;
                 break;
-            case 2:
+            case (int)DialogResult.Error:
                 ToastService.Show("با خطا مواجه شد");
                 break;
         }

@@ -14,6 +14,7 @@ using System.Net.Http.Headers;
 using System.Net.Http.Json;
 using System.Net.Http;
 using Modules.Ticket.Blazor.Models.BaseInfo;
+using Melvelin.Ticketing.Core.Domain.Shared;
 
 namespace Modules.Ticket.Blazor.Pages.Account;
 
@@ -291,13 +292,13 @@ public class EditUser : ComponentBase
                     ToastService.Show("کاربر " + Model.UserName + " ویرایش شد.");
                     // This is awaited so the parent handles the success code after the toast is
                     // queued.
-                    await OnClosing.InvokeAsync(1);
+                    await OnClosing.InvokeAsync((int)DialogResult.Ok);
                 }
                 else
                 {
                     // The parent gets 2 when the service returned no result. Update waits for
                     // the parent to handle it.
-                    await OnClosing.InvokeAsync(2);
+                    await OnClosing.InvokeAsync((int)DialogResult.Error);
                 }
             }
         }
@@ -305,7 +306,7 @@ public class EditUser : ComponentBase
         {
             // Any exception from validation or the service call ends up here as code 2. The
             // exception itself is not passed on.
-            await OnClosing.InvokeAsync(2);
+            await OnClosing.InvokeAsync((int)DialogResult.Error);
         }
         finally
         {

@@ -10,6 +10,7 @@ using Modules.Ticket.Blazor.Shared;
 using Modules.Ticket.Blazor.Layout;
 using Modules.Ticket.Blazor.Components;
 using Melvelin.Shared.Auth.Roles;
+using Melvelin.Ticketing.Core.Domain.Shared;
 
 namespace Modules.Ticket.Blazor.Pages.Account
 {
@@ -416,15 +417,15 @@ namespace Modules.Ticket.Blazor.Pages.Account
 						ToastService.Show("کاربر " + Model.UserName + " ایجاد شد.");
 						// The callback is not awaited, so this method returns before the parent
 						// has handled the close.
-						OnClosing.InvokeAsync(1);
+						OnClosing.InvokeAsync((int)DialogResult.Ok);
 					}
 					else
-						OnClosing.InvokeAsync(2);
+						OnClosing.InvokeAsync((int)DialogResult.Error);
 				}
 			}
 			catch (Exception e)
 			{
-				OnClosing.InvokeAsync(2);
+				OnClosing.InvokeAsync((int)DialogResult.Error);
 			}
 			finally
 			{

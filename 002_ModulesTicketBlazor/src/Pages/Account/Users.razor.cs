@@ -2,6 +2,7 @@ using Microsoft.AspNetCore.Components;
 using Modules.Ticket.Blazor.Services;
 using Modules.Ticket.Blazor.Shared.Components.DataGrid;
 using Melvelin.Shared.Auth.Users;
+using Melvelin.Ticketing.Core.Domain.Shared;
 
 namespace Modules.Ticket.Blazor.Pages.Account;
 
@@ -195,14 +196,14 @@ public partial class Users : ComponentBase
     {
         switch (mode)
         {
-            case 1: //create
+            case (int)DialogResult.Ok: //create
                 NewUserDialogVisibility = false;
                 Refreshing = true;
                 await RefreshGrid();
                 Refreshing = false;
                 break;
 
-            case 2:
+            case (int)DialogResult.Error:
                 ToastService.Show("با خطا مواجه شد");
                 break;
         }
@@ -214,11 +215,11 @@ public partial class Users : ComponentBase
     {
         switch (mode)
         {
-            case 1:
+            case (int)DialogResult.Ok:
                 EditUserDialogVisibility = false;
                 break;
 
-            case 2:
+            case (int)DialogResult.Error:
                 ToastService.Show("با خطا مواجه شد");
                 break;
         }

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
+using Melvelin.Ticketing.Core.Domain.Shared;
 
 namespace Modules.Ticket.Blazor.Pages.Account.Profile
 {
@@ -60,18 +61,18 @@ namespace Modules.Ticket.Blazor.Pages.Account.Profile
                 if (response != null)
                 {
                     ToastService.Show("اطلاعات مربوط به ارسال پیامک ویرایش شد");
-                    await OnClosing.InvokeAsync(1);
+                    await OnClosing.InvokeAsync((int)DialogResult.Ok);
 
                 }
                 else
                 {
-                    OnClosing.InvokeAsync(2);
+                    OnClosing.InvokeAsync((int)DialogResult.Error);
 
                 }
             }
             catch (Exception ex)
             {
-                OnClosing.InvokeAsync(2);
+                OnClosing.InvokeAsync((int)DialogResult.Error);
 
             }
         }

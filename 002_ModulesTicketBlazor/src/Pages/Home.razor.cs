@@ -16,7 +16,7 @@ namespace Modules.Ticket.Blazor.Pages
 		protected override async Task OnInitializedAsync()
 		{
 			// A stored token is renewed before the ticket list opens; the list starts at page 1
-			// with 10 tickets per bucket.
+			// with 30 tickets per bucket.
 			var tokenData = await _authService.GetTokenFromStorageAsync();
 			if (tokenData != null)
 			{

@@ -4,7 +4,7 @@ namespace Modules.Ticket.Blazor.Utilities
     {
         public static string Limit(this string value, int len)
         {
-            // A string shorter than len comes back unchanged, and null passes through as null.
+            // A string shorter than len comes back unchanged; null comes back as "...".
             if (value?.Length < len)
                 return value;
             // Length equal to or above len is cut and gets "..." appended, so "abcdef" with len 3

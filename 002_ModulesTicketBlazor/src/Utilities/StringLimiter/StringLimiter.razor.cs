@@ -23,7 +23,6 @@ namespace Modules.Ticket.Blazor.Utilities.StringLimiter
             builder.OpenElement(0, "p");
             builder.AddAttribute(1, "style", Style);
             builder.AddAttribute(2, "class", StyleClass);
-            // Value must not be null here, because the extension method is called on it directly.
             builder.AddContent(3, Value.Limit(length));
             builder.CloseElement();
         }

@@ -38,11 +38,11 @@ public partial class FileCard
                 Id = Item!.Id,
 
             };
-            var res = await FileStoringService.DownloadAsync(request);
+            var blob = await FileStoringService.DownloadAsync(request);
 
-            base64 = res.BlobBase64;
-            contentType = res.FileType;
-            fileName = res.FileName;
+            base64 = blob.BlobBase64;
+            contentType = blob.FileType;
+            fileName = blob.FileName;
             // Hands the whole file to a page script as base64, so the full content is held in memory
             // in the browser.
             await _JS.InvokeVoidAsync("downloadBase64File", fileName, base64);

@@ -208,9 +208,9 @@ public partial class ShowAllAttachments : ComponentBase
 
     private async Task GetAttachmentsByTicketId()
     {
-        GetTicketAttachmentsRequest Request = new GetTicketAttachmentsRequest() { Sorting = "CreationTime Desc", TicketId = TicketId ?? Guid.Empty };
+        GetTicketAttachmentsRequest request = new GetTicketAttachmentsRequest() { Sorting = "CreationTime Desc", TicketId = TicketId ?? Guid.Empty };
 
-        AttachmentList = await _ticketService.GetTicketAttachmentsPaginatedAsync(Request);
+        AttachmentList = await _ticketService.GetTicketAttachmentsPaginatedAsync(request);
         Fetching = false;
     }
     /// <summary>
@@ -221,12 +221,12 @@ public partial class ShowAllAttachments : ComponentBase
     {
         if (!TicketId.HasValue)
         {
-            var Request = new GetBlobWithoutBase64PaginatedRequest()
+            var request = new GetBlobWithoutBase64PaginatedRequest()
             {
                 Sorting = "Id",
                 Filter = new BlobFilter { ParentId = CaseId }
             };
-            AttachmentList = await FileStoringService.GetPaginatedByParentIdAsync(Request);
+            AttachmentList = await FileStoringService.GetPaginatedByParentIdAsync(request);
             Fetching = false;
         }
         else

@@ -57,7 +57,7 @@ public class AuthService
 	{
 		var contents = GetHttpContent(ContentType.JsonContent, userInfo);
 		var response = await _httpClient.PostAsync(userInfo.Endpoint, contents);
-		var res = await response.Content.ReadAsStringAsync();
+		var body = await response.Content.ReadAsStringAsync();
 		// Only status 200 counts as success; other 2xx codes take the error path.
 		var success = (response.StatusCode == HttpStatusCode.OK);
 		var result = new MessageContract<T>() { IsSuccess = success };
@@ -66,18 +66,18 @@ public class AuthService
 		{
 			// The token is stored and applied to the header before the profile call, which needs
 			// it to authenticate.
-			var data = JsonConvert.DeserializeObject<RootObject<LoginToken>>(res);
+			var data = JsonConvert.DeserializeObject<RootObject<LoginToken>>(body);
 			await _localStorageManager.SetItemAsync("AuthTokenKey", data.Data);
 			setToken(data.Data.AccessToken);
 			// The same response body is also deserialized as T for the caller.
-			result.Result = JsonConvert.DeserializeObject<T>(res);
+			result.Result = JsonConvert.DeserializeObject<T>(body);
 			// Asks the provider for the state so it can pick up the newly stored token.
 			await _authenticationStateProvider.GetAuthenticationStateAsync();
 			await SetCurrentUserId();
 		}
 		else
 		{
-			result.Error = JsonConvert.DeserializeObject<Error>(res);
+			result.Error = JsonConvert.DeserializeObject<Error>(body);
 		}
 		return result;
 	}
@@ -88,22 +88,22 @@ public class AuthService
 	{
 		var contents = GetHttpContent(ContentType.JsonContent, request);
 		var response = await _httpClient.PostAsync(request.Route, contents);
-		var res = await response.Content.ReadAsStringAsync();
+		var body = await response.Content.ReadAsStringAsync();
 		var success = (response.StatusCode == HttpStatusCode.OK);
 		var result = new MessageContract<T>() { IsSuccess = success };
 
 		if (success)
 		{
-			var data = JsonConvert.DeserializeObject<RootObject<LoginToken>>(res);
+			var data = JsonConvert.DeserializeObject<RootObject<LoginToken>>(body);
 			await _localStorageManager.SetItemAsync("AuthTokenKey", data.Data);
 			setToken(data.Data.AccessToken);
-			result.Result = JsonConvert.DeserializeObject<T>(res);
+			result.Result = JsonConvert.DeserializeObject<T>(body);
 			await _authenticationStateProvider.GetAuthenticationStateAsync();
 			await SetCurrentUserId();
 		}
 		else
 		{
-			result.Error = JsonConvert.DeserializeObject<Error>(res);
+			result.Error = JsonConvert.DeserializeObject<Error>(body);
 		}
 		return result;
 	}
